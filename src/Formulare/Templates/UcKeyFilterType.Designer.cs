@@ -1,0 +1,122 @@
+namespace ObsaTra.Formulare.Templates {
+    partial class UcKeyFilterType {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose (bool disposing) {
+            if (disposing && (this.components != null)) {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        private void InitializeComponent () {
+            this.pnlFilterModule = new System.Windows.Forms.Panel();
+            this.pbxClose = new System.Windows.Forms.PictureBox();
+            this.btnAllModule = new System.Windows.Forms.Button();
+            this.btnNoModule = new System.Windows.Forms.Button();
+            this.grbxFilterType = new System.Windows.Forms.GroupBox();
+            this.chklstbxType = new System.Windows.Forms.CheckedListBox();
+            this.pnlFilterModule.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pbxClose)).BeginInit();
+            this.grbxFilterType.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // pnlFilterModule
+            // 
+            this.pnlFilterModule.AutoScroll = true;
+            this.pnlFilterModule.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.pnlFilterModule.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.pnlFilterModule.Controls.Add(this.pbxClose);
+            this.pnlFilterModule.Controls.Add(this.btnAllModule);
+            this.pnlFilterModule.Controls.Add(this.btnNoModule);
+            this.pnlFilterModule.Controls.Add(this.grbxFilterType);
+            this.pnlFilterModule.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pnlFilterModule.Location = new System.Drawing.Point(0, 0);
+            this.pnlFilterModule.Name = "pnlFilterModule";
+            this.pnlFilterModule.Padding = new System.Windows.Forms.Padding(3);
+            this.pnlFilterModule.Size = new System.Drawing.Size(200, 240);
+            this.pnlFilterModule.TabIndex = 3;
+            // 
+            // pbxClose
+            // 
+            this.pbxClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.pbxClose.BackColor = System.Drawing.SystemColors.ControlDark;
+            this.pbxClose.Image = global::ObsaTra.Properties.Resources.Search_Cancel_16px;
+            this.pbxClose.Location = new System.Drawing.Point(180, 2);
+            this.pbxClose.Name = "pbxClose";
+            this.pbxClose.Size = new System.Drawing.Size(16, 15);
+            this.pbxClose.TabIndex = 106;
+            this.pbxClose.TabStop = false;
+            this.pbxClose.Click += new System.EventHandler(this.PbxClose_Click);
+            // 
+            // btnAllModule
+            // 
+            this.btnAllModule.BackColor = System.Drawing.SystemColors.Info;
+            this.btnAllModule.Location = new System.Drawing.Point(12, 6);
+            this.btnAllModule.Name = "btnAllModule";
+            this.btnAllModule.Size = new System.Drawing.Size(60, 24);
+            this.btnAllModule.TabIndex = 103;
+            this.btnAllModule.Text = "Alle";
+            this.btnAllModule.UseVisualStyleBackColor = false;
+            this.btnAllModule.Click += new System.EventHandler(this.BtnAllType_Click);
+            // 
+            // btnNoModule
+            // 
+            this.btnNoModule.BackColor = System.Drawing.SystemColors.GradientInactiveCaption;
+            this.btnNoModule.Location = new System.Drawing.Point(83, 6);
+            this.btnNoModule.Name = "btnNoModule";
+            this.btnNoModule.Size = new System.Drawing.Size(60, 24);
+            this.btnNoModule.TabIndex = 104;
+            this.btnNoModule.Text = "Keine";
+            this.btnNoModule.UseVisualStyleBackColor = false;
+            this.btnNoModule.Click += new System.EventHandler(this.BtnNoType_Click);
+            // 
+            // grbxFilterType
+            // 
+            this.grbxFilterType.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.grbxFilterType.Controls.Add(this.chklstbxType);
+            this.grbxFilterType.Location = new System.Drawing.Point(9, 35);
+            this.grbxFilterType.Name = "grbxFilterType";
+            this.grbxFilterType.Size = new System.Drawing.Size(180, 190);
+            this.grbxFilterType.TabIndex = 2;
+            this.grbxFilterType.TabStop = false;
+            this.grbxFilterType.Text = "Filter Type";
+            // 
+            // chklstbxType
+            // 
+            this.chklstbxType.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.chklstbxType.FormattingEnabled = true;
+            this.chklstbxType.Location = new System.Drawing.Point(3, 16);
+            this.chklstbxType.Name = "chklstbxType";
+            this.chklstbxType.ScrollAlwaysVisible = true;
+            this.chklstbxType.Size = new System.Drawing.Size(174, 171);
+            this.chklstbxType.TabIndex = 102;
+            this.chklstbxType.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.ChklstbxModul_ItemCheck);
+            // 
+            // UcKeyFilterType
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.pnlFilterModule);
+            this.Name = "UcKeyFilterType";
+            this.Size = new System.Drawing.Size(200, 240);
+            this.pnlFilterModule.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.pbxClose)).EndInit();
+            this.grbxFilterType.ResumeLayout(false);
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Panel pnlFilterModule;
+        private System.Windows.Forms.GroupBox grbxFilterType;
+        private System.Windows.Forms.Button btnAllModule;
+        private System.Windows.Forms.Button btnNoModule;
+        private System.Windows.Forms.CheckedListBox chklstbxType;
+        private System.Windows.Forms.PictureBox pbxClose;
+    }
+}

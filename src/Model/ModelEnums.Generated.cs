@@ -1,0 +1,106 @@
+namespace ObsaTra.Model
+{
+	/// <summary>
+	/// Each member's numeric value is the code a journal entry is stored and shown by, so existing
+	/// values must not be renumbered or reused; new events take the next free number after the
+	/// highest one.
+	/// </summary>
+	public enum SystemJournalLogEnum
+	{
+		/// <summary>
+		/// Zero is the default of an uninitialised value of this enum, so an entry that never had
+		/// its type assigned reads as this member rather than as a real event.
+		/// </summary>
+		IdNotSet = 0,
+		IdSystemStart = 1,
+		IdApplicationStart = 2,
+		IdWatchdogReset = 3,
+		IdDbError = 4,
+		IdFlowCounterRemoved = 5,
+		IdFlowCounterConnected = 6,
+		IdCanErrorInputOn = 7,
+		IdCanErrorInputOff = 8,
+		IdCanNodeRemoved = 9,
+		IdCanNodeConnected = 10,
+		IdCortexInvalidVersion = 11,
+		IdCanNodeInvalidRevision = 12,
+		IdCanNodeGeneralError = 13,
+		IdCanNodeConfigurationFailed = 14,
+		IdCanConfigurationValueInvalid = 15,
+		IdCanEmergencyInputOn = 16,
+		IdCanEmergencyInputOff = 17,
+		IdCanCleaningInputOn = 18,
+		IdCanCleaningInputOff = 19,
+		IdMaxCreditSizeReached = 20,
+		IdCanMaxWriteAttemptsReached = 21,
+		IdEmptyIndicatorOn = 22,
+		IdEmptyIndicatorValveOn = 23,
+		IdLoginRescuePin = 24,
+		IdMdbRetransferFailed = 25,
+		IdDeviceOffline = 26,
+		IdDeviceOnline = 27,
+		IdDeviceInvalidData = 28,
+		IdFlowCounterAdjusted = 29,
+		IdValveAdjusted = 30,
+		IdPumpAdjusted = 31,
+		IdRemotePauseStart = 32,
+		IdRemotePauseEnd = 33,
+		/// <summary>
+		/// These two codes are written as a pair around a clock change, one holding the time before
+		/// and one the time after.
+		/// </summary>
+		IdSystemTimeSetBefore = 34,
+		IdSystemTimeSetAfter = 35,
+		IdScaleRemoved = 36,
+		IdScaleConnected = 37,
+		IdCanFlowAmountMl = 38,
+		IdCashTransmissionFailed = 39,
+		IdValveTestOn = 40,
+		IdValveTestOff = 41,
+		IdSlaveInOfflineState = 42,
+		IdRebootServerTerminated = 43,
+		IdHotelCashNotAlive = 44,
+		IdHotelCashChargeError = 45,
+		IdFlowCounterStateChanged = 46,
+		IdWorkingDataDeleted = 47,
+		IdKeyAmountChanged = 48,
+		IdCreditDeleted = 49,
+		IdAllCreditsDeleted = 50,
+		IdScaleAdjusted = 51,
+		IdValveOpened = 52,
+		IdValveClosed = 53,
+		IdTransponderAssignationChanged = 54,
+		IdNewUserCreated = 55,
+		IdAccessCodeAssigned = 56,
+		IdPourerServingChanged = 57,
+		IdCanDisplayUpdate = 58,
+		IdSystemTimeChanged = 59,
+		IdTempSensorWarning = 60,
+		IdTempSensorError = 61,
+		IdCanFailureWarning = 62,
+		IdCanFailureError = 63,
+		IdMovedOrphanedEntryToJournal = 64,
+		IdZeroTapLineCommand = 65,
+		IdTapLineBilledMarkerCommand = 66,
+		IdCanNodeNotConnected = 67,
+		IdDeletedArchivedBills = 68,
+		IdDeletedTransactionJournal = 69,
+		IdDeleteSystemJournal = 70,
+		IdDeleteTapJournal = 71,
+		IdUserGroupChanged = 72,
+		IdSlaveReconnected = 73,
+		IdScaleFailure = 74,
+		IdScaleFailureGone = 75,
+		IdScaleStateChanged = 76,
+		IdScaleDoorStateChanged = 77,
+		IdCreditAutostartBlocked = 78,
+		IdMdbCardCharged = 79,
+		IdCashNoResponse = 80,
+		IdCashRejected = 81,
+		IdCashOverloaded = 82,
+		IdCashPermanentDisabled = 83,
+		IdCanNodeTestDone = 84,
+		IdCanNodeTestFailed = 85,
+		IdSscDbUpload = 86
+	}
+}

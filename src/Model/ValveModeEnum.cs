@@ -1,0 +1,18 @@
+using System.Windows.Forms;
+using ObsaTra.Formulare;
+using ObsaTra.Models;
+using ObsaTra.Controls;
+
+namespace ObsaTra.Model
+{
+    ///////////////////////////////////////////////////////////////////////////////////////////////////////////////
+    public enum ValveModeEnum
+    {
+        /// <summary>
+        /// Modes a tap valve can be sent.
+        /// </summary>
+        CALL_SIGNAL,
+        REFRESH
+    };
+
+}
