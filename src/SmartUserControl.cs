@@ -8,7 +8,6 @@ using ObsaTra.DataManager;
 using ObsaTra.Formulare;
 using ObsaTra.Formulare.ContextArea;
 using ObsaTra.Formulare.SmartButton;
-using ObsaTra.Logic;
 using ObsaTra.Model;
 using ObsaTra.Model.Domain;
 using ObsaTra.Model.Mux;

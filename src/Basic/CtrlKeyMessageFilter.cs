@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace ObsaTra.Basic
+namespace ObsaTra
 {
     public sealed class CtrlKeyMessageFilter : IMessageFilter
     {

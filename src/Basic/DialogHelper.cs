@@ -3,7 +3,7 @@ using ObsaTra;
 
 namespace ObsaTra.Basic
 {
-    internal static class DialogHelper
+    internal static partial class DialogHelper
     {
         internal static string PickFolder(string initialPath, string description = null)
         {

@@ -188,6 +188,7 @@ namespace ObsaTra.Basic
 
         private static Cursor CreateCursor(Bitmap bitmap, int hotspotX, int hotspotY)
         {
+            if (Environment.OSVersion.Platform == PlatformID.Unix) return Cursors.Default;
             // GetHicon creates a native icon that the bitmap does not own, so it is destroyed in
             // the outer finally.
             IntPtr iconHandle = bitmap.GetHicon();

@@ -4,7 +4,7 @@ using ObsaTra.Model.DataCtl;
 using ObsaTra.Model.DataFactory;
 using ObsaTra.Model.Domain;
 using ObsaTra.Model.Reservoir;
-using ObsaTra.Panels.TapOpening;
+using ObsaTra.Model.Controller;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -14,7 +14,7 @@ using System.Windows.Forms;
 
 namespace ObsaTra.DataManager
 {
-  public class DomainManager
+  public partial class DomainManager
   {
     private DataFactory domainModulFactory;
 

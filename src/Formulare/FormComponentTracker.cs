@@ -1,4 +1,5 @@
 using ObsaTra.Model.Data;
+using ObsaTra.Model.Tools;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;

@@ -6,13 +6,8 @@ using System.Linq;
 using System.Windows.Forms;
 using ObsaTra.Basic;
 using ObsaTra.Auswertung;
-using ObsaTra.Classes;
-using ObsaTra.Common;
-using ObsaTra.Messwerterfassung;
 using ObsaTra.Model;
 using ObsaTra.Model.Components;
-using ObsaTra.Model.Config;
-using ObsaTra.OpenXmlUtills;
 
 namespace ObsaTra.Formulare
 {

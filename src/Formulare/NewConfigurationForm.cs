@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using ObsaTra.Basic;
 using ObsaTra.DataManager;
-using ObsaTra.Forms;
 using ObsaTra.Model;
 
 namespace ObsaTra.Formulare
@@ -246,7 +245,7 @@ namespace ObsaTra.Formulare
             // Die Domänendaten initialisieren
             if (chkUseDomain.Checked && DBUtilities.GetSystemVersion(this.newVersion) > 52)
             {
-                DataLoaderFactory.Instance.InitDomainPlattform(this.edtDomainDescription.Text, this.edtDomainDescription.Text, Convert.ToInt32(nmModulNr.Value), sscTmpPath);
+                DataLoaderFactory.Instance.InitDomainPlattform(this.edtDomainName.Text, this.edtDomainDescription.Text, Convert.ToInt32(nmModulNr.Value), sscTmpPath);
             }
 
             // to Ssc

@@ -50,6 +50,7 @@ namespace ObsaTra.Formulare
 
         private static bool IsSentFromOtherThread()
         {
+            if (Environment.OSVersion.Platform == PlatformID.Unix) return false;
             // Only the ISMEX_SEND bit is tested, so messages posted or sent from the owning thread
             // fall through to normal handling.
             return (InSendMessageEx(IntPtr.Zero) & ISMEX_SEND) != 0;

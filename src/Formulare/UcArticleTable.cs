@@ -15,7 +15,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Util;
+using Util = ObsaTra.Model.Util;
 
 #endregion
 

@@ -1,11 +1,9 @@
 using ObsaTra.DataManager;
-using ObsaTra.Formulare.Classes;
 using ObsaTra.Model;
 using ObsaTra.Model.Data;
 using ObsaTra.Model.DataCtl;
 using System;
 using System.Collections.Generic;
-using System.Collections.Generic.Extension;
 using System.Linq;
 using System.Windows.Forms;
 

@@ -1,4 +1,3 @@
-using AutoUpdaterDotNET;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -17,7 +16,7 @@ namespace ObsaTra.Formulare
     /// <summary>
     /// Edits the bus domain of every module. A successful save sets the main form's reboot flag.
     /// </summary>
-    public class UcCanDomain : SmartUserControl
+    public class UcModuleDomainRelation : SmartUserControl
     {
         private ModuleCtl moduleCtl;
         private Module cloneModuleDaten;
@@ -29,7 +28,7 @@ namespace ObsaTra.Formulare
         private DataGridView dtgrdDomains;
         private Button btnAddDomain;
 
-        public UcCanDomain(FormConnector formConnector, FrmMain frmMain) : base()
+        public UcModuleDomainRelation(FormConnector formConnector, FrmMain frmMain) : base()
         {
             InitializeComponent();
             MyMain = frmMain;

@@ -1,5 +1,4 @@
 using ObsaTra.DataManager;
-using ObsaTra.Language;
 using ObsaTra.Model;
 
 using System;

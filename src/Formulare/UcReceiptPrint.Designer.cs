@@ -9,7 +9,7 @@ using ObsaTra.Model.DataCtl;
 
 namespace ObsaTra.Formulare
 {
-  partial class UcReceiptPrint : SmartUserControl
+  partial class UcBonPrint : SmartUserControl
   {
     private ModuleCtl moduleCtl;
     private Model.Data.Module cloneModule;

@@ -15,13 +15,13 @@ namespace ObsaTra.Formulare
   /// Muss sobald das Modul publiziert wurde, aus dem Speicher
   /// verschwinden (via Dispose-Methode).
   /// </summary>
-  public partial class UcReceiptPrint : SmartUserControl
+  public partial class UcBonPrint : SmartUserControl
   {
     /// <summary>
     /// c'Tor.
     /// </summary>
     /// <param name="formConnector"></param>
-    public UcReceiptPrint(FormConnector formConnector)
+    public UcBonPrint(FormConnector formConnector)
     {
       InitializeComponent();
 

@@ -217,9 +217,10 @@ namespace ObsaTra.Formulare
 
         #region Local
 
-        protected override void LoadData()
+        protected override SmartProduct LoadData()
         {
             FillGrid();
+            return null;
         }
 
 

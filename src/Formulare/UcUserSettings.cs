@@ -5,7 +5,6 @@ using ObsaTra.DataManager;
 using ObsaTra.Model;
 using ObsaTra.Model.Data;
 using ObsaTra.Model.DataCtl;
-using ObsaTra.controller;
 
 namespace ObsaTra.Formulare
 {

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using ObsaTra.DataManager;
-using ObsaTra.Tools;
 
 namespace ObsaTra.Formulare
 {

@@ -1,9 +1,9 @@
 namespace ObsaTra.Model
 {
-    public enum DrinkArticleGroupEnum
+    public enum DrinkArticleGroupTypeEnum
     {
         /// <summary>
-        /// INVALID is -1, so default(DrinkArticleGroupEnum) is 0, which names no member.
+        /// INVALID is -1, so default(DrinkArticleGroupTypeEnum) is 0, which names no member.
         /// </summary>
         INVALID = -1, POOL = 1, PRODUCT = 2
     }

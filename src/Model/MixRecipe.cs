@@ -11,7 +11,7 @@ namespace ObsaTra.Model
     /// Holds a drink as numbered steps. Each step leads with a main product or a pause and can
     /// carry one addition and any number of toppings.
     /// </summary>
-    public class MixRecipe
+    public partial class MixRecipe
     {
         public List<MixRecipeStep> myMixRecipeSteps;
 
@@ -302,7 +302,7 @@ namespace ObsaTra.Model
         /// May return a different object than the one passed in, so callers must continue with the
         /// returned sequence.
         /// </summary>
-        public MixSequence ChangeType(MixSequence mixSequence, int newType, ref SscMessage sscMessage)
+        public MixSequence ChangeType(MixSequence mixSequence, MixSequenceTypeEnum newType, ref SscMessage sscMessage)
         {
             if (mixSequence.Type == newType)
                 return mixSequence;

@@ -3,7 +3,7 @@ namespace ObsaTra.Model
     /// <summary>
     /// Explicit values start at 1, so default(0) matches no member.
     /// </summary>
-    public enum MixSequenceIssueTypeEnum
+    public enum MixSequenceTypeEnum
     {
         MAIN_PRODUCT = 1,
         ADMIXTURE_LIMITED = 2,

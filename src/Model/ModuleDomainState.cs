@@ -4,7 +4,7 @@ using System.Linq;
 using ObsaTra.Model.ConfigModule;
 using ObsaTra.DataManager;
 
-namespace ObsaTra.Model
+namespace ObsaTra.Model.Domain
 {
     /// <summary>
     /// This class stores setting about the domain ding usage.

@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using ObsaTra.DataManager;
 using ObsaTra.Formulare;
-using ObsaTra.Model.Components;
+using ObsaTra.Model.Data;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -16,14 +16,14 @@ namespace ObsaTra.Model
     /// Holds the user's desktop settings as a single process-wide instance that is saved to and
     /// restored from JSON files in IniPath.
     /// </summary>
-    public class ObsaTraConfigOld
+    public partial class ObsaTraConfig
     {
         /// <summary>
         /// The file name is joined to IniPath when loading and saving, and to ScriptPath in
         /// GetObsaTraConfigFileName.
         /// </summary>
         private static readonly string obsaTraConfigFileName = "ObsaTraConfig.txt";
-        private static ObsaTraConfigOld instance;
+        private static ObsaTraConfig instance;
         public string Description { get; set; }
         public string Language { get; set; }
         public string TempDirectory { get; set; }
@@ -108,13 +108,13 @@ namespace ObsaTra.Model
         /// log. The collections are created here so callers never see null lists before a config is
         /// loaded.
         /// </summary>
-        public static ObsaTraConfigOld Instance
+        public static ObsaTraConfig Instance
         {
             get
             {
                 if (instance == null)
                 {
-                    instance = new ObsaTraConfigOld();
+                    instance = new ObsaTraConfig();
                     instance.SetLoginLevel(SscUserLevel.CUSTOMER);
                     instance.LastOpenFiles = new List<String>();
                     instance.RibbonEntrys = new List<String>();
@@ -226,7 +226,7 @@ namespace ObsaTra.Model
         /// Sets the defaults that apply when no saved config exists. It also creates
         /// DefaultDatabaseDirectory and IniPath and starts the log in TempDirectory.
         /// </summary>
-        private ObsaTraConfigOld()
+        private ObsaTraConfig()
         {
             Description = "obsatra Standard Configuration";
             // TrimEnd keeps the separator single, so "C:\Temp\" becomes "C:\Temp\obsatra".
@@ -299,7 +299,7 @@ namespace ObsaTra.Model
         /// with empty lists, or with the three default ribbon entries, so callers can rely on them
         /// being non-null.
         /// </summary>
-        private void Update(ObsaTraConfigOld other)
+        private void Update(ObsaTraConfig other)
         {
             instance.ObsaTraIP = other.ObsaTraIP;
             instance.Description = other.Description;
@@ -354,6 +354,9 @@ namespace ObsaTra.Model
                 instance.SalutationModules = new List<SscModule>();
             }
             instance.UserMessageId = other.UserMessageId;
+            instance.PageZooms = other.PageZooms;
+            instance.ShowElementsOfDomain = other.ShowElementsOfDomain;
+            instance.DownloadIncSystemJournal = other.DownloadIncSystemJournal;
             // Runs only for configs saved before UserMessageId existed, or saved with 0.
             if (instance.UserMessageId == 0)
             {
@@ -456,7 +459,7 @@ namespace ObsaTra.Model
         {
             String configFile = instance.IniPath + "\\" + obsaTraConfigFileName;
             LogWriter.Instance.Log(MessageType.INFO, "Es wird versucht die Configuration " + configFile + " einzulesen...");
-            ObsaTraConfigOld loadedConfig = JsonConvert.DeserializeObject<ObsaTraConfigOld>(FileUtilities.LoadTextFile(configFile));
+            ObsaTraConfig loadedConfig = JsonConvert.DeserializeObject<ObsaTraConfig>(FileUtilities.LoadTextFile(configFile));
             if (loadedConfig != null)
             {
                 LogWriter.Instance.Log(MessageType.INFO, "Configuration wurde eingelesen.");

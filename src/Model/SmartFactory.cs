@@ -35,6 +35,73 @@ namespace ObsaTra.Model
             FixSQLiteSscConnection = null;
         }
 
+        protected DataLoader dataLoader;
+        protected SQLiteConnection sQLiteConnection;
+
+        /// <summary>
+        /// Factory on a given connection (e.g. another module of the domain); all reads and writes
+        /// use this connection.
+        /// </summary>
+        protected SmartFactory(DataLoader dataLoader, SQLiteConnection sQLiteConnection) : this(dataLoader, sQLiteConnection, 0)
+        {
+        }
+
+        protected SmartFactory(DataLoader dataLoader, SQLiteConnection sQLiteConnection, int modulId) : this()
+        {
+            this.dataLoader = dataLoader;
+            this.sQLiteConnection = sQLiteConnection;
+            FixSQLiteSscConnection = new SQLiteSscConnection(sQLiteConnection, (short)modulId);
+        }
+
+        internal void LoadData(SmartProductCtl smartProductCtl)
+        {
+            LoadData(smartProductCtl, FixSQLiteSscConnection ?? DataLoaderFactory.Instance.GetConnection(DbId.CONFIG_MODULE, DataLoaderFactory.Instance.GetActiveModuleNr()));
+        }
+
+        /// <summary>
+        /// Reads the record again from the database and replaces it in the control's list.
+        /// </summary>
+        internal virtual void ReloadData(SmartProductCtl smartProductCtl, SmartProduct smartProduct)
+        {
+            SQLiteSscConnection connection = FixSQLiteSscConnection ?? DataLoaderFactory.Instance.GetConnection(DbId.CONFIG_MODULE, smartProduct.ModuleNr);
+            using (SQLiteCommand sqlite_cmd = new SQLiteCommand(connection.SQLiteConnection))
+            {
+                sqlite_cmd.CommandText = sqlSelectText;
+                SQLiteDataReader sqlite_datareader = sqlite_cmd.ExecuteReader();
+                while (sqlite_datareader.Read())
+                {
+                    SmartProduct newSmartProduct = NewSmartProduct(smartProduct.ModuleNr, sqlite_datareader);
+                    if (newSmartProduct.DBKey.Equals(smartProduct.DBKey))
+                    {
+                        smartProductCtl.UpdateSmartProductFromListe(newSmartProduct, smartProduct.DBKey);
+                        break;
+                    }
+                }
+            }
+            LogWriter.Instance.MessageCollector.Clear();
+        }
+
+        protected virtual SmartProduct NewSmartProduct(SQLiteDataReader sQLiteReader)
+        {
+            throw new NotImplementedException();
+        }
+
+        internal int GetIdOfRow(int rowId, string tableName, string fieldName)
+        {
+            int result = Int32.MinValue;
+            using (SQLiteCommand sqlite_cmd = new SQLiteCommand(FixSQLiteSscConnection != null ? FixSQLiteSscConnection.SQLiteConnection : sQLiteConnection))
+            {
+                sqlite_cmd.CommandText = "SELECT " + fieldName + " FROM " + tableName + " WHERE rowid=:rowId";
+                sqlite_cmd.Parameters.Add("rowId", DbType.Int32).Value = rowId;
+                SQLiteDataReader sqlite_datareader = sqlite_cmd.ExecuteReader();
+                while (sqlite_datareader.Read())
+                {
+                    result = GetInt32FieldValue(sqlite_datareader, fieldName);
+                }
+            }
+            return result;
+        }
+
         /// <summary>
         /// Loads every row of sqlSelectText from one module database into the control's list,
         /// tagging each record with connection.ModuleId.
@@ -212,7 +279,9 @@ namespace ObsaTra.Model
         /// </summary>
         protected virtual SmartProduct NewSmartProduct(short moduleNr, SQLiteDataReader sQLiteReader)
         {
-            throw new NotImplementedException();
+            SmartProduct smartProduct = NewSmartProduct(sQLiteReader);
+            smartProduct.ModuleNr = moduleNr;
+            return smartProduct;
         }
 
 

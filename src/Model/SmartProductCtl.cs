@@ -116,7 +116,54 @@ namespace ObsaTra.Model
         /// <returns></returns>
         internal virtual bool Update(SmartProduct smartProduct, DBKey dbKey)
         {
-            return UpdateBase(smartProduct, dbKey);
+            return Update(smartProduct, dbKey, false);
+        }
+
+        /// <summary>
+        /// Update eines einzelnen Datensatzes; mit ignoreConfigChange wird die Konfiguration dabei
+        /// nicht als geändert markiert.
+        /// </summary>
+        internal virtual bool Update(SmartProduct smartProduct, DBKey dbKey, bool ignoreConfigChange)
+        {
+            bool ignoreConfigChangeBefore = IgnoreConfigChange;
+            IgnoreConfigChange = ignoreConfigChangeBefore || ignoreConfigChange;
+            try
+            {
+                return UpdateBase(smartProduct, dbKey);
+            }
+            finally
+            {
+                IgnoreConfigChange = ignoreConfigChangeBefore;
+            }
+        }
+
+        /// <summary>
+        /// Prüft einen Datensatz und hängt Fehler und Warnungen an errors an.
+        /// </summary>
+        internal virtual void Validate(SmartProduct smartProduct, ref SscMessage errors, bool printKey = false)
+        {
+        }
+
+        /// <summary>
+        /// Liest den Datensatz neu aus der Datenbank.
+        /// </summary>
+        internal virtual void ReloadData(SmartProduct smartProduct)
+        {
+            if (smartProduct != null)
+            {
+                smartFactory.ReloadData(this, smartProduct);
+            }
+        }
+
+        /// <summary>
+        /// Ordnet alle Datensätze der Liste dem Modul zu (Daten eines anderen Moduls der Domäne).
+        /// </summary>
+        internal void SetModulNr(int modulNr)
+        {
+            foreach (SmartProduct smartProduct in smartReservoir.GetSmartProducts<SmartProduct>(true))
+            {
+                smartProduct.ModuleNr = (short)modulNr;
+            }
         }
 
         /// <summary>

@@ -1,11 +1,4 @@
 using ObsaTra.Basic;
-using ObsaTra.Extensions;
-using ObsaTra.Formulare.Anwesenheit;
-using ObsaTra.Formulare.Forms;
-using ObsaTra.Formulare.LogFormular;
-using ObsaTra.Formulare.Receipt;
-using ObsaTra.Formulare.RemoteViewing;
-using ObsaTra.Formulare.Warehouse;
 using ObsaTra.Model;
 using System;
 using System.Collections.Generic;

@@ -89,7 +89,7 @@ namespace ObsaTra.Formulare.Templates
                 if (DataLoaderFactory.Instance.GetModuls().Find(x => x.Number == nr) == null)
                 {
                     ObsaTraModule item = new ObsaTraModule();
-                    item.Number = nr;
+                    item.Number = (short)nr;
                     // Example: number 4 gives "ConfigModule.4.sqlite".
                     item.FileName = "ConfigModule." + nr + ".sqlite";
                     item.Description = Ausgabetexte.Modul + " " + Ausgabetexte.Nr + " " + nr;
@@ -118,7 +118,7 @@ namespace ObsaTra.Formulare.Templates
                 if (DataLoaderFactory.Instance.GetModuls().Find(x => x.Number == nr) != null)
                 {
                     ObsaTraModule item = new ObsaTraModule();
-                    item.Number = nr;
+                    item.Number = (short)nr;
                     item.FileName = "ConfigModule." + nr + ".sqlite";
                     item.Description = Ausgabetexte.Modul + " " + Ausgabetexte.Nr + " " + nr;
                     drpModulTemplate.Items.Add(item);

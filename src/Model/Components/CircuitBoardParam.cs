@@ -1,4 +1,4 @@
-using ObsaTra.Abstract;
+using ObsaTra.Model;
 
 namespace ObsaTra.Model.Components
 {

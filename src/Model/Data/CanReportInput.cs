@@ -9,7 +9,7 @@ namespace ObsaTra.Model.Data
     /// policy and optional signalling valve.
     /// </summary>
     [Serializable]
-    public class CanReportInput : SmartCanAddress, IEquatable<CanReportInput>
+    public class CanFailureInput : SmartCanAddress, IEquatable<CanFailureInput>
     {
         private int _id;
         private string _share;
@@ -46,11 +46,11 @@ namespace ObsaTra.Model.Data
         /// Leaves the domain state unset and Id at 0. Code should use the other constructors.
         /// </summary>
         [Obsolete("Der parameterlose Konstruktor darf nicht verwendet werden. Nur für json")]
-        public CanReportInput()
+        public CanFailureInput()
         {
         }
 
-        public CanReportInput(short moduleNr) : base()
+        public CanFailureInput(short moduleNr) : base()
         {
             this.ModuleNr = moduleNr;
             this.Id = int.MinValue; //ungueltig setzen
@@ -59,7 +59,7 @@ namespace ObsaTra.Model.Data
             this.GetModuleDomainState().SetUsabilityMulti();
         }
 
-        public CanReportInput(short moduleNr, int id)
+        public CanFailureInput(short moduleNr, int id)
             : base()
         {
             this.ModuleNr = moduleNr;
@@ -72,7 +72,7 @@ namespace ObsaTra.Model.Data
         /// New inputs get defaults: INFO severity, display "0", a repeat every 300 seconds, no
         /// delay and no lock.
         /// </summary>
-        public CanReportInput(CanNode canNode, int number) : base()
+        public CanFailureInput(CanNode canNode, int number) : base()
         {
             Id = int.MinValue; //ungueltig setzen
             SetCanNode(canNode);
@@ -88,11 +88,11 @@ namespace ObsaTra.Model.Data
             this.GetModuleDomainState().SetUsabilityMulti();
         }
 
-        public static CanReportInput Clone(CanReportInput item)
+        public static CanFailureInput Clone(CanFailureInput item)
         {
             // A null source gives a null clone.
             if (item == null) { return null; }
-            CanReportInput r = new CanReportInput(item.ModuleNr, item.Id);
+            CanFailureInput r = new CanFailureInput(item.ModuleNr, item.Id);
             r.SetCanNode(CanNode.Clone(item.CanNode));
             r.SetModuleDomainState(Domain.ModuleDomainState.Clone(item.GetModuleDomainState()));
             r.SignalingValve = Valve.Clone(item.SignalingValve);
@@ -102,10 +102,10 @@ namespace ObsaTra.Model.Data
 
         public override bool Equals(object obj)
         {
-            return Equals(obj as CanReportInput);
+            return Equals(obj as CanFailureInput);
         }
 
-        public bool Equals(CanReportInput other)
+        public bool Equals(CanFailureInput other)
         {
             // CanNode and SignalingValve are compared by database key, not by reference. ModuleNr
             // and the module domain state take no part in equality.
@@ -146,7 +146,7 @@ namespace ObsaTra.Model.Data
         /// With incCanNode false, only the settings are copied and this item keeps its own CanNode
         /// and Number. Id and ModuleNr are never copied. The valve reference is shared, not cloned.
         /// </summary>
-        internal void Update(CanReportInput canFailureInput, bool incCanNode)
+        internal void Update(CanFailureInput canFailureInput, bool incCanNode = true)
         {
             if (incCanNode)
             {

@@ -174,7 +174,7 @@ namespace ObsaTra.Model.Data
         /// Boards sort by their node's key, so they list in node order. Without a node they fall
         /// back to the label text.
         /// </summary>
-        public override DBKey GetSortKey()
+        internal override DBKey GetSortKey()
         {
             if (CanNode != null)
             {
@@ -183,17 +183,17 @@ namespace ObsaTra.Model.Data
             return new DBKey(GetTopInfo());
         }
 
-        public override string GetTopInfo()
+        internal override string GetTopInfo()
         {
             return DisplayMember;
         }
 
-        public override string GetMiddleInfo()
+        internal override string GetMiddleInfo()
         {
             return "";
         }
 
-        public override string GetButtonInfo()
+        internal override string GetButtonInfo()
         {
             return DisplayMemberType;
         }
@@ -228,6 +228,7 @@ namespace ObsaTra.Model.Data
 
         private void SetDBKey(CanNode canNode)
         {
+            ModuleNr = canNode.ModuleNr;
             DBKey.SetKey1(canNode.DBKey.Key1);
             DBKey.SetKey2(canNode.DBKey.Key2);
             DBKey.SetKey3(canNode.DBKey.Key3);

@@ -91,14 +91,14 @@ namespace ObsaTra.Model.Data {
             this.CloudTS = cloudTS;
         }
 
-        public override DBKey GetSortKey() {
+        internal override DBKey GetSortKey() {
             return new DBKey(Id);
         }
 
-        public override string GetTopInfo() {
+        internal override string GetTopInfo() {
             return Id.ToString();
         }
-        public override string GetMiddleInfo() {
+        internal override string GetMiddleInfo() {
             return "";
         }
     }

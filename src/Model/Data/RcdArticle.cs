@@ -52,7 +52,7 @@ namespace ObsaTra.Model.Data
             RctProduct p = new RctProduct();
             p.Type = 6;
             p.Key.SetCanNode(null);         //Startport=0      
-            p.Key.CreditAutomode = 1;
+            p.Key.CreditAutomode = (CreditAutomodeEnum)1;
 
             p.Key.Pieces = 1;        //Anzahl der einzelnen Previewevents
             p.TimeEnabled = "00:00:00";
@@ -112,20 +112,20 @@ namespace ObsaTra.Model.Data
         /// <summary>
         /// These getters pass through to DrinkArticle, which must be non-null when they are called.
         /// </summary>
-        public override string GetTechnicalDescription()
+        internal override string GetTechnicalDescription()
         {
             return "RcdArticle (" + this.DrinkArticle.GetTechnicalDescription() + ")";
         }
 
-        public override string GetTopInfo()
+        internal override string GetTopInfo()
         {
             return this.DrinkArticle.GetTopInfo();
         }
-        public override string GetMiddleInfo()
+        internal override string GetMiddleInfo()
         {
             return DrinkArticle.GetMiddleInfo();
         }
-        public override string GetButtonInfo()
+        internal override string GetButtonInfo()
         {
             return DrinkArticle.GetButtonInfo();
         }

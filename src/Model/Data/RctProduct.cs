@@ -169,8 +169,8 @@ namespace ObsaTra.Model.Data
         }
         public int Type
         {
-            get { return this.Key.Type; }
-            set { this.Key.Type = value; }
+            get { return (int)this.Key.Type; }
+            set { this.Key.Type = (KeyTypeEnum)value; }
         }
 
         public int SequenceNumber
@@ -225,15 +225,15 @@ namespace ObsaTra.Model.Data
         }
         public int Restrictions
         {
-            get { return this.Key.Restrictions; }
-            set { this.Key.Restrictions = value; }
+            get { return (int)this.Key.Restrictions; }
+            set { this.Key.Restrictions = (TastenfreigabeEnum)value; }
         }
 
         public Boolean Automode
         {
             // Any nonzero CreditAutomode reads as true. Writing stores 1 or 0.
             get { return Convert.ToBoolean(this.Key.CreditAutomode); }
-            set { this.Key.CreditAutomode = Convert.ToInt32(value); }
+            set { this.Key.CreditAutomode = (CreditAutomodeEnum)Convert.ToInt32(value); }
         }
 
         public DrinkArticle DrinkArticle

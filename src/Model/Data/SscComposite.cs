@@ -19,6 +19,8 @@ namespace ObsaTra.Model.Data
         public bool ConfigChanged { get; set; }
         public DateTime ConfigChangedDate { get; set; }
         public bool ObsatraIsOnline { get; set; }
+        public string IpAddress { get; set; }
+        public bool StillSearching { get; set; }
 
 
         public SscComposite()
@@ -100,6 +102,16 @@ namespace ObsaTra.Model.Data
             return upload;
         }
         
+        public void MarkSyncedAfterUpload()
+        {
+            SetSyncron(DateTime.Now);
+        }
+
+        public void MarkSyncedAfterDownload()
+        {
+            SetSyncron(DateTime.Now);
+        }
+
         /// <summary>
         /// Marks the composite as synchronised at the given time: both change flags are cleared,
         /// both dates set to the same instant, and hashes are re-stored on the next comparison.

@@ -7,17 +7,17 @@ using ObsaTra.Model.Reservoir;
 
 namespace ObsaTra.Model.DataCtl
 {
-  public class CanReportInputCtl : SmartProductCtl
+  public class CanFailureInputCtl : SmartProductCtl
   {
-    public CanReportInputCtl(CanReportInputFactory smartFactory, CanReportInputReservoir smartReservoir)
+    public CanFailureInputCtl(CanFailureInputFactory smartFactory, CanFailureInputReservoir smartReservoir)
     {
       SetReservoir(smartReservoir);
       SetFactory(smartFactory);
     }
 
-    internal CanReportInputReservoir GetReservoir()
+    internal CanFailureInputReservoir GetReservoir()
     {
-      return smartReservoir as CanReportInputReservoir;
+      return smartReservoir as CanFailureInputReservoir;
     }
 
     /// <summary>
@@ -28,7 +28,7 @@ namespace ObsaTra.Model.DataCtl
     {
       foreach (Int16 moduleNr in GetReservoir().GetModuleNumbers())
       {
-        foreach (CanReportInput canReportInput in GetReservoir().GetSmartProducts(moduleNr))
+        foreach (CanFailureInput canReportInput in GetReservoir().GetSmartProducts(moduleNr))
         {
           if (canReportInput.CanNode != null)
           {
@@ -46,7 +46,7 @@ namespace ObsaTra.Model.DataCtl
     {
       foreach (Int16 moduleNr in GetReservoir().GetModuleNumbers())
       {
-        foreach (CanReportInput canReportInput in GetReservoir().GetSmartProducts(moduleNr))
+        foreach (CanFailureInput canReportInput in GetReservoir().GetSmartProducts(moduleNr))
         {
           if (canReportInput.SignalingValve != null)
           {
@@ -62,7 +62,7 @@ namespace ObsaTra.Model.DataCtl
               Valve valve = valveReservoir.GetSmartProduct(canReportInput.SignalingValve.DBKey, true);
               if (valve == null)
               {
-                LogWriter.Instance.LogErrorAndSolution(MessageType.ERROR_SERIOUS, "CanReportInputCtl.SetSignalingValve: Valve " + canReportInput.SignalingValve.DBKey.Description + " konnte nicht geladen werden",
+                LogWriter.Instance.LogErrorAndSolution(MessageType.ERROR_SERIOUS, "CanFailureInputCtl.SetSignalingValve: Valve " + canReportInput.SignalingValve.DBKey.Description + " konnte nicht geladen werden",
                   "UPDATE CanFailureInputs SET signalingValveId  = NULL WHERE valveId =" + canReportInput.SignalingValve.DBKey.Key1.KeyInt32,
                   smartFactory.GetConnectionString(canReportInput.ModuleNr, DbId.CONFIG_MODULE));
               }
@@ -76,11 +76,11 @@ namespace ObsaTra.Model.DataCtl
       }
     }
 
-    internal List<CanReportInput> GetCanFailureInputs(CanNode canNode)
+    internal List<CanFailureInput> GetCanFailureInputs(CanNode canNode)
     {
       if (canNode == null)
       {
-        return new List<CanReportInput>();
+        return new List<CanFailureInput>();
       }
 
       // Matches by node key, not by reference, so this also works for nodes that are not yet
@@ -91,11 +91,11 @@ namespace ObsaTra.Model.DataCtl
     internal override bool Delete(SmartProduct smartProduct, ReportQueue preReporting = null)
     {
       LogWriter.Instance.Log(MessageType.BASIC, "Start löschen CanFailureInput ", smartProduct);
-      CanReportInput canFailureInput = (CanReportInput)smartProduct;
+      CanFailureInput canFailureInput = (CanFailureInput)smartProduct;
       return base.Delete(canFailureInput, preReporting);
     }
 
-    internal CanReportInput GetCanFailureInputByBus(Int16 modulNr, Int32 busId, int number)
+    internal CanFailureInput GetCanFailureInputByBus(Int16 modulNr, Int32 busId, int number)
     {
       // Returns only the first match, unlike the reservoir method of the same kind.
       return GetReservoir().GetSmartProducts(modulNr).Find(x => x.CanNode != null && x.CanNode.BusId == busId && x.Number == number && x.ModuleNr == modulNr);
@@ -108,7 +108,7 @@ namespace ObsaTra.Model.DataCtl
         return;
       }
 
-      foreach (CanReportInput canFailureInput in GetReservoir().GetSmartProducts(moduleNr))
+      foreach (CanFailureInput canFailureInput in GetReservoir().GetSmartProducts(moduleNr))
       {
         // "-1" marks "no display". A list emptied by the removal below is stored as "-1", not as
         // an empty string.

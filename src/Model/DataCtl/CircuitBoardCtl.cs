@@ -12,7 +12,7 @@ namespace ObsaTra.Model.DataCtl
     /// Controller for circuit boards. Each board is keyed in the reservoir by its CanNode's DBKey,
     /// so the board and its CanNode are looked up, swapped and deleted together.
     /// </summary>
-    public class CircuitBoardCtl : SmartProductCtl
+    public partial class CircuitBoardCtl : SmartProductCtl
     {
         
         public CircuitBoardCtl(CircuitBoardFactory smartFactory, CircuitBoardReservoir smartReservoir) 
@@ -80,7 +80,7 @@ namespace ObsaTra.Model.DataCtl
             canNode.Description = "New CB Test TG";
             // Id and ModuleNr start at int.MinValue.
             canNode.Id = int.MinValue;
-            canNode.ModuleNr = int.MinValue;
+            canNode.ModuleNr = short.MinValue;
             // The new node is registered for the active module only.
             canNode.GetModuleDomainState().AddModule(DataLoaderFactory.Instance.GetActiveModuleNr());
 
@@ -342,7 +342,7 @@ namespace ObsaTra.Model.DataCtl
             }
         }
 
-        public override bool Alter(SmartProduct smartProduct)
+        internal override bool Alter(SmartProduct smartProduct)
         {
             if(smartProduct == null)
             {
@@ -385,7 +385,7 @@ namespace ObsaTra.Model.DataCtl
             }
         }
 
-        public override bool Delete(SmartProduct smartProduct, ReportQueue preReporting = null)
+        internal override bool Delete(SmartProduct smartProduct, ReportQueue preReporting = null)
         {
             LogWriter.Instance.Log(MessageType.BASIC, "Start löschen CircuitBoard/CanNode ", smartProduct);
             // A null argument casts to null and returns false. Any other type than CircuitBoard
@@ -430,7 +430,7 @@ namespace ObsaTra.Model.DataCtl
             return true;
         }
 
-        public override void Validate(SmartProduct smartProduct, ref SscMessage errors, bool printKey = false)
+        internal override void Validate(SmartProduct smartProduct, ref SscMessage errors, bool printKey = false)
         {
             if (!(smartProduct is CircuitBoard circuitBoard))
             {

@@ -4,9 +4,9 @@ using System.Data.SQLite;
 
 namespace ObsaTra.Model.DataFactory
 {
-  public class CanReportInputFactory : SmartFactory
+  public class CanFailureInputFactory : SmartFactory
   {
-    public CanReportInputFactory()
+    public CanFailureInputFactory()
     {
       sqlTableName = "CanFailureInputs";
       sqlSelectText = "SELECT * FROM " + sqlTableName;
@@ -14,7 +14,7 @@ namespace ObsaTra.Model.DataFactory
 
     protected override SmartProduct NewSmartProduct(short moduleNr, SQLiteDataReader sQLiteDataReader)
     {
-      CanReportInput canReportInput = new CanReportInput(moduleNr, GetInt32FieldValue(sQLiteDataReader, "ID"))
+      CanFailureInput canReportInput = new CanFailureInput(moduleNr, GetInt32FieldValue(sQLiteDataReader, "ID"))
       {
         ModuleNr = moduleNr,
         Number = GetInt32FieldValue(sQLiteDataReader, "NUMBER"),
@@ -35,7 +35,7 @@ namespace ObsaTra.Model.DataFactory
       // Stays -1 only if the command throws before it runs.
       int numberOfAffectedRows = -1; // Fehlerfall
 
-      CanReportInput canReportInput = (CanReportInput)smartProduct;
+      CanFailureInput canReportInput = (CanFailureInput)smartProduct;
 
       using (SQLiteCommand sQLiteCommand = new SQLiteCommand(GetConnection(DbId.CONFIG_MODULE, smartProduct.ModuleNr)))
       {
@@ -59,7 +59,7 @@ namespace ObsaTra.Model.DataFactory
     {
       int numberOfAffectedRows = -1; // Fehlerfall
 
-      CanReportInput canReportInput = (CanReportInput)smartProduct;
+      CanFailureInput canReportInput = (CanFailureInput)smartProduct;
 
       using (SQLiteCommand sQLiteCommand = new SQLiteCommand(GetConnection(DbId.CONFIG_MODULE, smartProduct.ModuleNr)))
       {
@@ -92,7 +92,7 @@ namespace ObsaTra.Model.DataFactory
     {
       int numberOfAffectedRows = -1; // Fehlerfall
 
-      CanReportInput canReportInput = (CanReportInput)smartProduct;
+      CanFailureInput canReportInput = (CanFailureInput)smartProduct;
 
       using (SQLiteCommand sQLiteCommand = new SQLiteCommand(GetConnection(DbId.CONFIG_MODULE, smartProduct.ModuleNr)))
       {

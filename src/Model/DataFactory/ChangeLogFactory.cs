@@ -1,5 +1,3 @@
-using ObsaTra.DataManager.Handler;
-using ObsaTra.LogViewer;
 using ObsaTra.Model.Data;
 using System;
 using System.Data;

@@ -3,9 +3,9 @@ using ObsaTra.Model.Controller;
 using ObsaTra.Model.Data;
 using ObsaTra.Model.DataCtl;
 using ObsaTra.Model.DataFactory;
-using ObsaTra.Model.DataJetFactory;
+using ObsaTra.Model.Domain;
 using ObsaTra.Model.Reservoir;
-using ObsaTra.Model.Template;
+using ObsaTra.DataManager;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -108,7 +108,7 @@ namespace ObsaTra.Model.Domain
         {
             foreach (CanNode canNode in list)
             {
-                canNode.ModuleNr = modulNr;
+                canNode.ModuleNr = (short)modulNr;
                 canNode.GetModuleDomainState().AddModule(modulNr);
                 AddSmartProductToListe(canNode);
             }

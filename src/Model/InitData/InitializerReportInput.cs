@@ -17,7 +17,7 @@ namespace ObsaTra.Model.InitData
     /// </summary>
     internal override void FirstInit(SmartProduct smartProduct)
     {
-      CanReportInput canReportInput = smartProduct as CanReportInput;
+      CanFailureInput canReportInput = smartProduct as CanFailureInput;
 
       canReportInput.DisplayIds = "0";
       canReportInput.RepeatIntervalSeconds = 300;
@@ -30,8 +30,8 @@ namespace ObsaTra.Model.InitData
 
     internal override void NextInit(SmartProduct smartProduct, SmartProduct initData)
     {
-      CanReportInput canReportInput = smartProduct as CanReportInput;
-      CanReportInput initPara = initData as CanReportInput;
+      CanFailureInput canReportInput = smartProduct as CanFailureInput;
+      CanFailureInput initPara = initData as CanFailureInput;
 
       // Copies the template first, so the text and interval set below win over the template's
       // values.
@@ -41,7 +41,7 @@ namespace ObsaTra.Model.InitData
       // barrel switcher node gives its description as text.
       if (canReportInput.Id == Int32.MinValue)
       {
-        if (canReportInput.CanNode != null && canReportInput.CanNode.Type == CanNodeTypeEnum.BARREL_SWITCHER)
+        if (canReportInput.CanNode != null && canReportInput.CanNode.Type == (int)CanNodeTypeEnum.BARREL_SWITCHER)
         {
           canReportInput.Text = canReportInput.CanNode.Description;
         }
@@ -57,8 +57,8 @@ namespace ObsaTra.Model.InitData
 
     internal override void InitUpdate(SmartProduct oldInit, SmartProduct newInit)
     {
-      CanReportInput canReportInput = oldInit as CanReportInput;
-      CanReportInput initCanReportInput = newInit as CanReportInput;
+      CanFailureInput canReportInput = oldInit as CanFailureInput;
+      CanFailureInput initCanReportInput = newInit as CanFailureInput;
       canReportInput.Update(initCanReportInput, true);
     }
 
@@ -67,7 +67,7 @@ namespace ObsaTra.Model.InitData
     /// ERROR repeats every 900 s, WARNING every 3600 s, and any other severity every 300 s; any
     /// interval set before is lost.
     /// </summary>
-    internal void InitRepeatIntervalSeconds(CanReportInput canReportInput)
+    internal void InitRepeatIntervalSeconds(CanFailureInput canReportInput)
     {
       switch (canReportInput.Severity)
       {
@@ -96,7 +96,7 @@ namespace ObsaTra.Model.InitData
     /// number left (0), moves to the first board in the module with room and starts at 1. If no
     /// board has room, the input stays unchanged.
     /// </summary>
-    internal void ForecastNextCanNode(CanReportInput canReportInput)
+    internal void ForecastNextCanNode(CanFailureInput canReportInput)
     {
       CircuitBoard circuitBoard = circuitBoardCtl.GetCircuitBoard(canReportInput.CanNode, false);
       if (circuitBoard == null)
@@ -104,24 +104,24 @@ namespace ObsaTra.Model.InitData
         circuitBoard = circuitBoardCtl.GetFirstAvailableCanFailureInputCircuitBoard(canReportInput.ModuleNr);
         if (circuitBoard == null)
         {
-          // es kann im Modul kein CanReportInput angelegt werden
+          // es kann im Modul kein CanFailureInput angelegt werden
           return;
         }
 
         canReportInput.SetCanNode(circuitBoard.CanNode);
         // A new board is searched from number 1.
-        canReportInput.Number = GetNumberAvailable(circuitBoard.GetCanReportInputAvailable(canReportInput), 1);
+        canReportInput.Number = GetNumberAvailable(circuitBoard.GetCanFailureInputAvailable(canReportInput.Number), 1);
       }
       else
       {
-        canReportInput.Number = GetNumberAvailable(circuitBoard.GetCanReportInputAvailable(canReportInput), canReportInput.Number + 1);
+        canReportInput.Number = GetNumberAvailable(circuitBoard.GetCanFailureInputAvailable(canReportInput.Number), canReportInput.Number + 1);
         if (canReportInput.Number == 0)
         {
           circuitBoard = circuitBoardCtl.GetFirstAvailableCanFailureInputCircuitBoard(canReportInput.ModuleNr);
           if (circuitBoard != null)
           {
             canReportInput.SetCanNode(circuitBoard.CanNode);
-            canReportInput.Number = GetNumberAvailable(circuitBoard.GetCanReportInputAvailable(canReportInput), 1);
+            canReportInput.Number = GetNumberAvailable(circuitBoard.GetCanFailureInputAvailable(canReportInput.Number), 1);
           }
         }
       }
@@ -129,7 +129,7 @@ namespace ObsaTra.Model.InitData
 
     internal override SmartProduct Clone(SmartProduct smartProduct)
     {
-      return CanReportInput.Clone(smartProduct as CanReportInput);
+      return CanFailureInput.Clone(smartProduct as CanFailureInput);
     }
   }
 }

@@ -6,21 +6,30 @@ using System.Diagnostics;
 namespace ObsaTra.Model.Reservoir
 {
     [Serializable]
-    public class CanReportInputReservoir : SmartReservoir
+    public class CanFailureInputReservoir : SmartReservoir
     {
-        public CanReportInputReservoir(List<Int16> modules)
+        public CanFailureInputReservoir(List<Int16> modules)
         {
             InitDictionary(modules);
+        }
+
+        public CanFailureInputReservoir() : this(new List<Int16>())
+        {
+        }
+
+        public List<CanFailureInput> GetSmartProducts()
+        {
+            return new List<CanFailureInput>(GetSmartProducts<CanFailureInput>(true));
         }
 
         /// <summary>
         /// Returns a new list, so callers can add or remove entries without touching the
         /// reservoir's own module list.
         /// </summary>
-        public List<CanReportInput> GetSmartProducts(Int16 moduleNr)
+        public List<CanFailureInput> GetSmartProducts(Int16 moduleNr)
         {
-            List<CanReportInput> list = new List<CanReportInput>();
-            list.AddRange(GetSmartProducts<CanReportInput>(moduleNr));
+            List<CanFailureInput> list = new List<CanFailureInput>();
+            list.AddRange(GetSmartProducts<CanFailureInput>(moduleNr));
             return list;
         }
 
@@ -28,7 +37,7 @@ namespace ObsaTra.Model.Reservoir
         /// Returns null for a null or empty key, and for a key not found in that module; logs the
         /// miss with a stack trace unless logError is false.
         /// </summary>
-        public CanReportInput GetSmartProduct(DBKey dBKey, bool logError = true)
+        public CanFailureInput GetSmartProduct(DBKey dBKey, bool logError = true)
         {
             if (DBUtilities.IsNullOrEmpty(dBKey))
             {
@@ -39,7 +48,7 @@ namespace ObsaTra.Model.Reservoir
             {
                 if (smartProduct.DBKey.Equals(dBKey))
                 {
-                    return smartProduct as CanReportInput;
+                    return smartProduct as CanFailureInput;
                 }
             }
             if (logError)
@@ -60,8 +69,8 @@ namespace ObsaTra.Model.Reservoir
         {
             if (smartProduct != null)
             {
-                CanReportInput input = GetSmartProduct(dbKey, true);
-                CanReportInput newInput = smartProduct as CanReportInput;
+                CanFailureInput input = GetSmartProduct(dbKey, true);
+                CanFailureInput newInput = smartProduct as CanFailureInput;
                 input.Update(newInput, true);
                 input.DeleteMeFlag = newInput.DeleteMeFlag;
 
@@ -75,10 +84,15 @@ namespace ObsaTra.Model.Reservoir
         /// Can match several inputs, because nothing here stops two inputs on one bus from sharing
         /// a number; inputs without a node are skipped.
         /// </summary>
-        internal List<CanReportInput> GetFailureInputByBus(Int16 moduleNr, Int32 busId, int number)
+        internal List<CanFailureInput> GetFailureInputByBus(Int32 busId, int number)
         {
-            List<CanReportInput> canReportInputs = new List<CanReportInput>();
-            foreach (CanReportInput actReportInput in GetSmartProducts(moduleNr))
+            return GetSmartProducts().FindAll(x => x.CanNode != null && x.CanNode.BusId == busId && x.Number == number);
+        }
+
+        internal List<CanFailureInput> GetFailureInputByBus(Int16 moduleNr, Int32 busId, int number)
+        {
+            List<CanFailureInput> canReportInputs = new List<CanFailureInput>();
+            foreach (CanFailureInput actReportInput in GetSmartProducts(moduleNr))
             {
                 if (actReportInput.CanNode != null && actReportInput.CanNode.BusId == busId && actReportInput.Number == number)
                 {

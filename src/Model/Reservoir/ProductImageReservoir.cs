@@ -16,7 +16,7 @@ namespace ObsaTra.Model.Reservoir
         /// For example, keys 1, 3, 5 plus 4 stop at 5 with a count of 3, so the new image is
         /// inserted at index 2.
         /// </summary>
-        public override void Add(SmartProduct smartProduct)
+        internal override void Add(SmartProduct smartProduct)
         {
             if (smartProduct == null)
                 return;
@@ -50,7 +50,7 @@ namespace ObsaTra.Model.Reservoir
         /// Copies the new data onto the stored image, so references already held to it see the
         /// update. A missing key is logged by the lookup.
         /// </summary>
-        public override void Update(SmartProduct smartProduct, DBKey dbKey)
+        internal override void Update(SmartProduct smartProduct, DBKey dbKey)
         {
             if (smartProduct != null)
             {

@@ -14,7 +14,7 @@ namespace ObsaTra.Model.Reservoir
         /// <summary>
         /// Entries are kept in insertion order, and no check is made for a duplicate key.
         /// </summary>
-        public override void Add(SmartProduct smartProduct)
+        internal override void Add(SmartProduct smartProduct)
         {
             if (smartProduct != null)
             {
@@ -26,7 +26,7 @@ namespace ObsaTra.Model.Reservoir
         /// Update also inserts. An unknown key is logged by the lookup and the article is then
         /// added as given.
         /// </summary>
-        public override void Update(SmartProduct smartProduct, DBKey dbKey)
+        internal override void Update(SmartProduct smartProduct, DBKey dbKey)
         {
             RcdArticle argRcdArticle = smartProduct as RcdArticle;
             RcdArticle actRcdArticle = GetSmartProduct(dbKey, true);

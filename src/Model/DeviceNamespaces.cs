@@ -1,0 +1,7 @@
+namespace ObsaTra.View
+{
+}
+
+namespace ObsaTra.AppComponents
+{
+}

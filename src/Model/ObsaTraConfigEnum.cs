@@ -1,0 +1,24 @@
+namespace ObsaTra.Model
+{
+    /// <summary>
+    /// Names of the user settings of ObsaTraConfig that are read and written by name.
+    /// </summary>
+    public enum ObsaTraConfigEnum
+    {
+        TEMP_DIRECTORY,
+        DEFAULT_DATABASE_DIRECTORY,
+        DALRETIA_FTP,
+        ACTIVE_SCHEME_NAME,
+        UC_KEY_SELECT_ARTIKEL_ONLY_UNUSED,
+        KEY_LISTSHOW_PICTURE_CONF_VALID,
+        KEY_LISTSHOW_PICTURE_KEY_TYPE,
+        KEY_LISTSHOW_PICTURE_FOLLOW_LOANS,
+        KEY_LISTSHOW_PICTURE_NOT_ACTIVE,
+        KEY_LISTSHOW_PICTURE_ACTIVE,
+        KEY_LISTSHOW_PICTURE_PERSONAL,
+        KEY_LISTSHOW_PICTURE_BREAKFIRST,
+        KEY_LISTSHOW_PICTURE_DAUERPORTION,
+        KEY_LISTSHOW_PICTURE_KREDITAUTOSTART,
+        KEY_LISTSHOW_PICTURE_START_STOP_VERHALTEN
+    }
+}

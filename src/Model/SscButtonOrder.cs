@@ -1,0 +1,10 @@
+namespace ObsaTra.Model
+{
+    /// <summary>
+    /// Sortierung der Produkt-Buttons.
+    /// </summary>
+    public enum SscButtonOrder
+    {
+        DEFAULT
+    }
+}

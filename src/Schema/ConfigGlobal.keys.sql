@@ -1,0 +1,6 @@
+-- Access codes of the users (AccessCodeFactory)
+CREATE TABLE AccessCodes (
+    id     INTEGER PRIMARY KEY,
+    code   TEXT,
+    userId INTEGER
+);

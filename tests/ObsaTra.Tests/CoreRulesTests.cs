@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using ObsaTra.Model;
+using Xunit;
+
+namespace ObsaTra.Tests
+{
+    public class CoreRulesTests
+    {
+        [Fact]
+        public void DBKeyEqualsByModuleAndAllParts()
+        {
+            Assert.Equal(new DBKey(1, 5), new DBKey((short)1, 5));
+            Assert.Equal(new DBKey(1, 5).GetHashCode(), new DBKey((short)1, 5).GetHashCode());
+            Assert.NotEqual(new DBKey(1, 5), new DBKey(2, 5));
+            Assert.NotEqual(new DBKey((short)1, 5, 6, 7), new DBKey((short)1, 5, 6, 8));
+            Assert.True(new DBKey().IsEmpty);
+            Assert.False(new DBKey(0, 0).IsEmpty);
+
+            DBKey original = new DBKey((short)3, 4, 5, 6);
+            DBKey copy = DBKey.Clone(original);
+            copy.Key2.KeyInt32 = 9;
+            Assert.Equal(5, original.Key2.KeyInt32);
+        }
+
+        [Fact]
+        public void DBKeySortsByModuleThenParts()
+        {
+            var keys = new List<DBKey> { new DBKey(2, 1), new DBKey((short)1, 7, 2, 0), new DBKey(1, 3), new DBKey((short)1, 7, 1, 0) };
+            keys.Sort();
+            Assert.Equal(new[] { new DBKey(1, 3), new DBKey((short)1, 7, 1, 0), new DBKey((short)1, 7, 2, 0), new DBKey(2, 1) }, keys);
+        }
+    }
+}
