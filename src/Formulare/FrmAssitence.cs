@@ -37,7 +37,7 @@ namespace ObsaTra.Formulare
         private TabPage tabPageStep02;
         private TableLayoutPanel tableLayoutPanel1;
         private Label lblDrpAnswer;
-        public Button? btnSelectFilePath;
+        public Button? btnSelectFilePath = new Button();
         private TabPage tabPageStep03;
         private TabPage tabPageStep04;
 

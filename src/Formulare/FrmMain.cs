@@ -78,7 +78,7 @@ namespace ObsaTra.Formulare
             mniSaveConfigurationAs.Text = Ausgabetexte.SaveAsBackup;
             mniCloseConfiguration.Text = Ausgabetexte.Configuration + " " + Ausgabetexte.Exit;
             mniClose.Text = Ausgabetexte.MN_mniClose;
-            mniExtras.Text = Ausgabetexte.Toolbar;
+            mniExtras.Text = "Extras";
             mniDisplayLog.Text = Ausgabetexte.MN_mniDisplayLog;
             mniImportantNote.Text = Ausgabetexte.MN_mniImportantNote;
             mniSystemJournal.Text = Ausgabetexte.MN_mniSystemJournal;

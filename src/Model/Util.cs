@@ -46,7 +46,7 @@ namespace ObsaTra.Model
         /// <summary>
         /// Technische Beschreibung des Datensatzes oder "" bei null.
         /// </summary>
-        public static string ToTechStringOrEmpty(object value)
+        public static string ToTechStringOrEmpty(this object value)
         {
             if (value == null) return "";
             SmartProduct smartProduct = value as SmartProduct;

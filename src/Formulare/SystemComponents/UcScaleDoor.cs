@@ -86,7 +86,7 @@ namespace ObsaTra.Formulare.SystemComponents
             DisplayData();
             SetFooter();
         }
-        public UcScaleDoor(Scale scale, ScaleDoor scaleDoor)
+        public UcScaleDoor(Scale scale, ScaleDoor scaleDoor = null)
         {
             ActScale = scale;
             InitializeComponent();
