@@ -6,7 +6,6 @@ using ObsaTra.Model;
 using ObsaTra.Model.Data;
 using ObsaTra.Model.DataCtl;
 using ObsaTra.Model.Mux;
-using ObsaTra.State;
 using ObsaTra.Tabellen;
 using System;
 using System.Collections.Generic;

@@ -121,3 +121,14 @@ namespace ObsaTra.Model
         NO_LYE = 2
     }
 }
+
+namespace ObsaTra.Model
+{
+    public enum PressureControllerTypeEnum
+    {
+        UNKNOWN = 0,
+        CO2 = 1,
+        NITROGEN = 2,
+        MIXED_GAS = 3
+    }
+}

@@ -129,3 +129,17 @@ CREATE TABLE AutoCleaningProgramTaplines (
     rinseMultiplicator10             INTEGER,
     ventValveOpenTimeSeconds10       INTEGER
 );
+CREATE TABLE TapStartVentings (
+    id               INTEGER PRIMARY KEY,
+    emptyIndicatorId INTEGER,
+    valveId          INTEGER,
+    ventingTimeMs    INTEGER
+);
+CREATE TABLE PressureControllers (
+    id              INTEGER PRIMARY KEY,
+    canNodeId       INTEGER,
+    number          INTEGER,
+    name            TEXT,
+    type            INTEGER,
+    setPressureMbar INTEGER
+);

@@ -274,7 +274,7 @@ namespace ObsaTra.Formulare.SystemComponents
         {
             if (cloneScale == null)
             {
-                LogWriter.Instance.Log(ObsaTra.Model.MessageType.WARNING, "Update auf cloneScale == null wurde versucht.");
+                LogWriter.Instance.Log(MessageType.WARNING, "Update auf cloneScale == null wurde versucht.");
                 return;
             }
 
@@ -349,8 +349,8 @@ namespace ObsaTra.Formulare.SystemComponents
         {
             if (this.FormConnector == null)
             {
-                LogWriter.Instance.Log(ObsaTra.Model.MessageType.ERROR_SERIOUS, "SmartUserControl ohne FormConnector !");
-                LogWriter.Instance.Log(ObsaTra.Model.MessageType.ERROR_SERIOUS, "SmartUserControl :" + this.ToString());
+                LogWriter.Instance.Log(MessageType.ERROR_SERIOUS, "SmartUserControl ohne FormConnector !");
+                LogWriter.Instance.Log(MessageType.ERROR_SERIOUS, "SmartUserControl :" + this.ToString());
                 return false;
             }
 
@@ -377,7 +377,7 @@ namespace ObsaTra.Formulare.SystemComponents
                 // a delta.
                 if (!NewEntryMode)
                 {
-                    LogWriter.Instance.Log(ObsaTra.Model.MessageType.INFO, ObsaTra.Model.DBUtilities.DeltaString(GetOldScale(), cloneScale));
+                    LogWriter.Instance.Log(MessageType.INFO, ObsaTra.Model.DBUtilities.DeltaString(GetOldScale(), cloneScale));
                 }
                 dataChanged = true;
             }
@@ -1176,7 +1176,7 @@ namespace ObsaTra.Formulare.SystemComponents
 
             if (!cloneScale.Equals(GetOldScale()))
             {
-                LogWriter.Instance.Log(ObsaTra.Model.MessageType.INFO, ObsaTra.Model.DBUtilities.DeltaString(oldKey, cloneKey));
+                LogWriter.Instance.Log(MessageType.INFO, ObsaTra.Model.DBUtilities.DeltaString(oldKey, cloneKey));
                 return true;
             }
 

@@ -1,0 +1,84 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ObsaTra.DataManager;
+using ObsaTra.Formulare;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ObsaTra.Tests
+{
+    /// <summary>
+    /// Drives the program's own windows: answers a dialog when it is shown (modal ones included)
+    /// and reaches the controls a window keeps in private fields.
+    /// </summary>
+    internal static class Ui
+    {
+        internal static void WhenShown<T>(Action<T> handle) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null) return;
+                timer.Stop();
+                timer.Dispose();
+                handle(form);
+            };
+            timer.Start();
+        }
+
+        internal static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null) return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        internal static void Click(object owner, string menuItemOrButton)
+        {
+            object control = Field<object>(owner, menuItemOrButton);
+            if (control is ToolStripItem item) item.PerformClick();
+            else ((Button)control).PerformClick();
+        }
+    }
+
+    /// <summary>
+    /// A new configuration made the way File -> new configuration makes it (NewConfigurationForm),
+    /// in a folder of its own, and opened in the DataLoaderFactory.
+    /// </summary>
+    internal static class Configurations
+    {
+        internal static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "obsatra-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        internal static void FillNewConfigurationForm(NewConfigurationForm form, string folder, string name)
+        {
+            Ui.Field<Label>(form, "lblFilePathValue").Text = folder;
+            Ui.Field<TextBox>(form, "edtSscFileName").Text = name;
+            form.BtnCreateConfig.PerformClick();
+        }
+
+        internal static string CreateAndOpen()
+        {
+            string folder = NewFolder();
+            using (NewConfigurationForm form = new NewConfigurationForm("66"))
+            {
+                Ui.WhenShown<NewConfigurationForm>(f => FillNewConfigurationForm(f, folder, Path.GetFileName(folder)));
+                Assert.Equal(DialogResult.OK, form.ShowDialog());
+                DataLoaderFactory.Instance.Open(form.FileName);
+                return form.FileName;
+            }
+        }
+    }
+}
