@@ -186,7 +186,7 @@ namespace ObsaTra.Formulare {
       this.Controls.Add(this.btnExit);
       this.Cursor = System.Windows.Forms.Cursors.Default;
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
-      this.Icon = System.Drawing.SystemIcons.Application;
+      this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
       this.MinimizeBox = false;
       this.Name = "ErrorAndFixesForm";
       this.ShowIcon = false;

@@ -167,21 +167,52 @@ namespace ObsaTra.Formulare
         /// <summary>
         /// Id of the selected entry (SelectorItem.Id or the SelectedValue), int.MinValue if none.
         /// </summary>
-        internal static int GetDrpValue(ComboBox comboBox)
+        internal static int GetDrpValue(object comboBox)
         {
-            if (comboBox.SelectedItem is SelectorItem selectorItem)
+            return GetDrpValue(comboBox, int.MinValue);
+        }
+
+        /// <summary>
+        /// Id of the selected entry as the type of the fallback (text id for string, enum value for
+        /// an enum); the fallback when nothing is selected.
+        /// </summary>
+        internal static T GetDrpValue<T>(object comboBox, T fallback)
+        {
+            ComboBox drp = comboBox as ComboBox;
+            if (drp == null) return fallback;
+
+            int? id = null;
+            string idString = null;
+            if (drp.SelectedItem is SelectorItem selectorItem)
             {
-                return selectorItem.Id;
+                id = selectorItem.Id;
+                idString = selectorItem.IdString;
             }
-            if (comboBox.SelectedItem is KeyValuePair<int, string> keyValuePair)
+            else if (drp.SelectedItem is KeyValuePair<int, string> keyValuePair)
             {
-                return keyValuePair.Key;
+                id = keyValuePair.Key;
+                idString = keyValuePair.Key.ToString();
             }
-            if (comboBox.SelectedValue is int value)
+            else if (drp.SelectedValue is int value)
             {
-                return value;
+                id = value;
+                idString = value.ToString();
             }
-            return int.MinValue;
+
+            if (typeof(T) == typeof(string))
+            {
+                return idString == null ? fallback : (T)(object)idString;
+            }
+            if (id == null)
+            {
+                return fallback;
+            }
+            Type type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+            if (type.IsEnum)
+            {
+                return (T)Enum.ToObject(type, id.Value);
+            }
+            return (T)Convert.ChangeType(id.Value, type);
         }
 
         internal static T GetDrpValueEnum<T>(ComboBox comboBox, T defaultValue) where T : struct, Enum

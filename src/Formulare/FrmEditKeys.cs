@@ -190,7 +190,7 @@ namespace ObsaTra.Formulare
             List<CanNode> mainModulesOfDomains = new List<CanNode>();
             foreach (SscModule module in DataLoaderFactory.Instance.SscComposite.GetModules())
             {
-                var mainModule = canNodeCtl.GetMainModule(module.ModuleId);
+                var mainModule = canNodeCtl.GetMainModule((short)module.ModuleId);
                 mainModulesOfDomains.Add(mainModule);
             }
 

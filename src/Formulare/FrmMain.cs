@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ObsaTra.Basic;
 using ObsaTra.DataManager;
 using ObsaTra.Model;
 using ObsaTra.Model.Mux;
@@ -23,9 +24,15 @@ namespace ObsaTra.Formulare
         private MenuStrip mnuMain;
         private ToolStripMenuItem mniConfiguration;
         private ToolStripMenuItem mniNewConfiguration;
+        private ToolStripMenuItem mniNewConfigurationAssistant;
         private ToolStripMenuItem mniOpenConfiguration;
+        private ToolStripMenuItem mniLastOpenFiles;
+        private ToolStripMenuItem mniReopenConfiguration;
         private ToolStripMenuItem mniSaveConfiguration;
         private ToolStripMenuItem mniSaveConfigurationAs;
+        private ToolStripMenuItem mniSaveBackup;
+        private ToolStripMenuItem mniRestoreBackup;
+        private ToolStripMenuItem mniNewModule;
         private ToolStripMenuItem mniCloseConfiguration;
         private ToolStripMenuItem mniClose;
         private ToolStripMenuItem mniExtras;
@@ -33,6 +40,7 @@ namespace ObsaTra.Formulare
         private ToolStripMenuItem mniImportantNote;
         private ToolStripMenuItem mniSystemJournal;
         private ToolStripMenuItem mniTransaktionen;
+        private ToolStripMenuItem mniImportArticles;
         private ToolStripMenuItem mniQualityTools;
         private ToolStripMenuItem mniModule;
         private ToolStripMenuItem mniModule2;
@@ -73,9 +81,15 @@ namespace ObsaTra.Formulare
             Text = "ObsaTra";
             mniConfiguration.Text = Ausgabetexte.Configuration;
             mniNewConfiguration.Text = Ausgabetexte.CreateNewConfiguration;
+            mniNewConfigurationAssistant.Text = Ausgabetexte.CreateNewConfiguration + " (Assistent)";
             mniOpenConfiguration.Text = Ausgabetexte.OpenFile;
+            mniLastOpenFiles.Text = Ausgabetexte.OpenFile + " ...";
+            mniReopenConfiguration.Text = Ausgabetexte.OpenFile + " (Temp)";
             mniSaveConfiguration.Text = Ausgabetexte.Save;
-            mniSaveConfigurationAs.Text = Ausgabetexte.SaveAsBackup;
+            mniSaveConfigurationAs.Text = Ausgabetexte.Save + " ...";
+            mniSaveBackup.Text = Ausgabetexte.SaveAsBackup;
+            mniRestoreBackup.Text = "Backup " + Ausgabetexte.OpenFile;
+            mniNewModule.Text = Ausgabetexte.NewModuleDescription;
             mniCloseConfiguration.Text = Ausgabetexte.Configuration + " " + Ausgabetexte.Exit;
             mniClose.Text = Ausgabetexte.MN_mniClose;
             mniExtras.Text = "Extras";
@@ -83,6 +97,7 @@ namespace ObsaTra.Formulare
             mniImportantNote.Text = Ausgabetexte.MN_mniImportantNote;
             mniSystemJournal.Text = Ausgabetexte.MN_mniSystemJournal;
             mniTransaktionen.Text = Ausgabetexte.MN_mniTransaktionen;
+            mniImportArticles.Text = Ausgabetexte.ArtikelImportieren;
             mniQualityTools.Text = Ausgabetexte.MN_mniQualityTools;
             mniModule.Text = Ausgabetexte.MN_mniModule;
             mniModule2.Text = Ausgabetexte.MN_mniModule;
@@ -98,7 +113,11 @@ namespace ObsaTra.Formulare
             bool isClosed = DataLoaderFactory.Instance.IsClosed();
             mniSaveConfiguration.Enabled = !isClosed;
             mniSaveConfigurationAs.Enabled = !isClosed;
+            mniSaveBackup.Enabled = !isClosed;
+            mniNewModule.Enabled = !isClosed;
             mniCloseConfiguration.Enabled = !isClosed;
+            mniImportArticles.Enabled = !isClosed;
+            FillLastOpenFiles();
             mniModule.Enabled = !isClosed;
             mniQualityTools.Enabled = !isClosed;
             mniImportantNote.Enabled = true;
@@ -176,7 +195,7 @@ namespace ObsaTra.Formulare
             switch (MessageBox.Show(Ausgabetexte.SaveDataYesNoCancel, Ausgabetexte.Question, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
             {
                 case DialogResult.Yes:
-                    return SaveConfiguration(DataLoaderFactory.Instance.FullPath);
+                    return SaveConfiguration(false);
                 case DialogResult.No:
                     return true;
                 default:
@@ -184,108 +203,123 @@ namespace ObsaTra.Formulare
             }
         }
 
-        private bool SaveConfiguration(string fullPath)
+        private bool SaveConfiguration(bool saveAs)
         {
-            if (string.IsNullOrEmpty(fullPath))
+            bool saved = saveAs ? DialogHelper.SaveConfigurationAs(this) : DialogHelper.SaveConfiguration(this);
+            if (saved)
             {
-                return SaveConfigurationAs();
-            }
-            try
-            {
-                DataLoaderFactory.Instance.Save(fullPath);
                 DataLoaderFactory.Instance.SscComposite?.SetConfigChanged(false, DateTime.Now);
                 ObsaTraConfig.Instance.SaveConfig();
-                lblStatus.Text = Ausgabetexte.Save + ": " + fullPath;
-                return true;
-            }
-            catch (Exception ex)
-            {
-                LogWriter.Instance.Log(MessageType.ERROR_SERIOUS, "FrmMain.SaveConfiguration " + fullPath + " --> " + ex);
-                FormUtils.ShowError(Ausgabetexte.Error + ": " + fullPath + Environment.NewLine + ex.Message);
-                return false;
-            }
-        }
-
-        private bool SaveConfigurationAs()
-        {
-            using (SaveFileDialog saveFileDialog = new SaveFileDialog())
-            {
-                saveFileDialog.Filter = "ObsaTra (*.ssc)|*.ssc";
-                saveFileDialog.InitialDirectory = ObsaTraConfig.Instance.GetConfigValueStr(ObsaTraConfigEnum.DEFAULT_DATABASE_DIRECTORY);
-                saveFileDialog.FileName = DataLoaderFactory.Instance.FileName;
-                if (saveFileDialog.ShowDialog(this) != DialogResult.OK) return false;
-                bool saved = SaveConfiguration(saveFileDialog.FileName);
                 Text = "ObsaTra - " + DataLoaderFactory.Instance.FullPath;
-                return saved;
+                lblStatus.Text = Ausgabetexte.Save + ": " + DataLoaderFactory.Instance.FullPath;
             }
+            return saved;
         }
 
-        private void OpenConfiguration(string fullPath)
+        /// <summary>
+        /// Runs a job of the file menu that may open or change the configuration and shows the
+        /// result.
+        /// </summary>
+        private void RunConfigurationJob(Func<IWin32Window, bool> job, bool askSave)
         {
+            if (askSave ? !AskSaveConfiguration() : !AskUnsavedPage()) return;
+
+            Cursor = Cursors.WaitCursor;
+            bool changed;
             try
             {
-                Cursor = Cursors.WaitCursor;
-                DataLoaderFactory.Instance.Open(fullPath);
-                ObsaTraConfig.Instance.SaveConfig();
-            }
-            catch (Exception ex)
-            {
-                LogWriter.Instance.Log(MessageType.ERROR_SERIOUS, "FrmMain.OpenConfiguration " + fullPath + " --> " + ex);
-                FormUtils.ShowError(Ausgabetexte.Error + ": " + fullPath + Environment.NewLine + ex.Message);
-                DataLoaderFactory.Instance.Close();
+                changed = job(this);
             }
             finally
             {
                 Cursor = Cursors.Default;
             }
-            ShowConfiguration();
+            if (changed)
+            {
+                ObsaTraConfig.Instance.SaveConfig();
+                ShowConfiguration();
+            }
+        }
+
+        private void FillLastOpenFiles()
+        {
+            mniLastOpenFiles.DropDownItems.Clear();
+            if (ObsaTraConfig.Instance.LastOpenFiles == null) return;
+
+            foreach (string fullPath in ObsaTraConfig.Instance.LastOpenFiles.Take(10))
+            {
+                ToolStripMenuItem menuItem = new ToolStripMenuItem(fullPath) { Tag = fullPath };
+                menuItem.Click += MniLastOpenFile_Click;
+                mniLastOpenFiles.DropDownItems.Add(menuItem);
+            }
+            mniLastOpenFiles.Enabled = mniLastOpenFiles.DropDownItems.Count > 0;
+        }
+
+        private void MniLastOpenFile_Click(object sender, EventArgs e)
+        {
+            string fullPath = (sender as ToolStripMenuItem)?.Tag as string;
+            RunConfigurationJob(owner => DialogHelper.OpenConfigurationFile(fullPath), true);
         }
 
         private void MniNewConfiguration_Click(object sender, EventArgs e)
         {
-            if (!AskSaveConfiguration()) return;
+            RunConfigurationJob(DialogHelper.NewConfiguration, true);
+        }
 
-            string newVersion = Enum.GetValues(typeof(MajorVersion)).Cast<int>().Max().ToString();
-            using (NewConfigurationForm newConfigurationForm = new NewConfigurationForm(newVersion))
-            {
-                if (newConfigurationForm.ShowDialog(this) == DialogResult.OK)
-                {
-                    OpenConfiguration(newConfigurationForm.FileName);
-                }
-            }
+        private void MniNewConfigurationAssistant_Click(object sender, EventArgs e)
+        {
+            RunConfigurationJob(DialogHelper.NewConfigurationAssistant, true);
         }
 
         private void MniOpenConfiguration_Click(object sender, EventArgs e)
         {
-            if (!AskSaveConfiguration()) return;
+            RunConfigurationJob(DialogHelper.OpenConfiguration, true);
+        }
 
-            using (OpenFileDialog openFileDialog = new OpenFileDialog())
-            {
-                openFileDialog.Filter = "ObsaTra (*.ssc;*.bz2)|*.ssc;*.bz2|ConfigGlobal.sqlite|ConfigGlobal.sqlite";
-                openFileDialog.InitialDirectory = ObsaTraConfig.Instance.GetConfigValueStr(ObsaTraConfigEnum.DEFAULT_DATABASE_DIRECTORY);
-                if (openFileDialog.ShowDialog(this) == DialogResult.OK)
-                {
-                    OpenConfiguration(openFileDialog.FileName);
-                }
-            }
+        private void MniReopenConfiguration_Click(object sender, EventArgs e)
+        {
+            RunConfigurationJob(DialogHelper.ReopenConfiguration, true);
+        }
+
+        private void MniRestoreBackup_Click(object sender, EventArgs e)
+        {
+            RunConfigurationJob(DialogHelper.RestoreBackup, true);
         }
 
         private void MniSaveConfiguration_Click(object sender, EventArgs e)
         {
             if (!AskUnsavedPage()) return;
-            SaveConfiguration(DataLoaderFactory.Instance.FullPath);
+            SaveConfiguration(false);
         }
 
         private void MniSaveConfigurationAs_Click(object sender, EventArgs e)
         {
             if (!AskUnsavedPage()) return;
-            SaveConfigurationAs();
+            SaveConfiguration(true);
+        }
+
+        private void MniSaveBackup_Click(object sender, EventArgs e)
+        {
+            if (!AskUnsavedPage()) return;
+            DialogHelper.SaveBackup(this);
+        }
+
+        private void MniNewModule_Click(object sender, EventArgs e)
+        {
+            RunConfigurationJob(DialogHelper.NewModule, false);
         }
 
         private void MniCloseConfiguration_Click(object sender, EventArgs e)
         {
             if (!AskSaveConfiguration()) return;
             DataLoaderFactory.Instance.Close();
+            ShowConfiguration();
+        }
+
+        private void MniImportArticles_Click(object sender, EventArgs e)
+        {
+            if (DataLoaderFactory.Instance.IsClosed() || !AskUnsavedPage()) return;
+            new ImportDrinkArticle(ObsaTraConfig.Instance.GetConfigValueStr(ObsaTraConfigEnum.DEFAULT_DATABASE_DIRECTORY)).ShowDialog(this);
             ShowConfiguration();
         }
 
@@ -452,9 +486,15 @@ namespace ObsaTra.Formulare
             mnuMain = new MenuStrip { Name = "mnuMain" };
             mniConfiguration = new ToolStripMenuItem { Name = "mniConfiguration" };
             mniNewConfiguration = new ToolStripMenuItem { Name = "mniNewConfiguration", Image = Properties.Resources.Add_On_16px };
+            mniNewConfigurationAssistant = new ToolStripMenuItem { Name = "mniNewConfigurationAssistant" };
             mniOpenConfiguration = new ToolStripMenuItem { Name = "mniOpenConfiguration", Image = Properties.Resources.folder_16px };
+            mniLastOpenFiles = new ToolStripMenuItem { Name = "mniLastOpenFiles" };
+            mniReopenConfiguration = new ToolStripMenuItem { Name = "mniReopenConfiguration" };
             mniSaveConfiguration = new ToolStripMenuItem { Name = "mniSaveConfiguration", Image = Properties.Resources.Speichern_On_16px, ShortcutKeys = Keys.Control | Keys.Shift | Keys.S };
             mniSaveConfigurationAs = new ToolStripMenuItem { Name = "mniSaveConfigurationAs" };
+            mniSaveBackup = new ToolStripMenuItem { Name = "mniSaveBackup", Image = Properties.Resources.Download_16px };
+            mniRestoreBackup = new ToolStripMenuItem { Name = "mniRestoreBackup" };
+            mniNewModule = new ToolStripMenuItem { Name = "mniNewModule" };
             mniCloseConfiguration = new ToolStripMenuItem { Name = "mniCloseConfiguration" };
             mniClose = new ToolStripMenuItem { Name = "mniClose", Image = Properties.Resources.Abbruch_On_16px };
             mniExtras = new ToolStripMenuItem { Name = "mniExtras" };
@@ -462,6 +502,7 @@ namespace ObsaTra.Formulare
             mniImportantNote = new ToolStripMenuItem { Name = "mniImportantNote", Image = Properties.Resources.Info_On_16px };
             mniSystemJournal = new ToolStripMenuItem { Name = "mniSystemJournal" };
             mniTransaktionen = new ToolStripMenuItem { Name = "mniTransaktionen" };
+            mniImportArticles = new ToolStripMenuItem { Name = "mniImportArticles" };
             mniQualityTools = new ToolStripMenuItem { Name = "mniQualityTools", Image = Properties.Resources.Refresh_16px };
             mniModule = new ToolStripMenuItem { Name = "mniModule" };
             mniModule2 = new ToolStripMenuItem { Name = "mniModule2", Visible = false };
@@ -481,12 +522,13 @@ namespace ObsaTra.Formulare
             SuspendLayout();
             mniConfiguration.DropDownItems.AddRange(new ToolStripItem[]
             {
-                mniNewConfiguration, mniOpenConfiguration, mniSaveConfiguration, mniSaveConfigurationAs,
-                mniCloseConfiguration, new ToolStripSeparator(), mniClose,
+                mniNewConfiguration, mniNewConfigurationAssistant, mniOpenConfiguration, mniLastOpenFiles, mniReopenConfiguration,
+                new ToolStripSeparator(), mniSaveConfiguration, mniSaveConfigurationAs, mniSaveBackup, mniRestoreBackup,
+                new ToolStripSeparator(), mniNewModule, mniCloseConfiguration, new ToolStripSeparator(), mniClose,
             });
             mniExtras.DropDownItems.AddRange(new ToolStripItem[]
             {
-                mniImportantNote, mniDisplayLog, mniSystemJournal, mniTransaktionen,
+                mniImportantNote, mniDisplayLog, mniSystemJournal, mniTransaktionen, new ToolStripSeparator(), mniImportArticles,
             });
             mnuMain.Items.AddRange(new ToolStripItem[]
             {
@@ -495,7 +537,13 @@ namespace ObsaTra.Formulare
             mniLogin.Alignment = ToolStripItemAlignment.Right;
 
             mniNewConfiguration.Click += MniNewConfiguration_Click;
+            mniNewConfigurationAssistant.Click += MniNewConfigurationAssistant_Click;
             mniOpenConfiguration.Click += MniOpenConfiguration_Click;
+            mniReopenConfiguration.Click += MniReopenConfiguration_Click;
+            mniSaveBackup.Click += MniSaveBackup_Click;
+            mniRestoreBackup.Click += MniRestoreBackup_Click;
+            mniNewModule.Click += MniNewModule_Click;
+            mniImportArticles.Click += MniImportArticles_Click;
             mniSaveConfiguration.Click += MniSaveConfiguration_Click;
             mniSaveConfigurationAs.Click += MniSaveConfigurationAs_Click;
             mniCloseConfiguration.Click += MniCloseConfiguration_Click;

@@ -1,5 +1,5 @@
 using ObsaTra.AusgabetexteDef;
-using ObsaTra.Ctls.StaticContainer;
+using ObsaTra.Model.Data;
 using ObsaTra.DataManager;
 using ObsaTra.Model.Components;
 using System;

@@ -64,7 +64,10 @@ namespace ObsaTra.Formulare
 
         internal static SchemeButtonColors FromScheme(Scheme scheme)
         {
-            Color baseColor = scheme == null || scheme.SscButtonPanelColor.IsEmpty ? SystemColors.Control : scheme.SscButtonPanelColor;
+            Color baseColor = scheme == null ? SystemColors.Control
+                : !scheme.ButtonColor.IsEmpty ? scheme.ButtonColor
+                : !scheme.SscButtonPanelColor.IsEmpty ? scheme.SscButtonPanelColor
+                : SystemColors.Control;
             Color borderColor = scheme == null || scheme.BasicForeColor.IsEmpty ? SystemColors.ControlDark : scheme.BasicForeColor;
             return new SchemeButtonColors
             {

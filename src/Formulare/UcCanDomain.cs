@@ -149,7 +149,7 @@ namespace ObsaTra.Formulare
             return list;
         }
 
-        protected override void LoadData()
+        protected override SmartProduct LoadData()
         {
             // Edits go to a clone, so the reservoir object stays untouched until Update;
             // DataChanged compares the two.
@@ -159,6 +159,7 @@ namespace ObsaTra.Formulare
                 FillDomainGrid();
             }
             dataChanged = false;
+            return cloneModuleDaten;
         }
 
         private void FillDomainGrid()

@@ -83,14 +83,15 @@ namespace ObsaTra.Formulare {
             return false;
         }
 
-        protected override void LoadData() {
+        protected override SmartProduct LoadData() {
             if (cloneCanFailureInput == null) {
                 LogWriter.Instance.Log(MessageType.WARNING, "Keine CanFailureInput gefunden.");
-                return;
+                return null;
             }
             // Unlike the temperature sensor dialog, DataValid is not called after the tree is
             // filled.
             FillTrvDisplays();
+            return cloneCanFailureInput;
         }
 
         private void FillTrvDisplays() {

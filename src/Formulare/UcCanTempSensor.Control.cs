@@ -85,13 +85,14 @@ namespace ObsaTra.Formulare {
             return false;
         }
 
-        protected override void LoadData() {
+        protected override SmartProduct LoadData() {
             if (cloneCanTempSensor == null) {
                 LogWriter.Instance.Log(MessageType.WARNING, "Keine CanTempSensor gefunden.");
-                return;
+                return null;
             }
             FillTrvDisplays();
             DataValid();
+            return cloneCanTempSensor;
         }
 
         private void FillTrvDisplays() {

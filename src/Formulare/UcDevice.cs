@@ -230,7 +230,7 @@ namespace ObsaTra.Formulare
             }
 
             cloneDspiDevice = DspiDevice.Clone(dspiDeviceCtl.GetDspiDevice(cloneDevice));
-            SetHeaderInfos(cloneDevice, ucHeader, true, false);
+            SetHeaderInfos(cloneDevice, ucHeader, true);
             HighlightInvalidControls(SscMessageContainer);
             // The tracker baseline is taken from the freshly loaded clone, before any UI value is
             // written back.
@@ -309,7 +309,7 @@ namespace ObsaTra.Formulare
                 SscMessageContainer container = new SscMessageContainer(nameof(Model.Data.Device));
 
                 FormConnector.Validate(cloneDevice, container);
-                ucHeader.SetHeaderInfo(container, cloneDevice, true, false);
+                ucHeader.SetHeaderInfo(container, cloneDevice, true);
             }
         }
 

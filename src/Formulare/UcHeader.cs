@@ -28,7 +28,7 @@ namespace ObsaTra.Formulare
         /// Header für den Dialog
         /// </summary>
         /// <param name="formConnector"></param>
-        public UcHeader(FormConnector formConnector)
+        public UcHeader(FormConnector formConnector = null)
         {
             InitializeComponent();
 

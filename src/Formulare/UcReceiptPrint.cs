@@ -33,8 +33,8 @@ namespace ObsaTra.Formulare
       SetButtomControl(ucSaveCancel);
 
       // Formular-Header
-      var ucHeader = new UcHeader();
-      ucHeader.SetHeaderText(formConnector, formConnector.Text);
+      var ucHeader = new UcHeader(formConnector);
+      ucHeader.SetHeaderText(formConnector.Text);
       ucHeader.Dock = DockStyle.Top;
       SetTopControl(ucHeader);
       
@@ -59,9 +59,9 @@ namespace ObsaTra.Formulare
       // show only if the module's printer reports SupportsProlongedAndDuplicate. This needs
       // cloneModule, so LoadData must have run already.
       chkbxBonPrintDuplicate.Visible = chkbxBonPrintDuplicate.Visible
-        && this.cloneModule.ModuleBonPrint.SupportsProlongedAndDuplicate;
+        && this.cloneModule.ModuleBonPrint.SupportsProlongedAndDuplicate();
       chkbxBonPrintProlonged.Visible = chkbxBonPrintProlonged.Visible
-        && this.cloneModule.ModuleBonPrint.SupportsProlongedAndDuplicate;
+        && this.cloneModule.ModuleBonPrint.SupportsProlongedAndDuplicate();
     }
 
     #region public methods
@@ -114,7 +114,7 @@ namespace ObsaTra.Formulare
 
     #region protected methods
 
-    protected override void LoadData()
+    protected override SmartProduct LoadData()
     {
       // Bindung zu Reservoir herstellen
       this.cloneModule = 
@@ -131,6 +131,7 @@ namespace ObsaTra.Formulare
       // LoadData sets Checked and calls SetBonPrintOn, but it runs before the visibility rules in
       // the constructor, so the Enabled values set here use Visible as it stood then.
       this.SetBonPrintOn(this.cloneModule.ModuleBonPrint.Enabled);
+      return cloneModule;
     }
 
     #endregion

@@ -108,7 +108,8 @@ namespace ObsaTra.Model
         TEMPERATURE = 1,
         PRESSURE = 2,
         CO2 = 3,
-        CURRENT = 4
+        CURRENT = 4,
+        TANK_PRESSURE = 5
     }
 }
 
@@ -130,5 +131,24 @@ namespace ObsaTra.Model
         CO2 = 1,
         NITROGEN = 2,
         MIXED_GAS = 3
+    }
+}
+
+namespace ObsaTra.Model
+{
+    public enum KegSwitcherTypeChoice
+    {
+        None = 0,
+        Gas = 1,
+        Tank = 2
+    }
+
+    public enum KegSwitcherSetupIssue
+    {
+        RecordMissing,
+        Sw2Dip1Off,
+        PressureSensorMissing,
+        PressureSensorWrongNumber,
+        LastBarrelFailureInputMissing
     }
 }

@@ -357,6 +357,8 @@ namespace ObsaTra.Model
             instance.PageZooms = other.PageZooms;
             instance.ShowElementsOfDomain = other.ShowElementsOfDomain;
             instance.DownloadIncSystemJournal = other.DownloadIncSystemJournal;
+            instance.FormLevelVisible = other.FormLevelVisible;
+            instance.FieldLevelVisible = other.FieldLevelVisible;
             // Runs only for configs saved before UserMessageId existed, or saved with 0.
             if (instance.UserMessageId == 0)
             {

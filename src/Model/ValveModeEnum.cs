@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using ObsaTra.Formulare;
-using ObsaTra.Models;
+using ObsaTra.Model;
 using ObsaTra.Controls;
 
 namespace ObsaTra.Model

@@ -143,3 +143,33 @@ CREATE TABLE PressureControllers (
     type            INTEGER,
     setPressureMbar INTEGER
 );
+CREATE TABLE CanNodeObjects (
+    canNodeId   INTEGER,
+    objectIndex INTEGER,
+    subIndex    INTEGER,
+    value       INTEGER,
+    length      INTEGER,
+    command     TEXT
+);
+CREATE TABLE BaseLoadSwitchers (
+    id                               INTEGER PRIMARY KEY,
+    canNodeId                        INTEGER,
+    baseLoadNumber                   INTEGER,
+    maxAllowedActive                 INTEGER,
+    pressureSensorSwitchingThreshold INTEGER,
+    waitFirstSwitchingSeconds        INTEGER,
+    waitFurtherSwitchingSeconds      INTEGER,
+    emergencySetPressurePercent      INTEGER,
+    drainTimeSeconds10               INTEGER
+);
+CREATE TABLE KegSwitchers (
+    id                               INTEGER PRIMARY KEY,
+    canNodeId                        INTEGER,
+    typeChoice                       INTEGER,
+    pressureSensorSwitchingThreshold INTEGER
+);
+CREATE TABLE MaxCleaners (
+    id                    INTEGER PRIMARY KEY,
+    canNodeId             INTEGER,
+    fillContainerImpulses INTEGER
+);

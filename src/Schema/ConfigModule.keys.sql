@@ -56,3 +56,10 @@ CREATE TABLE MixSequences (
     pumpPowerPercent     INTEGER,
     foamIntervalMs       INTEGER
 );
+
+-- Key page layout of the module's main display (UltraLightCtl.SaveLayout; layout = JSON of one page)
+CREATE TABLE UltraLightPages (
+    pageIndex INTEGER PRIMARY KEY,
+    isDefault BOOLEAN,
+    layout    TEXT
+);

@@ -48,7 +48,7 @@ namespace ObsaTra.Formulare.Moduleinstellungen
             return false;
         }
 
-        protected override void LoadData()
+        protected override Model.SmartProduct LoadData()
         {
             // Cleared first so that a repeated load does not list each language twice.
             DrpLanguage.Items.Clear();
@@ -56,6 +56,7 @@ namespace ObsaTra.Formulare.Moduleinstellungen
             DrpLanguage.Items.AddRange(selectorLanguage.GetSelectors());
             DrpLanguage.DisplayMember = selectorLanguage.DisplayMember;
             EdtModuleName.Text = "cloneModule.Name";
+            return null;
         }
 
         private void TranslateComponent()

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using ObsaTra.Model.Tools;
 using ObsaTra.Model.Data;
 using ObsaTra.Model.DataCtl;
-using ObsaTra.Formulare.ObsaTra;
 using ObsaTra.Formulare.SmartButton;
 using System.ComponentModel;
 using ObsaTra.Formulare.ContextArea;

@@ -34,7 +34,7 @@ namespace ObsaTra.Formulare.SystemComponents
         private Model.Data.Scale cloneScale;
 
         private ObsaTra.Model.DataCtl.CanNodeCtl canNodeCtl;
-        private ObsaTra.Model.Components.CircuitBoardCtl circuitBoardCtl;
+        private ObsaTra.Model.DataCtl.CircuitBoardCtl circuitBoardCtl;
 
         private ObsaTra.Model.DataCtl.ContainerScalePoolCtl containerScalePoolCtl;
 

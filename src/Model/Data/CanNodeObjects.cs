@@ -5,7 +5,7 @@ using Newtonsoft.Json;
 namespace ObsaTra.Model.Data
 {
     [Serializable]
-    public class CanNodeObjects : SmartProduct, IEquatable<CanNodeObjects>
+    public partial class CanNodeObject : SmartProduct, IEquatable<CanNodeObject>
     {
         /// <summary>
         /// Each key setter also writes into _dBKey (Key1..Key3), so the properties and the DB key
@@ -57,7 +57,7 @@ namespace ObsaTra.Model.Data
         /// int.MinValue and short.MinValue mark fields not yet set by the JSON deserializer.
         /// </summary>
         [Obsolete("Der parameterlose Konstruktor darf nicht verwendet werden. Nur für json")]
-        public CanNodeObjects()
+        public CanNodeObject()
         {
             ModuleNr = short.MinValue;
             CanNodeId = int.MinValue;
@@ -65,7 +65,7 @@ namespace ObsaTra.Model.Data
             SubIndex = int.MinValue;
         }
 
-        public CanNodeObjects(short moduleNr, int canNodeId, int objectIndex, int subIndex)
+        public CanNodeObject(short moduleNr, int canNodeId, int objectIndex, int subIndex)
         {
             ModuleNr = moduleNr;
             CanNodeId = canNodeId;
@@ -76,7 +76,7 @@ namespace ObsaTra.Model.Data
         /// <summary>
         /// Rebuilds the node, object index and subindex from Key1..Key3 of the given DB key.
         /// </summary>
-        public CanNodeObjects(short moduleNr, DBKey dBKey)
+        public CanNodeObject(short moduleNr, DBKey dBKey)
         {
             ModuleNr = moduleNr;
             CanNodeId = dBKey.Key1.KeyInt32;
@@ -92,14 +92,14 @@ namespace ObsaTra.Model.Data
         /// Returns null for null input; the key comes from the constructor, then Update and
         /// explicit copies fill the rest.
         /// </summary>
-        public static CanNodeObjects Clone(CanNodeObjects item)
+        public static CanNodeObject Clone(CanNodeObject item)
         {
             if (item == null)
             {
                 return null;
             }
 
-            CanNodeObjects ret = new CanNodeObjects(item.ModuleNr, item.DBKey);
+            CanNodeObject ret = new CanNodeObject(item.ModuleNr, item.DBKey);
             ret.Update(item);
             ret.Value = item.Value;
             ret.Length = item.Length;
@@ -110,14 +110,14 @@ namespace ObsaTra.Model.Data
 
         public override bool Equals(object obj)
         {
-            return Equals(obj as CanNodeObjects);
+            return Equals(obj as CanNodeObject);
         }
 
         /// <summary>
         /// ModuleNr is not compared, so entries from different modules with the same key and data
         /// count as equal.
         /// </summary>
-        public bool Equals(CanNodeObjects other)
+        public bool Equals(CanNodeObject other)
         {
             return other != null &&
                    CanNodeId == other.CanNodeId &&
@@ -131,7 +131,7 @@ namespace ObsaTra.Model.Data
         /// <summary>
         /// Copies only Value and Command; Length and the key fields stay unchanged.
         /// </summary>
-        internal void Update(CanNodeObjects canNodeObjects)
+        internal void Update(CanNodeObject canNodeObjects)
         {
             this.Value = canNodeObjects.Value;
             this.Command = canNodeObjects.Command;

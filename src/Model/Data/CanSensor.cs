@@ -25,7 +25,7 @@ namespace ObsaTra.Model.Data
 
         public bool IsPressure()
         {
-            return SensorTypeEnum == CanSensorTypeEnum.PRESSURE;
+            return SensorTypeEnum == CanSensorTypeEnum.PRESSURE || SensorTypeEnum == CanSensorTypeEnum.TANK_PRESSURE;
         }
 
         public bool IsCO2()

@@ -11,7 +11,7 @@ namespace ObsaTra.Model.Data
     /// with its node.
     /// </summary>
     [Serializable]
-    public class CircuitBoard : SmartProduct, IEquatable<CircuitBoard>
+    public partial class CircuitBoard : SmartProduct, IEquatable<CircuitBoard>
     {
         public CircuitBoardEnum CircuitBoardEnum { get; private set; }
 

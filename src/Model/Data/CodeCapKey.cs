@@ -30,9 +30,9 @@ namespace ObsaTra.Model.Data {
         public CodeCapKey() {
             // Placeholder key until SetCodeCapKey supplies the real one.
             this.Key = new Key(int.MinValue);
-            this.Key.Type = (int)KeyType.CODECAP;
+            this.Key.Type = KeyTypeEnum.CODECAP;
             this.Key.SequenceNumber = 0;
-            this.Key.CreditAutomode = (int)CreditAutomode.AUTO_ONLY;
+            this.Key.CreditAutomode = CreditAutomodeEnum.ACTIVE;
 
             DedicatedArticle article = new DedicatedArticle();
             article.DrinkArticle.SetState(DrinkArticleStateEnum.CODECAP);
@@ -77,7 +77,7 @@ namespace ObsaTra.Model.Data {
             CodeCapDedicatedArticle.SetKey(Key);
         }
 
-        public override string GetTechnicalDescription() {
+        internal override string GetTechnicalDescription() {
             if (Key != null) {
                 return "codeCapKey " + this.Id + " " + Key.GetTechnicalDescription();
             }
@@ -86,7 +86,7 @@ namespace ObsaTra.Model.Data {
             }
         }
 
-        public override string GetTopInfo() {
+        internal override string GetTopInfo() {
             if (CodeCapName != null) {
                 return CodeCapName.DisplayMember;
             }
@@ -95,7 +95,7 @@ namespace ObsaTra.Model.Data {
             }
         }
 
-        public override string GetButtonInfo() {
+        internal override string GetButtonInfo() {
             if (Key != null) {
                 return Key.Description;
             }

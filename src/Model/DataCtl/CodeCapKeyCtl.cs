@@ -30,7 +30,7 @@ namespace ObsaTra.Model.DataCtl
         {
             // Only keys of type 12 are code-cap keys; each gets a new CodeCapKey wrapper in this
             // reservoir.
-            foreach (Key key in GetDataLoader().GetKeyCtl().GetReservoir().GetSmartProducts().Where(x => x.Type == 12))
+            foreach (Key key in GetDataLoader().GetKeyCtl().GetReservoir().GetSmartProducts().Where(x => x.Type == KeyTypeEnum.CODECAP))
             {
                 CodeCapKey codeCapKey = new CodeCapKey();
                 SetDataCodeCapKey(key, codeCapKey);
@@ -131,7 +131,7 @@ namespace ObsaTra.Model.DataCtl
         }
 
 
-        public override bool Update(SmartProduct smartProduct, DBKey dbKey, bool ignoreConfigChange = false)
+        internal override bool Update(SmartProduct smartProduct, DBKey dbKey, bool ignoreConfigChange = false)
         {
             CodeCapKey codeCapKey = GetCodeCapKey(smartProduct);
             if (codeCapKey == null)
@@ -143,7 +143,7 @@ namespace ObsaTra.Model.DataCtl
             return Alter(codeCapKey);
         }
 
-        public override bool Delete(SmartProduct smartProduct, ReportQueue preReporting = null)
+        internal override bool Delete(SmartProduct smartProduct, ReportQueue preReporting = null)
         {
             LogWriter.Instance.Log(MessageType.BASIC, "Start löschen CodeCapKey ", smartProduct);
 
@@ -178,7 +178,7 @@ namespace ObsaTra.Model.DataCtl
             return result;
         }
 
-        public override bool Insert(SmartProduct smartProduct)
+        internal override bool Insert(SmartProduct smartProduct)
         {
             CodeCapKey codeCapKey = GetCodeCapKey(smartProduct);
             if (codeCapKey == null)
@@ -199,7 +199,7 @@ namespace ObsaTra.Model.DataCtl
             return result;
         }
 
-        public override bool Alter(SmartProduct smartProduct)
+        internal override bool Alter(SmartProduct smartProduct)
         {
             CodeCapKey codeCapKey = GetCodeCapKey(smartProduct);
             if (codeCapKey == null)
@@ -220,7 +220,7 @@ namespace ObsaTra.Model.DataCtl
             return true;
         }
 
-        public override void Validate(SmartProduct smartProduct, ref SscMessage errors, bool printKey = false)
+        internal override void Validate(SmartProduct smartProduct, ref SscMessage errors, bool printKey = false)
         {
             CodeCapKey codeCapKey;
             if ((codeCapKey = smartProduct as CodeCapKey) == null)

@@ -26,7 +26,7 @@ namespace ObsaTra.Model.DataCtl
             return smartReservoir as ProductImageReservoir;
         }
 
-        public override bool Alter(SmartProduct smartProduct)
+        internal override bool Alter(SmartProduct smartProduct)
         {
             return AlterByIndex(smartProduct);
         }

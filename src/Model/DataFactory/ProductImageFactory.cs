@@ -20,7 +20,7 @@ namespace ObsaTra.Model.DataFactory
             sqlSelectText = "SELECT * FROM ProductImages";
         }
 
-        public override void ReloadData(SmartProductCtl smartProductCtl, SmartProduct smartProduct)
+        internal override void ReloadData(SmartProductCtl smartProductCtl, SmartProduct smartProduct)
         {
             using (SQLiteCommand sQLiteCommand = new SQLiteCommand(sQLiteConnection))
             {
@@ -54,7 +54,7 @@ namespace ObsaTra.Model.DataFactory
             return productImage;
         }
 
-        public override int UpdateData(SmartProduct smartProduct, DBKey dbKey)
+        internal override int UpdateData(SmartProduct smartProduct, DBKey dbKey)
         {
             int resultRowsAffected = -1;
             ProductImage productImage = (ProductImage)smartProduct;
@@ -74,7 +74,7 @@ namespace ObsaTra.Model.DataFactory
             return resultRowsAffected;
         }
 
-        public override int AddData(SmartProduct smartProduct)
+        internal override int AddData(SmartProduct smartProduct)
         {
             int resultRowsAffected = -1;
             ProductImage productImage = (ProductImage)smartProduct;
@@ -104,7 +104,7 @@ namespace ObsaTra.Model.DataFactory
             return resultRowsAffected;
         }
 
-        public override int DeleteData(SmartProduct smartProduct)
+        internal override int DeleteData(SmartProduct smartProduct)
         {
             int resultRowsAffected = -1;
             ProductImage productImage = (ProductImage)smartProduct;

@@ -8,7 +8,7 @@ namespace ObsaTra.Model.Mux
         /// Always returns false, for null, for the listed sensor kinds and for everything else, so
         /// no device currently receives node objects.
         /// </summary>
-        internal static bool SupportsCanNodeObject(ConfigModule.SmartCanAddress smartCanAddress)
+        internal static bool SupportsCanNodeObject(SmartCanAddress smartCanAddress)
         {
             if (smartCanAddress == null) return false;
 

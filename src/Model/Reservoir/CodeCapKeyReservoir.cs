@@ -14,7 +14,7 @@ namespace ObsaTra.Model.Reservoir
         /// <summary>
         /// Entries are kept in insertion order, and no check is made for a duplicate key.
         /// </summary>
-        public override void Add(SmartProduct smartProduct)
+        internal override void Add(SmartProduct smartProduct)
         {
             if (smartProduct != null)
             {
@@ -26,7 +26,7 @@ namespace ObsaTra.Model.Reservoir
         /// Copies the new values onto the stored entry, so references already held to that entry
         /// see the update. A missing key is logged by the lookup.
         /// </summary>
-        public override void Update(SmartProduct smartProduct, DBKey dbKey)
+        internal override void Update(SmartProduct smartProduct, DBKey dbKey)
         {
             if (smartProduct != null)
             {

@@ -30,6 +30,8 @@ namespace ObsaTra.Model.Tools
         public Color MainFrameTopColor { get; set; }
         public Font MainFrameTopFont { get; set; }
         public Color MainFrameTopFontColor { get; set; }
+        public Color ButtonColor { get; set; }
+        public Color GridAlternatingRowColor { get; set; }
 
         /// <summary>
         /// Only BasicFont is filled from the fallback. Other null fonts and empty colours are left
@@ -70,6 +72,8 @@ namespace ObsaTra.Model.Tools
             clonned.MainFrameTopColor = this.MainFrameTopColor;
             clonned.MainFrameTopFont = this.MainFrameTopFont != null ? (Font)this.MainFrameTopFont.Clone() : null;
             clonned.MainFrameTopFontColor = this.MainFrameTopFontColor;
+            clonned.ButtonColor = this.ButtonColor;
+            clonned.GridAlternatingRowColor = this.GridAlternatingRowColor;
             return clonned;
         }
     }

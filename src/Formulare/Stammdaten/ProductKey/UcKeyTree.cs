@@ -143,7 +143,7 @@ namespace ObsaTra.Formulare.Stammdaten.ProductKey
 
                 // Only display modules or modules whose circuit board has keys may supply the
                 // selected node; a later module overwrites an earlier match.
-                if (canNode.Type == CanNodeTypeEnum.DISPLAY_MODULE ||
+                if (canNode.Type == (int)CanNodeTypeEnum.DISPLAY_MODULE ||
                     (actCircuitBoard != null && actCircuitBoard.KeyQuantity != 0))
                 {
                     if (actKey == null)

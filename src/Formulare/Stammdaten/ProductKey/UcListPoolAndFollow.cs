@@ -209,7 +209,7 @@ namespace ObsaTra.Formulare.Stammdaten.ProductKey
             // pool and follow-up buttons for the same drink article get equal keys.
             DBKey dbKey = new DBKey(DataManager.DataLoaderFactory.Instance.GetActiveModuleNr(), keyComponentsAssembly.Key.Id,
                 key_id_FollowLoaan, dedicatedArticle.DrinkArticle.Id);
-            SscButton result = new SscButton(null, dbKey)
+            SscButton result = new SscButton(null, dbKey, null)
             {
                 Name = "btn000" + (tapPool?.GetTechnicalDescription() ?? dedicatedArticle.GetTechnicalDescription()),
                 TabIndex = 1,
@@ -298,7 +298,7 @@ namespace ObsaTra.Formulare.Stammdaten.ProductKey
             Font mySmallCaptionFont = new Font(SystemFonts.SmallCaptionFont, FontStyle.Regular);
             DBKey dbKey = new DBKey(DataManager.DataLoaderFactory.Instance.GetActiveModuleNr(), keyComponentsAssembly.Key.Id,
                 key_id_FollowLoaan, argDedicatedArticle.DrinkArticle.Id);
-            SscButton result = new SscButton(null, dbKey)
+            SscButton result = new SscButton(null, dbKey, null)
             {
                 Name = "btn000" + argDedicatedArticle.GetTechnicalDescription(),
                 TabIndex = 10,

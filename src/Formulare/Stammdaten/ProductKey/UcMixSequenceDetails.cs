@@ -810,7 +810,7 @@ namespace ObsaTra.Formulare.Stammdaten.ProductKey
             if (mixSequence == null || !MuxMixSequence.IsAdmixture(mixSequence.Type))
             {
                 SscMessageContainer sscMessageContainer = keyComponentsAssembly.GetRecipieMessage();
-                sscMessageContainer.Add(new SscMessage(MessageType.Error, "Bei der Auswahl wurde ein Addon erwartet. Es ist aber vom Typ:" + mixSequence?.Type.ToString()));
+                sscMessageContainer.Add(new SscMessage(MessageType.ERROR, "Bei der Auswahl wurde ein Addon erwartet. Es ist aber vom Typ:" + mixSequence?.Type.ToString()));
                 MessageReported?.Invoke(sscMessageContainer);
                 return;
             }

@@ -344,7 +344,7 @@ namespace ObsaTra.Formulare.Stammdaten.ProductKey
       {
         // A clone is changed so the door name is added to the list entry only and the stored scale
         // keeps its own name.
-        Scale item = Scale.Clone(scale);
+        Scale item = Model.Data.Scale.Clone(scale);
         if (scale.ScaleDoor != null)
           item.Name += " " + scale.ScaleDoor.DisplayMember;
 
@@ -390,7 +390,7 @@ namespace ObsaTra.Formulare.Stammdaten.ProductKey
       Key key = productKeyHelperUc.KeyComponentsAssembly.Key;
       if (key.Scale != null)
       {
-        using (FrmDepenc depForm = new FrmDepenc(Scale.CrtConstructionDependencies(key.Scale)))
+        using (FrmDepenc depForm = new FrmDepenc(Model.Data.Scale.CrtConstructionDependencies(key.Scale)))
         {
           depForm.ShowDialog();
         }

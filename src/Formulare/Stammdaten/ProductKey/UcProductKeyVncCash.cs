@@ -1,5 +1,6 @@
 using ObsaTra.DataManager;
 using ObsaTra.Model.Components;
+using ObsaTra.Model.ConfigModule;
 using ObsaTra.Model.Data;
 using ObsaTra.Model.DataCtl;
 using System.Windows.Forms;

@@ -294,8 +294,8 @@ namespace ObsaTra.Formulare.Stammdaten.Scales
             }
             // Cloned twice from the same stored object, so that edits to cloneScale never reach
             // oldScale.
-            cloneScale = (Scale)Scale.Clone(scaleCtl.GetReservoir().GetSmartProduct(FormConnector.DBKey, true));
-            oldScale = (Scale)Scale.Clone(scaleCtl.GetReservoir().GetSmartProduct(FormConnector.DBKey, true));
+            cloneScale = (Scale)Model.Data.Scale.Clone(scaleCtl.GetReservoir().GetSmartProduct(FormConnector.DBKey, true));
+            oldScale = (Scale)Model.Data.Scale.Clone(scaleCtl.GetReservoir().GetSmartProduct(FormConnector.DBKey, true));
 
             // The key was present but no scale matched it. The form stays hidden and cloneKey
             // keeps any earlier value.

@@ -1,0 +1,32 @@
+using System;
+
+namespace ObsaTra.Model.Data
+{
+    /// <summary>
+    /// Display helpers of a CAN object entry: hex texts and the limits and comment the object
+    /// lists give for an entry.
+    /// </summary>
+    public partial class CanNodeObject
+    {
+        public CanNodeObject(short moduleNr) : this()
+        {
+            ModuleNr = moduleNr;
+        }
+
+        public string Comment { get; set; }
+
+        public int MinValue { get; set; }
+
+        public int MaxValue { get; set; }
+
+        public string ObjectIndexHex
+        {
+            get { return "0x" + ObjectIndex.ToString("X4"); }
+        }
+
+        public string ValueHex
+        {
+            get { return "0x" + Value.ToString("X"); }
+        }
+    }
+}
