@@ -42,7 +42,6 @@ namespace ObsaTra.DataManager
         private readonly Dictionary<KeyValuePair<DbId, short>, SQLiteSscConnection> connections = new Dictionary<KeyValuePair<DbId, short>, SQLiteSscConnection>();
 
         public SscComposite SscComposite { get; private set; }
-        public SscComposite NetworkSSAs { get; private set; }
         public SscBasicSettings SscBasicSettings { get; private set; }
 
         /// <summary>
@@ -74,7 +73,6 @@ namespace ObsaTra.DataManager
         private DataLoaderFactory()
         {
             SscComposite = new SscComposite();
-            NetworkSSAs = new SscComposite();
             SscBasicSettings = new SscBasicSettings();
         }
 

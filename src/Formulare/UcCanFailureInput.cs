@@ -47,7 +47,7 @@ namespace ObsaTra.Formulare {
                 return;
             }
 
-            FormConnector = new FormConnector(FormConnectorEnum.CAN_NODE_FAILURE_SENSOR_TRV_DSP, this.cloneCanFailureInput.DBKey);
+            SetFormConnector(new FormConnector(FormConnectorEnum.CAN_NODE_FAILURE_SENSOR_TRV_DSP, this.cloneCanFailureInput.DBKey));
             this.canFailureInputCtl = GetDataLoader().GetCanFailureInputCtl();
 
             ResetData();

@@ -47,7 +47,7 @@ namespace ObsaTra.Formulare {
                 return;
             }
 
-            FormConnector = new FormConnector(FormConnectorEnum.CAN_NODE_TEMP_SENSOR_TRV_DSP, this.cloneCanTempSensor.DBKey);
+            SetFormConnector(new FormConnector(FormConnectorEnum.CAN_NODE_TEMP_SENSOR_TRV_DSP, this.cloneCanTempSensor.DBKey));
             this.canTempSensorCtl = GetDataLoader().GetCanTempSensorCtl();
 
             // ResetData is the step that ends up filling the tree through LoadData.

@@ -212,7 +212,7 @@ namespace ObsaTra.Formulare
 				
 		private void SetVisible()
 		{
-			SetComponentVisible(visibleStatus: false);
+			SetComponentVisible(false);
 		}
 
 		private void CreateSscButtonPanel(List<SscButtonMenue> sscButtonMenues)
@@ -372,8 +372,8 @@ namespace ObsaTra.Formulare
 			{
 				foreach (SscButton sscData in sscButtonMenue.GetButtons())
 				{
-					sscData.SetActive(set: false);
-					sscData.SetFocus(set: false);
+					sscData.SetActive(false);
+					sscData.SetFocus(false);
 				}
 			}
 		}
@@ -395,8 +395,8 @@ namespace ObsaTra.Formulare
 			}
 			SetNothingSelected();
 			SscButton sscButton = sender as SscButton;
-			sscButton.SetActive(set: true);
-			sscButton.SetFocus(set: true);
+			sscButton.SetActive(true);
+			sscButton.SetFocus(true);
 			// The chosen device is handed to the caller through SmartProductCompare, which the
 			// caller reads after OK.
 			SmartProductCompare = sscButton.SscButtonData.SmartProduct;

@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using ObsaTra.DataManager;
 using ObsaTra.Formulare;
-using ObsaTra.Model.Data;
+using ObsaTra.Model.Components;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

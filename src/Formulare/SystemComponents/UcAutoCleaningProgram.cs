@@ -207,12 +207,12 @@ public partial class UcAutoCleaningProgram : SmartUserControl
     // The program number must be a positive integer and free; when editing, the program's own
     // stored key is excluded from the free check.
     if (!int.TryParse(edtId.Text.Trim(), out var programId) || programId <= 0)
-      SscMessageContainer.Add(MessageType.ERROR, cloneProgramm.GetTechnicalDescription(),
-        Ausgabetexte.InvalidThing.Replace("{0}", Ausgabetexte.ProgramNumber + " '" + edtId.Text + "'"), edtId.Name);
+      SscMessageContainer.Add(new SscMessage(MessageType.ERROR, cloneProgramm.GetTechnicalDescription(),
+        Ausgabetexte.InvalidThing.Replace("{0}", Ausgabetexte.ProgramNumber + " '" + edtId.Text + "'"), edtId.Name));
     else if (!autoCleaningProgramCtl.IsProgramNumberFree(programId, NewEntryMode ? null : SmartProductCompare?.DBKey))
     {
-      SscMessageContainer.Add(MessageType.ERROR, cloneProgramm.GetTechnicalDescription(),
-        Ausgabetexte.ProgramNumber + " " + programId + " " + Ausgabetexte.IsAlreadyUsed, edtId.Name);
+      SscMessageContainer.Add(new SscMessage(MessageType.ERROR, cloneProgramm.GetTechnicalDescription(),
+        Ausgabetexte.ProgramNumber + " " + programId + " " + Ausgabetexte.IsAlreadyUsed, edtId.Name));
     }
 
     HighlightInvalidControls(SscMessageContainer);

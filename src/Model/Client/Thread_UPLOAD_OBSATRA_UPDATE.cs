@@ -72,7 +72,7 @@ namespace ObsaTra.Model.Client
                 List<string> filenames = new List<string>();
                 // At most the module matching actModuleNr yields a file name; if none matches, no
                 // config file is sent.
-                foreach (SscModule module in DataLoaderFactory.Instance.SscComposite.GetModules())
+                foreach (Data.SscModule module in DataLoaderFactory.Instance.SscComposite.GetModules())
                 {
                     if (module.ModuleId == actModuleNr)
                     {

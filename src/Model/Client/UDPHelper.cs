@@ -141,7 +141,7 @@ namespace ObsaTra.Model.Client
                     }
                 }
             }
-            catch (SocketException sex) when (sex.SocketErrorCode == SocketError.TimedOut)
+            catch (SocketException sex) when (sex.SocketErrorCode == SocketError.TimedOut || sex.SocketErrorCode == SocketError.WouldBlock)
             {
                 
             }

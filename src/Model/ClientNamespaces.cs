@@ -1,0 +1,7 @@
+namespace ObsaTra.Model.BasicEnum
+{
+}
+
+namespace ObsaTra.Model.Databases
+{
+}
