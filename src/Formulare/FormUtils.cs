@@ -225,6 +225,16 @@ namespace ObsaTra.Formulare
             return (T)Enum.ToObject(typeof(T), value);
         }
 
+        internal static T GetDrpValueEnum<T>(this ComboBox comboBox) where T : struct, Enum
+        {
+            return GetDrpValue(comboBox, default(T));
+        }
+
+        internal static void SetDrpValueEnum(this ComboBox comboBox, Enum value)
+        {
+            SetDrpValue(comboBox, Convert.ToInt32(value));
+        }
+
         internal static void SetDrpValue(ComboBox comboBox, int id)
         {
             foreach (object item in comboBox.Items)
@@ -242,6 +252,14 @@ namespace ObsaTra.Formulare
                 return;
             }
             comboBox.SelectedIndex = -1;
+        }
+
+        /// <summary>
+        /// Price groups a key can take from major version 65 on (Key = group number 1..10).
+        /// </summary>
+        internal static List<KeyValuePair<int, string>> GetPriceGroupItems()
+        {
+            return Enumerable.Range(1, 10).Select(x => new KeyValuePair<int, string>(x, Ausgabetexte.Price + " " + x)).ToList();
         }
 
         internal static void SetDrpSmartProductByDBKey(ComboBox comboBox, SmartProduct smartProduct)

@@ -9,7 +9,7 @@ It serves the HTTP configuration API that the program calls (http://<ip>/config/
         [--module-id 1] [--serial SN] [--version 66.1.0] [--token-seconds 600]
 
 Folder layout below DIR: the configuration databases (ConfigGlobal.sqlite, ConfigModule.<n>.sqlite,
-ConfigImages.sqlite, journals), default/ (empty journals for a reset), update/ and firmware/
+ConfigImages.sqlite), the device's journals (made empty at the first start), default/ (empty journals for a reset), update/ and firmware/
 (uploaded packages), reports/ (upload reports) and events.log (reboot, restart, ... one per line).
 """
 import argparse, hashlib, json, os, re, secrets, socket, threading, time, urllib.parse
@@ -18,6 +18,7 @@ from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 ARGS = None
 TOKENS = {}          # token -> expiry time (None = no expiry)
 LOCK = threading.Lock()
+JOURNALS = ("SystemJournal.sqlite", "TransactionJournal.sqlite", "TapJournal.sqlite", "Billings.sqlite", "Credits_DB.sqlite")
 
 
 def db_file(n):
@@ -190,7 +191,11 @@ def main():
     p.add_argument("--version", default="66.1.0")
     p.add_argument("--token-seconds", type=int, default=600)
     ARGS = p.parse_args()
-    os.makedirs(ARGS.root, exist_ok=True)
+    os.makedirs(os.path.join(ARGS.root, "default"), exist_ok=True)
+    for journal in JOURNALS:
+        for folder in (ARGS.root, os.path.join(ARGS.root, "default")):
+            if not os.path.exists(os.path.join(folder, journal)):
+                open(os.path.join(folder, journal), "wb").close()
     if ARGS.udp:
         threading.Thread(target=udp_responder, daemon=True).start()
     srv = ThreadingHTTPServer((ARGS.host, ARGS.port), Handler)
