@@ -188,7 +188,7 @@ namespace ObsaTra.Formulare
             // Holds one main module per SSC module. These modules limit which CAN nodes are
             // offered in the node filter.
             List<CanNode> mainModulesOfDomains = new List<CanNode>();
-            foreach (SscModule module in DataLoaderFactory.Instance.SscComposite.GetModules())
+            foreach (var module in DataLoaderFactory.Instance.SscComposite.GetModules())
             {
                 var mainModule = canNodeCtl.GetMainModule((short)module.ModuleId);
                 mainModulesOfDomains.Add(mainModule);

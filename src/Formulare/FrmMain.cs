@@ -62,11 +62,14 @@ namespace ObsaTra.Formulare
             InitializeComponent();
             TranslateComponent();
             InitNavigation();
+            InitTechnicianMenu();
             SetSchemes(SchemeManager.GetActiveScheme());
             ShowConfiguration();
         }
 
         partial void InitNavigation();
+
+        partial void InitTechnicianMenu();
 
         partial void FillNavigation();
 

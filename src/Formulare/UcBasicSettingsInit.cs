@@ -77,7 +77,7 @@ namespace ObsaTra.Formulare
             this.edtPinSystemAdmin.MaxLength = DataLoaderFactory.Instance.SscBasicSettings.MaxPinCodeLength;
             this.firstCall = argFirstCall;
 
-            this.betriebsmodus = EnumTools.WorkingModeEt.GetSelector(DataLoaderFactory.Instance.GetMajorVersion());
+            this.betriebsmodus = Model.EnumTools.WorkingModeEt.GetSelector(DataLoaderFactory.Instance.GetMajorVersion());
             this.locksCtl = this.GetDataLoader().GetLockCtl();
             this.moduleCtl = this.GetDataLoader().GetModuleCtl();
             this.usersCtl = this.GetDataLoader().GetUserCtl();

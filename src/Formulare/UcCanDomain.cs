@@ -34,7 +34,7 @@ namespace ObsaTra.Formulare
             MyMain = frmMain;
             UcSaveCancel ucSaveCancel = new UcSaveCancel();
             ucSaveCancel.BtnSave.Click += delegate { this.SaveData(); };
-            ucSaveCancel.BtnCancel.Click += delegate { Cancel(); };
+            ucSaveCancel.BtnCancel.Click += delegate { Cancel(null, null); };
             ucSaveCancel.Dock = DockStyle.Top;
             this.SetButtomControl(ucSaveCancel);
             UcHeader uc = new UcHeader();
@@ -213,8 +213,8 @@ namespace ObsaTra.Formulare
 
         private void BtnAddDomain_Click(object sender, EventArgs e)
         {
-            Form popup = FormUtils.CreateSmartPopup(this.MyForm.Icon, Ausgabetexte.CanDomain);
-            UcCanDomainName ucCanDomainName = new UcCanDomainName(popup);
+            UcCanDomainName ucCanDomainName = new UcCanDomainName();
+            Form popup = new Auswahllisten_und_Forms.SscPopupForm(this.MyForm.Icon, Ausgabetexte.CanDomain, ucCanDomainName);
             if (popup.ShowDialog(this) == DialogResult.OK)
             {
                 // Refills the grid so the new name shows in the combo list. Rows are reloaded from

@@ -117,7 +117,7 @@ namespace ObsaTra.Formulare
             // The tracker records the values as loaded, so it has to be set up after the clone
             // exists and before any UpdateData call reaches CheckFormComponendTracker.
             InitFormComponendTracker();
-            SetMinusCreditDeleteMinutesVisible(Mux.MuxMinusCreditDelete.IsGlobalActive(MinusCreditDeleteMinutes.Value));
+            SetMinusCreditDeleteMinutesVisible(Model.Mux.MuxMinusCreditDelete.IsGlobalActive(MinusCreditDeleteMinutes.Value));
 
             return cloneGlobalSettings;
         }
@@ -130,7 +130,7 @@ namespace ObsaTra.Formulare
             nmHeelDeleteMinutes.Text = HeelDeleteMinutes.ToString();
             nmLowerDeleteMinutes.Text = LowerDeleteMinutes.ToString();
             nmMinusCreditDeleteMinutes.Text = MinusCreditDeleteMinutes.ToString();
-            chkMinusCreditDeleteMinutes.Checked = Mux.MuxMinusCreditDelete.IsGlobalActive(MinusCreditDeleteMinutes.Value);
+            chkMinusCreditDeleteMinutes.Checked = Model.Mux.MuxMinusCreditDelete.IsGlobalActive(MinusCreditDeleteMinutes.Value);
             nmMinusCreditDeleteMinutes.Enabled = chkMinusCreditDeleteMinutes.Checked;
             SetVisible();
         }

@@ -89,7 +89,7 @@ namespace ObsaTra.Formulare
       dataIsChanged = false;
       // Works on a clone so the edit fields can change it without touching the stored record until
       // SaveData; a null result from the reservoir leads to the default entry below.
-      cloneLocation = Location.Clone(locationCtl.GetReservoir().GetSmartProduct(this.FormConnector.DBKey, false));
+      cloneLocation = Model.Data.Location.Clone(locationCtl.GetReservoir().GetSmartProduct(this.FormConnector.DBKey, false));
 
       if (cloneLocation == null)
       {

@@ -39,7 +39,7 @@ namespace ObsaTra.Formulare
             SetButtomControl(ucSaveCancelDelete);
 
             this.ucHeader = new UcHeader(formConnector);
-            ucHeader.SetHeaderText(EnumTranslate(FormConnectorEnum.LOCK_GROUP));
+            ucHeader.SetHeaderText(Util.EnumTranslate(FormConnectorEnum.LOCK_GROUP));
             ucHeader.Dock = DockStyle.Top;
             SetTopControl(ucHeader);
 

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using ObsaTra.Model;
+using ObsaTra.Model.Tools;
 using ObsaTra.Formulare.Stammdaten;
 
 namespace ObsaTra.Formulare

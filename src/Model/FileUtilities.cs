@@ -91,8 +91,13 @@ namespace ObsaTra.Model
             return name + "." + version + SSC_EXTENSION;
         }
 
+        /// <summary>
+        /// SHA-1 of the file as lowercase hex; "-1" for a missing file, as the device answers for a
+        /// database it doesn't have.
+        /// </summary>
         internal static string GetFileHashSH1(string fileName)
         {
+            if (!File.Exists(fileName)) return "-1";
             using (FileStream stream = File.OpenRead(fileName))
             using (SHA1 sha1 = SHA1.Create())
             {

@@ -54,7 +54,7 @@ namespace ObsaTra.Model
             return value.ToString();
         }
 
-        public static int ToIntOrDefault(string text, int defaultValue)
+        public static int ToIntOrDefault(this string text, int defaultValue)
         {
             int result;
             if (text != null && int.TryParse(text.Trim(), NumberStyles.Integer, CultureInfo.CurrentCulture, out result))

@@ -43,7 +43,7 @@ namespace ObsaTra.Formulare.Auswahllisten_und_Forms
             saveExit.Dock = DockStyle.Bottom;
             saveExit.SetDataChangedControl(true);
             Controls.Add(saveExit);
-            smartUserControl.SetButtomControl(this, saveExit);
+            smartUserControl.SetButtomControl(saveExit);
             FormUtils.SetMainFrameMidScheme(this, null);
             FormUtils.ResizeForm(this, smartUserControl);
         }

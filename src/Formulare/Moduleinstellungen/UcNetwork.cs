@@ -17,7 +17,7 @@ namespace ObsaTra.Formulare.Moduleinstellungen
             ucSaveCancel.BtnCancel.Click += Cancel;
             ucSaveCancel.Dock = DockStyle.Bottom;
             ucSaveCancel.SetDataChangedControl(true);
-            SetButtomControl(MyForm, ucSaveCancel);
+            SetBottomControl(MyForm, ucSaveCancel);
 
             var ucHeader = new UcHeader { Width = Width, Dock = DockStyle.Top };
             ucHeader.SetNewEditModeAvailable(false);

@@ -220,7 +220,7 @@ namespace ObsaTra.Formulare.SmartButton
       // area, and then hover, focus, active and selected colours are all ignored.
       if (sscButton.SscButtonColorVerlaufEnd != Color.Transparent)
       {
-        using (LinearGradientBrush solidBrush = new LinearGradientBrush(sscButton.ClientRectangle, sscButton.SscButtonColor, sscButton.SscButtonColorVerlaufEnd, 0))
+        using (LinearGradientBrush solidBrush = new LinearGradientBrush(sscButton.ClientRectangle, sscButton.SscButtonColor, sscButton.SscButtonColorVerlaufEnd, 0f))
         {
           g.FillPath(solidBrush, gp);
         }

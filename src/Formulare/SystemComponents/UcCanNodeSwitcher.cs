@@ -1,5 +1,5 @@
 using ObsaTra.Model;
-using ObsaTra.Model.Components;
+using ObsaTra.Model.Data;
 using ObsaTra.Model.Mux;
 using ObsaTra.Properties;
 using System;

@@ -9,6 +9,7 @@ using ObsaTra.Model;
 using ObsaTra.Model.Components;
 using ObsaTra.Model.Data;
 using ObsaTra.Model.DataCtl;
+using ObsaTra.Formulare.SystemComponents;
 
 namespace ObsaTra.Formulare.Stammdaten.ProductKey
 {
