@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using ObsaTra.Basic;
 using ObsaTra.DataManager;
 using ObsaTra.Model;
+using ObsaTra.Model.Components;
 using ObsaTra.Model.Mux;
 using ObsaTra.Model.Tools;
 
@@ -160,6 +161,11 @@ namespace ObsaTra.Formulare
                 Checked = obsaTraModule.Number == DataLoaderFactory.Instance.GetActiveModuleNr(),
             };
             menuItem.Click += MniModuleItem_Click;
+            SscModule networkModule = SscModuleMenu.GetSelectableModules().FirstOrDefault(x => x.ModuleId == obsaTraModule.Number);
+            if (networkModule != null)
+            {
+                SscModuleMenu.SetStateImage(menuItem, networkModule);
+            }
             target.Add(menuItem);
         }
 

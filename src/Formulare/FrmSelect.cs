@@ -1,5 +1,5 @@
 using ObsaTra.DataManager;
-using ObsaTra.Ladeanlagen;
+using ObsaTra.Formulare;
 using ObsaTra.Model;
 using System;
 

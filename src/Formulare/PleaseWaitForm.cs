@@ -273,7 +273,7 @@ namespace ObsaTra.Formulare
             pleaseWaitTimer.Enabled = true;
             transferCheckTimer.Enabled = true;
 
-            System.Threading.Thread u = new System.Threading.Thread(new Thread_FTP(uploadFileName, uploadFtpLog, ResultCallback, ShowThreadNotice).InstanceMethodAsync);
+            System.Threading.Thread u = new System.Threading.Thread(new Thread_FTP(uploadFtpLog, uploadFileName, ResultCallback).InstanceMethodAsync);
             u.Start();
         }
 

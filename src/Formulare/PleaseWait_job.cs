@@ -8,6 +8,7 @@ namespace ObsaTra.Formulare
     public enum PleaseWaitJob
     {
         UPLOAD_OBSATRA_UPDATE,
+        UPLOAD_OBSATRA_FIRMWARE_UPDATE,
         UPLOAD_DATA,
         DOWNLOAD_DATA,
         UPLOAD_FTP_LOG,

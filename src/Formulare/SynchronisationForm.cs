@@ -64,7 +64,7 @@ namespace ObsaTra.Formulare {
         /// device answers, and an exception here is not caught by the caller.
         /// </summary>
         private async void SetObsaTraImageAsync(SscComposite sscComposide) {
-            SscModule sscModule = sscComposide.GetMasterOrAloneModule();
+            Model.Components.SscModule sscModule = sscComposide.GetMasterOrAloneModule();
             // Without a master or standalone module there is nothing to look up, so an error
             // picture is shown and no device query is made.
             if (sscModule == null) {
@@ -172,7 +172,7 @@ namespace ObsaTra.Formulare {
             // Fehlermeldungen aus dem configurationsfile rauskramen
             SscMessageContainer resMsg = DataLoaderFactory.Instance.GetDataLoader().CheckErrorBevoreUpload();
             // The service level and every higher level may override errors that are not serious.
-            bool service = (int)ObsaTraConfig.Instance.GetLoginLevel() >= (int)LoginLevel.SERVICE;
+            bool service = (int)ObsaTraConfig.Instance.GetLoginLevel() >= (int)SscUserLevel.TECHNICIAN;
             // Behandlungsmessages existieren
             if (resMsg.HasError()) {
                 // Im Serviceoption bei Fehler ohne Seriousfehler

@@ -44,7 +44,9 @@ namespace ObsaTra.Model
         DEVICE_AP = 10,
         SCALE_MODULE_6610 = 11,
         SCALE_MODULE_6612 = 12,
-        SCALE_MODULE_FALBACK = 13
+        SCALE_MODULE_FALBACK = 13,
+        MAX_CLEANER = 14,
+        BASE_LOAD_SWITCHER = 15
     }
 
     public enum DeviceTypeEnum
@@ -150,5 +152,19 @@ namespace ObsaTra.Model
         PressureSensorMissing,
         PressureSensorWrongNumber,
         LastBarrelFailureInputMissing
+    }
+}
+
+namespace ObsaTra.Model
+{
+    /// <summary>
+    /// Which meaning the dip switches SW1/SW2 of a board have on the switcher panel.
+    /// </summary>
+    public enum DipDisplayCase
+    {
+        NONE,
+        MAX_CLEANER,
+        BARREL_SWITCHER_3141,
+        BASE_LOAD_SWITCHER
     }
 }

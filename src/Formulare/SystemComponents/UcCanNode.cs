@@ -32,6 +32,9 @@ namespace ObsaTra.Formulare.SystemComponents
         private readonly ComboBox drpBusId = new ComboBox();
         private readonly TextBox edtDescription = new TextBox();
         private readonly TextBox edtProductCode = new TextBox();
+        private readonly UcCanNodeDisplaySettings ucCanNodeDisplaySettings = new UcCanNodeDisplaySettings { Dock = DockStyle.Top };
+        private readonly UcCanNodeSwitcher ucCanNodeSwitcher = new UcCanNodeSwitcher { Dock = DockStyle.Top };
+        private readonly UcCanNodeMaxCleaner ucCanNodeMaxCleaner = new UcCanNodeMaxCleaner { Dock = DockStyle.Top };
 
         public UcCanNode(CircuitBoardEnum circuitBoardEnum) : this(new List<CircuitBoardEnum> { circuitBoardEnum })
         {
@@ -99,8 +102,11 @@ namespace ObsaTra.Formulare.SystemComponents
             drpBusId.DropDownStyle = ComboBoxStyle.DropDownList;
             drpCircuitBoard.DisplayMember = "Text";
             drpCircuitBoard.SelectedIndexChanged += DrpCircuitBoard_SelectedIndexChanged;
+            Controls.Add(ucCanNodeMaxCleaner);
+            Controls.Add(ucCanNodeSwitcher);
+            Controls.Add(ucCanNodeDisplaySettings);
             Controls.Add(tlpGlobal);
-            Size = new Size(420, 160);
+            Size = new Size(420, 420);
         }
 
         private void AddRow(string text, Control control)
@@ -219,12 +225,31 @@ namespace ObsaTra.Formulare.SystemComponents
             FillBusIds();
             edtDescription.Text = cloneCircuitBoard.CanNode.Description;
             edtProductCode.Text = cloneCircuitBoard.CanNode.ProductCode.ToString("X8");
+            DisplayBoardPanels();
             if (ucHeader != null && !NewEntryMode)
             {
                 SscMessageContainer messageContainer = new SscMessageContainer("CanNode");
                 FormConnector.Validate(cloneCircuitBoard, messageContainer);
                 ucHeader.SetHeaderInfo(messageContainer, cloneCircuitBoard);
             }
+        }
+
+        /// <summary>
+        /// Display texts and key layout for display boards, dip switch meaning and cleaner settings
+        /// for the boards that have them.
+        /// </summary>
+        private void DisplayBoardPanels()
+        {
+            ucCanNodeDisplaySettings.SetVisible(cloneCircuitBoard);
+            ucCanNodeDisplaySettings.DisplayData(cloneCircuitBoard);
+            bool withDips = Model.Mux.MuxCanNode.GetDipDisplayCase(cloneCircuitBoard) != DipDisplayCase.NONE;
+            ucCanNodeSwitcher.Visible = withDips;
+            ucCanNodeSwitcher.SetVisibleSw1Sw2(withDips);
+            if (withDips)
+            {
+                ucCanNodeSwitcher.FillParameterSw1Sw2(cloneCircuitBoard);
+            }
+            ucCanNodeMaxCleaner.DisplayData(cloneCircuitBoard);
         }
 
         private void FillBusIds()
@@ -257,6 +282,7 @@ namespace ObsaTra.Formulare.SystemComponents
             CircuitBoardFactory circuitBoardFactory = circuitBoardCtl.GetFactory() as CircuitBoardFactory;
             cloneCircuitBoard = circuitBoardFactory.CreateCircuitBoard((CircuitBoardEnum)item.Id, cloneCircuitBoard.CanNode);
             FillBusIds();
+            DisplayBoardPanels();
         }
 
         protected override void UpdateData()
@@ -270,6 +296,14 @@ namespace ObsaTra.Formulare.SystemComponents
                 cloneCircuitBoard.CanNode.BusId = busId;
             }
             cloneCircuitBoard.CanNode.Description = edtDescription.Text;
+            if (cloneCircuitBoard.IsDisplay())
+            {
+                if (cloneCircuitBoard.CanDisplay == null)
+                {
+                    cloneCircuitBoard.SetCanDisplay(new CanDisplay(cloneCircuitBoard.CanNode));
+                }
+                ucCanNodeDisplaySettings.UpdateData(cloneCircuitBoard.CanDisplay);
+            }
             long productCode;
             if (long.TryParse(edtProductCode.Text.Trim(), System.Globalization.NumberStyles.HexNumber, null, out productCode))
             {
@@ -307,13 +341,14 @@ namespace ObsaTra.Formulare.SystemComponents
             }
             CanNode storedCanNode = GetDataLoader().GetCanNodeCtl().GetReservoir().GetSmartProduct(cloneCircuitBoard.CanNode.DBKey, cloneCircuitBoard.CanNode);
             SmartProductCompare = storedCanNode;
+            CircuitBoard storedBoard = circuitBoardCtl.GetCircuitBoard(storedCanNode, false) ?? cloneCircuitBoard;
+            ucCanNodeMaxCleaner.SaveSpecialData(storedBoard);
             if (PopupMode)
             {
                 MyForm.DialogResult = DialogResult.OK;
                 MyForm.Close();
                 return true;
             }
-            CircuitBoard storedBoard = circuitBoardCtl.GetCircuitBoard(storedCanNode, false) ?? cloneCircuitBoard;
             if (NewEntryMode)
             {
                 cloneCircuitBoard = null;

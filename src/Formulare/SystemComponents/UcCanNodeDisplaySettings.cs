@@ -118,7 +118,7 @@ public partial class UcCanNodeDisplaySettings : UserControl
 
     private static Selector GetSelectorTastendarstellung()
     {
-        Selector selectorTastendarstellung = [];
+        Selector selectorTastendarstellung = new Selector();
         selectorTastendarstellung.Add(new SelectorItem(Ausgabetexte.TastendarstellungEinspaltig, 0));
         selectorTastendarstellung.Add(new SelectorItem(Ausgabetexte.TastendarstellungZweispaltig, 1));
         selectorTastendarstellung.Add(new SelectorItem(Ausgabetexte.TastendarstellungEinspaltigGross, 2));

@@ -12,7 +12,7 @@ namespace ObsaTra.Model.DataCtl
     /// one dedicated article. It has no factory of its own and works only through the key, drink
     /// article and dedicated article controllers.
     /// </summary>
-    public class CodeCapKeyCtl : SmartProductCtl
+    public partial class CodeCapKeyCtl : SmartProductCtl
     {
 
         public CodeCapKeyCtl(CodeCapKeyReservoir smartReservoir)

@@ -47,7 +47,9 @@ namespace ObsaTra.Model.DataFactory
             { CircuitBoardEnum.DEVICE_AP, new BoardParam { ProductCodePrefix = "0019", AddressSpace = Enumerable.Range(50, 14).ToArray(), HasLock = true } },
             { CircuitBoardEnum.SCALE_MODULE_6610, new BoardParam { ProductCodePrefix = "6610", Scales = 1, ScaleDoorSensors = 2, Valves = 2 } },
             { CircuitBoardEnum.SCALE_MODULE_6612, new BoardParam { ProductCodePrefix = "6612", Scales = 2, ScaleDoorSensors = 4, Valves = 4 } },
-            { CircuitBoardEnum.SCALE_MODULE_FALBACK, new BoardParam { ProductCodePrefix = "6600", Scales = 1, ScaleDoorSensors = 2 } }
+            { CircuitBoardEnum.SCALE_MODULE_FALBACK, new BoardParam { ProductCodePrefix = "6600", Scales = 1, ScaleDoorSensors = 2 } },
+            { CircuitBoardEnum.MAX_CLEANER, new BoardParam { ProductCodePrefix = "001A", FlowCounters = 1, Valves = 6, FailureInputs = 2 } },
+            { CircuitBoardEnum.BASE_LOAD_SWITCHER, new BoardParam { ProductCodePrefix = "001B", Valves = 4, FailureInputs = 4 } }
         };
 
         public CircuitBoardFactory()
