@@ -118,6 +118,7 @@ namespace ObsaTra.DataManager
             if (pouringDeviceCtl == null || reload == true)
             {
                 pouringDeviceCtl = LoadCtl(new PouringDeviceCtl(new PouringDeviceFactory(), new PouringDeviceReservoir()));
+                InitDataManager.Instance.AddDeviceInitializer();
             }
             return pouringDeviceCtl;
         }

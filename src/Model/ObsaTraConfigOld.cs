@@ -333,6 +333,11 @@ namespace ObsaTra.Model
             instance.HttpApiTimeout = other.HttpApiTimeout;
             instance.ActiveSscFile = other.ActiveSscFile;
             instance.ActiveModuleNr = other.ActiveModuleNr;
+            instance.SsaUpdateServer = other.SsaUpdateServer;
+            instance.SearchNetworks = other.SearchNetworks;
+            instance.PwaBaseUrl = other.PwaBaseUrl;
+            instance.PwaUser = other.PwaUser;
+            instance.PwaPassword = other.PwaPassword;
             instance.FormPossitions = other.FormPossitions;
             if (instance.FormPossitions == null)
             {

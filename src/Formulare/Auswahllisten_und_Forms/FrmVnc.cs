@@ -120,11 +120,11 @@ namespace ObsaTra.Formulare.Auswahllisten_und_Forms {
             VncFramebuffer remoteScreen = GetFramebuffer();
             if (remoteScreen == null)
             {
-                LogWriter.Instance.Log(Model.MessageType.WARNING, "VNC: verbunden mit " + ZielIp + ", aber kein Framebuffer gemeldet.");
+                LogWriter.Instance.Log(MessageType.WARNING, "VNC: verbunden mit " + ZielIp + ", aber kein Framebuffer gemeldet.");
                 return;
             }
 
-            LogWriter.Instance.Log(Model.MessageType.INFO,
+            LogWriter.Instance.Log(MessageType.INFO,
                 "VNC verbunden mit " + ZielIp + ": " +
                 remoteScreen.Width + "x" + remoteScreen.Height + " Pixel, Name \"" + remoteScreen.Name + "\", " +
                 "RFB-Fassung " + vncControl.Client.ServerVersion);
@@ -139,7 +139,7 @@ namespace ObsaTra.Formulare.Auswahllisten_und_Forms {
         protected void ConnectionFailed(object sender, EventArgs e)
         {
             isRunning = false;
-            LogWriter.Instance.Log(Model.MessageType.WARNING, "VNC: Verbindung zu " + ZielIp + " fehlgeschlagen.");
+            LogWriter.Instance.Log(MessageType.WARNING, "VNC: Verbindung zu " + ZielIp + " fehlgeschlagen.");
         }
 
         // Called when an existing connection fails or is closed.

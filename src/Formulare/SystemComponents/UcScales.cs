@@ -553,7 +553,7 @@ namespace ObsaTra.Formulare.SystemComponents
             }
             else
             {
-                CircuitBoard circuitBoard = circuitBoardCtl.GetFirstScaleCircuitBoard(lastEditSmartProduct.ModuleNr);
+                CircuitBoard circuitBoard = circuitBoardCtl.GetFirstScaleCircuitBoard(cloneScale.ModuleNr);
                 if (circuitBoard != null)
                 {
                     drpCanMember.SelectedItem = circuitBoard;

@@ -34,18 +34,18 @@ namespace ObsaTra.Model.Client
                 {
                     UpdateValidator updateValidator = new UpdateValidator();
                     SscMessageContainer messageContainer = new SscMessageContainer("");
-                    ProcessUpdateFiles(client, "https://update.vendor.example/", updateSsaData, updateValidator, messageContainer, result);
+                    ProcessUpdateFiles(client, ObsaTraConfig.Instance.GetSsaUpdateServer(), updateSsaData, updateValidator, messageContainer, result);
                     // Add RC markeriing
                     if (ObsaTraConfig.Instance.GetLoginLevel() == SscUserLevel.DEVELOPMENT)
                     {
                         result.Add("------------------------------");
-                        ProcessUpdateFiles(client, "https://update.vendor.example/rc.php", updateSsaData, updateValidator, messageContainer, result, true);
+                        ProcessUpdateFiles(client, ObsaTraConfig.Instance.GetSsaUpdateServer() + "rc.php", updateSsaData, updateValidator, messageContainer, result, true);
                     }
                 }
                 catch (Exception e)
                 {
                     AddTextMessage(MessageType.ERROR, TextMessageType.ERROR, "Fehler beim Abrufen der Seite: " + e.Message);
-                    result.Add(Ausgabetexte.NoConnectionTo.Replace("0", "https://update.vendor.example/"));
+                    result.Add(Ausgabetexte.NoConnectionTo.Replace("0", ObsaTraConfig.Instance.GetSsaUpdateServer()));
                 }
             }
 
@@ -316,8 +316,8 @@ namespace ObsaTra.Model.Client
         public static async Task<SscMessageContainer> DownloadSsaUpdateFile(string ssaUpdateFile, bool useRcPath, String zielPath, IProgress<int> progress, Action<string> statusUpdate)
         {
             var result = new SscMessageContainer("");
-            var url = "https://update.vendor.example/updatefiles/" + ssaUpdateFile;
-            if (useRcPath) url = "https://update.vendor.example/updatefiles/rc/" + ssaUpdateFile;
+            var url = ObsaTraConfig.Instance.GetSsaUpdateServer() + "updatefiles/" + ssaUpdateFile;
+            if (useRcPath) url = ObsaTraConfig.Instance.GetSsaUpdateServer() + "updatefiles/rc/" + ssaUpdateFile;
             var filePathAndName = Path.GetFullPath(Path.Combine(zielPath, ssaUpdateFile));
             try
             {

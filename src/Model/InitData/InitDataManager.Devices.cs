@@ -66,6 +66,7 @@ namespace ObsaTra.Model.InitData
         internal void AddDeviceInitializer()
         {
             AddInitializer(typeof(Device), () => new InitializerDevice());
+            AddInitializer(typeof(PouringDevice), () => new InitializerPouringDevice());
         }
     }
 
@@ -121,6 +122,54 @@ namespace ObsaTra.Model.InitData
         private static void SetPolling(Device device)
         {
             device.PollingIntervalMs = MuxDevice.SupportsPolling(device.Protocol) ? 1000 : Int32.MinValue;
+        }
+    }
+
+    /// <summary>
+    /// A new pouring device comes with its own device (portioning protocol) and the pouring times
+    /// of the last one made.
+    /// </summary>
+    internal class InitializerPouringDevice : InitializerSmartProduct
+    {
+        internal override void FirstInit(SmartProduct smartProduct)
+        {
+            PouringDevice pouringDevice = (PouringDevice)smartProduct;
+            pouringDevice.StartDelayMs = 0;
+            pouringDevice.HeelCorrectionMs = 0;
+            pouringDevice.PauseMs = 0;
+            pouringDevice.Aeration = false;
+            SetNewDevice(pouringDevice);
+        }
+
+        internal override void NextInit(SmartProduct smartProduct, SmartProduct initData)
+        {
+            PouringDevice pouringDevice = (PouringDevice)smartProduct;
+            PouringDevice template = (PouringDevice)initData;
+            pouringDevice.StartDelayMs = template.StartDelayMs;
+            pouringDevice.HeelCorrectionMs = template.HeelCorrectionMs;
+            pouringDevice.PauseMs = template.PauseMs;
+            pouringDevice.Aeration = template.Aeration;
+            SetNewDevice(pouringDevice);
+        }
+
+        internal override void InitUpdate(SmartProduct oldInit, SmartProduct newInit)
+        {
+            ((PouringDevice)oldInit).Update((PouringDevice)newInit);
+        }
+
+        internal override SmartProduct Clone(SmartProduct smartProduct)
+        {
+            return PouringDevice.Clone((PouringDevice)smartProduct);
+        }
+
+        private static void SetNewDevice(PouringDevice pouringDevice)
+        {
+            if (pouringDevice.Device == null)
+            {
+                Device device = new Device(pouringDevice.ModuleNr) { Protocol = DeviceProtocolEnum.PORTIONING_DEVICE };
+                InitDataManager.Instance.InitSmartProduct(device);
+                pouringDevice.SetDevice(device);
+            }
         }
     }
 }
