@@ -62,7 +62,7 @@ namespace ObsaTra.Formulare
         private void BtnEImport_Click(object sender, System.EventArgs e)
         {
             List<DrinkArticle> drinkArticles = new List<DrinkArticle>();
-            foreach (DataGridViewRow row in this.dgvImportData.Rows)
+            foreach (DataGridViewRow row in this.dgvImportData.Rows.Cast<DataGridViewRow>().Where(x => !x.IsNewRow))
             {
                 DrinkArticle drinkArticle = new DrinkArticle();
 

@@ -47,7 +47,7 @@ namespace ObsaTra.Formulare
             // Sicherstellen das die Datenbank geschlossen wird.
             DataLoaderFactory.Instance.GetDataLoader().CloseConnection(DataLoaderFactory.Instance.GetConnection(DbId.TRANSACTION_JOURNAL));
             string actIp = DataLoaderFactory.Instance.IpAddress;
-            SscmToken token = await ObsaTraClientProzessor.GetToken(actIp);
+            SscmToken token = await ObsaTraClientProzessor.GetToken(actIp, false);
             await ObsaTraClientProzessor.Download(actIp, token, DataLoaderFactory.Instance.GetTempFolder(), "", "TransactionJournal.sqlite");
             LoadData();
         }
@@ -191,7 +191,7 @@ namespace ObsaTra.Formulare
 
         private void TransactionTableForm_Load(object sender, EventArgs e)
         {
-            FormPositionHelper.LoadFormPosition(69, this);
+            FormPositionHelper.LoadFormPosition(69, this, false);
         }
 
         protected override void Dispose(bool disposing)

@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 
 namespace ObsaTra.Model // PWA = Parameterwebadapter
 {
-    class PWAHelper
+    partial class PWAHelper
     {
         private String apiKey;
         private String path_v1_device = "/obsaTraConfiguration/v1/devices";

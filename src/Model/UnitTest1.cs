@@ -6,7 +6,7 @@ namespace ObsaTra.Model
 	/// Severity of a system journal entry. Values are explicit, so reordering members does not
 	/// change stored numbers; a new level needs a new number, not a renumbering.
 	/// </summary>
-	public enum SystemJournalLogLevel
+	public enum SystemJournalEventGroup
 	{
 		/// <summary>
 		/// Zero is the default of an uninitialised field, so a level never assigned reads as

@@ -202,7 +202,6 @@ namespace RemoteViewing.Vnc
             catch (Exception)
             {
             }
-            bool wasConnected = IsConnected;
             Dispose();
             Closed?.Invoke(this, EventArgs.Empty);
         }

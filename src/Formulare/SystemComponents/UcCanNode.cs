@@ -281,6 +281,7 @@ namespace ObsaTra.Formulare.SystemComponents
             UpdateData();
             CircuitBoardFactory circuitBoardFactory = circuitBoardCtl.GetFactory() as CircuitBoardFactory;
             cloneCircuitBoard = circuitBoardFactory.CreateCircuitBoard((CircuitBoardEnum)item.Id, cloneCircuitBoard.CanNode);
+            edtProductCode.Text = cloneCircuitBoard.CanNode.ProductCode.ToString("X8");
             FillBusIds();
             DisplayBoardPanels();
         }

@@ -1,0 +1,187 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ObsaTra.DataManager;
+using ObsaTra.Formulare;
+using ObsaTra.Model;
+using ObsaTra.Model.Data;
+using ObsaTra.Model.Validater;
+using Xunit;
+
+namespace ObsaTra.Tests
+{
+    public class ArticleTests
+    {
+        private static DataLoader Loader => DataLoaderFactory.Instance.GetDataLoader();
+
+        private static void Call(object owner, string method, params object[] args)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
+        }
+
+        /// <summary>Answers every message box shown until the returned timer is disposed.</summary>
+        private static Timer AnswerMessageBoxes(DialogResult answer, List<string> shown)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    shown.Add(box.Text);
+                    box.DialogResult = answer;
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        [Fact]
+        public void ArticlePageCreatesAKnownArticleThatReadsBack()
+        {
+            Configurations.CreateAndOpen();
+            UcArticle page = new UcArticle(new FormConnector(FormConnectorEnum.ARTICLE_KNOWN));
+            page.AddNewEntry(null, EventArgs.Empty);
+            Ui.Field<TextBox>(page, "edtPlu").Text = "4711";
+            Ui.Field<TextBox>(page, "edtName").Text = "Pils";
+            page.SaveData(null, EventArgs.Empty);
+
+            DataLoaderFactory.Instance.Reload();
+            DrinkArticle stored = Loader.GetDrinkArticleCtl().GetArticleByPlu(4711);
+            Assert.Equal("Pils", stored.Name);
+            Assert.Equal(DrinkArticleTypeEnum.KNOWN, stored.Type);
+        }
+
+        [Fact]
+        public void ArticlePageFlagsAStoredArticleAsIgnored()
+        {
+            Configurations.CreateAndOpen();
+            DrinkArticle article = new DrinkArticle { Plu = 12, Name = "Radler" };
+            article.SetType(DrinkArticleTypeEnum.UNKNOWN);
+            Assert.True(Loader.GetDrinkArticleCtl().Insert(article));
+
+            UcArticle page = new UcArticle(new FormConnector(FormConnectorEnum.ARTICLE_ALL, article.DBKey));
+            ComboBox type = Ui.Field<ComboBox>(page, "drpType");
+            type.SelectedItem = type.Items.Cast<object>().Single(x => x.ToString() == Util.EnumTranslate(DrinkArticleTypeEnum.IGNORED));
+            Ui.Field<TextBox>(page, "edtName").Text = "Radler hell";
+            page.SaveData(null, EventArgs.Empty);
+
+            DataLoaderFactory.Instance.Reload();
+            DrinkArticle stored = Loader.GetDrinkArticleCtl().GetArticleByPlu(12);
+            Assert.Equal(DrinkArticleTypeEnum.IGNORED, stored.Type);
+            Assert.Equal("Radler hell", stored.Name);
+        }
+
+        [Fact]
+        public void ArticlePageRefusesAPluThatIsTaken()
+        {
+            Configurations.CreateAndOpen();
+            Assert.True(Loader.GetDrinkArticleCtl().Insert(new DrinkArticle { Plu = 5, Name = "Cola" }));
+            UcArticle page = new UcArticle(new FormConnector(FormConnectorEnum.ARTICLE_ALL));
+            page.AddNewEntry(null, EventArgs.Empty);
+            Ui.Field<TextBox>(page, "edtPlu").Text = "5";
+            Ui.Field<TextBox>(page, "edtName").Text = "Fanta";
+
+            List<string> boxes = new List<string>();
+            using (AnswerMessageBoxes(DialogResult.OK, boxes))
+            {
+                Assert.False(page.SaveData());
+            }
+            Assert.Single(boxes);
+            Assert.Equal(new[] { "Cola" }, Loader.GetDrinkArticleCtl().GetReservoir().GetSmartProducts().Where(x => x.Plu == 5).Select(x => x.Name));
+        }
+
+        [Fact]
+        public void GroupPageCreatesAProductGroupThatReadsBack()
+        {
+            Configurations.CreateAndOpen();
+            UcDrinkArticleGroup page = new UcDrinkArticleGroup(new FormConnector(FormConnectorEnum.DRINK_ARTICLE_GROUP_PRODUCT));
+            page.AddNewEntry(null, EventArgs.Empty);
+            Ui.Field<TextBox>(page, "edtName").Text = "Biere";
+            page.SaveData(null, EventArgs.Empty);
+
+            DataLoaderFactory.Instance.Reload();
+            DrinkArticleGroup stored = Loader.GetDrinkArticleGroupsCtl().GetDrinkArticleGroup(DrinkArticleGroupTypeEnum.PRODUCT, "Biere");
+            Assert.Equal(DrinkArticleGroupTypeEnum.PRODUCT, stored.Type);
+            Assert.False(stored.DBKeyIsEmpty());
+        }
+
+        [Fact]
+        public void DrinkArticleCheckMakesArticlesOnKeysKnownAndKeepsSpecialTypes()
+        {
+            DrinkArticle onKey = new DrinkArticle(1);
+            DrinkArticle tapPool = new DrinkArticle(2);
+            tapPool.SetType(DrinkArticleTypeEnum.TAP_POOL);
+            DrinkArticle ignored = new DrinkArticle(3);
+            ignored.SetType(DrinkArticleTypeEnum.IGNORED);
+            Key key = new Key();
+            key.SetDrinkArticle(new DrinkArticle(1));
+            Key poolKey = new Key();
+            poolKey.SetDrinkArticle(new DrinkArticle(2));
+            List<Key> keys = new List<Key> { key, poolKey };
+            DrinkArticleCheck check = new DrinkArticleCheck();
+
+            Assert.Equal(DrinkArticleTypeEnum.KNOWN, check.DetermineState(onKey, keys, new List<AdditionalValidArticle>()));
+            Assert.True(check.KnownByKeys);
+            Assert.Equal(DrinkArticleTypeEnum.TAP_POOL, check.DetermineState(tapPool, keys, new List<AdditionalValidArticle>()));
+            Assert.False(check.KnownByKeys);
+            Assert.Equal(DrinkArticleTypeEnum.IGNORED, check.DetermineState(ignored, keys, new List<AdditionalValidArticle>()));
+            Assert.Equal(DrinkArticleTypeEnum.NOT_ASSIGNED, check.DetermineState(new DrinkArticle(5), keys, new List<AdditionalValidArticle>()));
+            AdditionalValidArticle additional = new AdditionalValidArticle(1);
+            additional.SetDrinkArticle(new DrinkArticle(5));
+            Assert.Equal(DrinkArticleTypeEnum.KNOWN, check.DetermineState(new DrinkArticle(5), keys, new List<AdditionalValidArticle> { additional }));
+            Assert.True(check.KnownByAdditionalValidArticles);
+            Assert.Equal(DrinkArticleTypeEnum.UNKNOWN, check.DetermineState(null, keys, new List<AdditionalValidArticle>()));
+        }
+
+        [Fact]
+        public void ValidatorRefusesAPluTwiceInTheListOrTakenByAStoredArticle()
+        {
+            Configurations.CreateAndOpen();
+            Assert.True(Loader.GetDrinkArticleCtl().Insert(new DrinkArticle { Plu = 30, Name = "Stored" }));
+            DrinkArticle first = new DrinkArticle { Plu = 20, Name = "A" };
+            DrinkArticle second = new DrinkArticle { Plu = 20, Name = "B" };
+            DrinkArticle taken = new DrinkArticle { Plu = 30, Name = "C" };
+            DrinkArticle fine = new DrinkArticle { Plu = 40, Name = "D" };
+            SscMessageContainer messages = new SscMessageContainer("articles");
+
+            List<DrinkArticle> valid = new DrinkArticleValidator().Validate(new List<DrinkArticle> { first, second, taken, fine }, messages);
+
+            Assert.Equal(new[] { fine }, valid);
+            Assert.True(messages.HasError());
+        }
+
+        [Fact]
+        public void CsvImportAsksForAPluThatExistsAndSkipsAllOnRequest()
+        {
+            Configurations.CreateAndOpen();
+            Assert.True(Loader.GetDrinkArticleCtl().Insert(new DrinkArticle { Plu = 7, Name = "Alt" }));
+            string csv = Path.Combine(Configurations.NewFolder(), "articles.csv");
+            File.WriteAllText(csv, "PLU;Name\r\n7;Bock\r\n7;Doppelbock\r\n8;Kellerbier\r\n");
+
+            using (ImportDrinkArticle import = new ImportDrinkArticle(Path.GetDirectoryName(csv)))
+            {
+                import.Show();
+                Call(import, "ImportSourceFile", csv);
+                Ui.Field<ComboBox>(import, "cmbxPlu").SelectedIndex = 0;
+                Ui.Field<ComboBox>(import, "cmbxName").SelectedIndex = 1;
+
+                int asked = 0;
+                Ui.WhenShown<ImportArticleMessageBox>(box => { asked++; Ui.Click(box, "btnSkipAllArticle"); });
+                List<string> boxes = new List<string>();
+                using (AnswerMessageBoxes(DialogResult.OK, boxes))
+                {
+                    Call(import, "BtnEImport_Click", null, EventArgs.Empty);
+                }
+                Assert.Equal(1, asked);
+                Assert.Single(boxes);
+            }
+
+            DataLoaderFactory.Instance.Reload();
+            Assert.Equal("Alt", Loader.GetDrinkArticleCtl().GetArticleByPlu(7).Name);
+            Assert.Equal("Kellerbier", Loader.GetDrinkArticleCtl().GetArticleByPlu(8).Name);
+        }
+    }
+}

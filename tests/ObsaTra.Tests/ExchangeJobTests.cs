@@ -1,0 +1,447 @@
+using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using ObsaTra.DataManager;
+using ObsaTra.Formulare;
+using ObsaTra.Formulare.Templates;
+using ObsaTra.Model;
+using ObsaTra.Model.Client;
+using ObsaTra.Model.Components;
+using ObsaTra.Model.Data;
+using ObsaTra.Model.PWA;
+using ObsaTra.Model.Update;
+using Xunit;
+using SscModule = ObsaTra.Model.Components.SscModule;
+
+namespace ObsaTra.Tests
+{
+    /// <summary>
+    /// A helper program (python3 stand-in, Xvfb, x11vnc) run for one test and ended with it.
+    /// </summary>
+    internal sealed class HelperProcess : IDisposable
+    {
+        private readonly Process process;
+
+        public HelperProcess(string file, string arguments, string host = null, int port = 0)
+        {
+            process = Process.Start(new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            process.OutputDataReceived += (s, e) => { };
+            process.ErrorDataReceived += (s, e) => { };
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
+            for (int i = 0; port != 0 && i < 100; i++)
+            {
+                try
+                {
+                    using (new TcpClient(host, port)) return;
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+        }
+
+        internal static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        public void Dispose()
+        {
+            if (!process.HasExited) process.Kill();
+            process.WaitForExit();
+        }
+    }
+
+    internal static class ExchangeUi
+    {
+        /// <summary>
+        /// Clicks the button with the given text in the first shown window that matches (message
+        /// boxes and common dialogs included).
+        /// </summary>
+        internal static void AnswerWith(Func<Form, bool> which, string buttonText)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && which(f));
+                Button button = form == null ? null : AllControls(form).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == buttonText);
+                if (button == null) return;
+                timer.Stop();
+                timer.Dispose();
+                button.PerformClick();
+            };
+            timer.Start();
+        }
+
+        internal static bool IsMessageBox(Form form)
+        {
+            return form.GetType().Name.Contains("MessageBox");
+        }
+
+        internal static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                yield return control;
+                foreach (Control child in AllControls(control)) yield return child;
+            }
+        }
+
+        /// <summary>
+        /// Waits (pumping the UI) until the wait dialog shows its result, then leaves it by its
+        /// button; returns the result text.
+        /// </summary>
+        internal static void WhenPleaseWaitDone(Action<string> result)
+        {
+            Ui.WhenShown<PleaseWaitForm>(form =>
+            {
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    if (!Ui.Field<Panel>(form, "pnlInfo").Visible) return;
+                    timer.Stop();
+                    timer.Dispose();
+                    result(Ui.Field<Label>(form, "lblInfo").Text);
+                    Ui.Click(form, "btnDone");
+                };
+                timer.Start();
+            });
+        }
+
+        internal static bool WaitFor(Func<bool> condition, int milliseconds = 15000)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > milliseconds) return false;
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return true;
+        }
+    }
+
+    public class ExchangeJobTests
+    {
+        private static void SetDalretiaFtp(string address)
+        {
+            typeof(ObsaTraConfig).GetProperty("DalretiaFtp").SetValue(ObsaTraConfig.Instance, address);
+        }
+
+        private static void OpenConfigurationFor(DeviceStandIn device)
+        {
+            Configurations.CreateAndOpen();
+            DataLoaderFactory.Instance.IpAddress = device.Ip;
+        }
+
+        [Fact]
+        public void SynchronisationFormUploadsTheChangedConfigurationAndRestartsTheDevice()
+        {
+            using (DeviceStandIn device = new DeviceStandIn())
+            {
+                OpenConfigurationFor(device);
+                Assert.True(DataLoaderFactory.Instance.GetDataLoader().GetDrinkArticleCtl().Insert(new DrinkArticle { Plu = 31, Name = "Helles" }));
+                DataLoaderFactory.Instance.SscComposite.SetConfigChanged(true, DateTime.Now);
+                string result = null;
+                ExchangeUi.WhenPleaseWaitDone(text => result = text);
+                using (SynchronisationForm form = new SynchronisationForm())
+                {
+                    Ui.WhenShown<SynchronisationForm>(f => Ui.Click(f, "btnSendToSSA"));
+                    Assert.Equal(DialogResult.Yes, form.ShowDialog());
+                }
+
+                Assert.Equal(Ausgabetexte.ConfigDataSendToObsatra.Replace("{0}", device.Ip), result);
+                Assert.True(File.Exists(Path.Combine(device.Root, "ConfigGlobal.sqlite")));
+                Assert.True(ExchangeUi.WaitFor(() => device.Events.Contains("restart") || device.Events.Contains("reboot")));
+                Assert.False(DataLoaderFactory.Instance.SscComposite.ConfigChanged);
+                DataLoaderFactory.Instance.Close();
+            }
+        }
+
+        [Fact]
+        public void ASerialMismatchIsAskedAndARefusalSendsNothing()
+        {
+            using (DeviceStandIn device = new DeviceStandIn(serial: "SN-OTHER"))
+            {
+                OpenConfigurationFor(device);
+                string askedSerial = null;
+                bool? success = null;
+                ManualResetEvent done = new ManualResetEvent(false);
+
+                new Thread(new Thread_UPLOAD_DATA(device.Ip, ok => { success = ok; done.Set(); },
+                    (ip, deviceSerial, configSerial) => { askedSerial = deviceSerial; return false; }, null).RunUploadObsaTra).Start();
+
+                Assert.True(done.WaitOne(15000));
+                Assert.Equal("SN-OTHER", askedSerial?.Trim());
+                Assert.False(success);
+                Assert.False(File.Exists(Path.Combine(device.Root, "ConfigGlobal.sqlite")));
+                DataLoaderFactory.Instance.Close();
+            }
+        }
+
+        [Fact]
+        public void ErrorsOfTheConfigurationAreFoundBeforeUpload()
+        {
+            Configurations.CreateAndOpen();
+            DataLoader dataLoader = DataLoaderFactory.Instance.GetDataLoader();
+            Assert.False(dataLoader.CheckErrorBevoreUpload().HasError());
+            DrinkArticle article = new DrinkArticle { Plu = 41, Name = "Radler" };
+            Assert.True(dataLoader.GetDrinkArticleCtl().Insert(article));
+            article = dataLoader.GetDrinkArticleCtl().GetArticleByPlu(41);
+            article.SscMessageContainer = new SscMessageContainer();
+            article.SscMessageContainer.Add(MessageType.ERROR_SERIOUS, "Radler", "broken");
+
+            SscMessageContainer messages = dataLoader.CheckErrorBevoreUpload();
+
+            Assert.True(messages.HasErrorSerious());
+            DataLoaderFactory.Instance.Close();
+        }
+
+        [Fact]
+        public void TheSearchNetworksFindTheDeviceAndItCanBePicked()
+        {
+            using (DeviceStandIn device = new DeviceStandIn())
+            {
+                string last = device.Ip.Split('.')[3];
+                using (FrmSearchNetworks form = new FrmSearchNetworks(""))
+                {
+                    Ui.WhenShown<FrmSearchNetworks>(f =>
+                    {
+                        Ui.Field<TextBox>(f, "edtSubnet1").Text = "127.0.0";
+                        Ui.Field<NumericUpDown>(f, "nmFrom1").Value = int.Parse(last) - 1;
+                        Ui.Field<NumericUpDown>(f, "nmTo1").Value = int.Parse(last) + 1;
+                        Ui.Click(f, "btnOk");
+                    });
+                    Assert.Equal(DialogResult.OK, form.ShowDialog());
+                    ObsaTraConfig.Instance.SearchNetworks = form.SearchNetworks;
+                }
+                Assert.Null(SearchTargets.Validate(ObsaTraConfig.Instance.SearchNetworks));
+                Assert.NotNull(SearchTargets.Validate("127.0.0.9-3"));
+
+                var found = Task.Run(() => SearchTargets.SearchAsync(ObsaTraConfig.Instance.SearchNetworks)).Result;
+
+                SscModule module = Assert.Single(found);
+                Assert.Equal(device.Ip, module.GetIpAddress());
+                Assert.Equal(1, module.ModuleId);
+                DataLoaderFactory.Instance.NetworkSSAs.AddOrReplace(module);
+                SscModule picked = null;
+                using (FrmSelectObsatra select = new FrmSelectObsatra())
+                {
+                    select.ModuleDownloadRequested += (s, m) => picked = m;
+                    Ui.WhenShown<FrmSelectObsatra>(f => Ui.Field<MenuStrip>(f, "mnstrpDownload").Items.OfType<ToolStripMenuItem>()
+                        .First(i => i.Tag == module).PerformClick());
+                    select.ShowDialog();
+                }
+                Assert.Same(module, picked);
+                ObsaTraConfig.Instance.SearchNetworks = "";
+            }
+        }
+
+        [Fact]
+        public void SystemFilesAreVacuumedAndUploadedAndTheDeviceRebooted()
+        {
+            using (DeviceStandIn device = new DeviceStandIn())
+            {
+                OpenConfigurationFor(device);
+                using (Form form = new Form())
+                {
+                    UcSscSystemFiles page = new UcSscSystemFiles(form);
+                    string journal = Path.Combine(DataLoaderFactory.Instance.GetTempFolder(), "SystemJournal.sqlite");
+                    Assert.True(ExchangeUi.WaitFor(() => File.Exists(journal) && Ui.Field<Button>(page, "btnVacuum").Enabled));
+                    File.Delete(Path.Combine(device.Root, "SystemJournal.sqlite"));
+                    Ui.Field<CheckBox>(page, "chkSystemjournal").Checked = true;
+                    ExchangeUi.AnswerWith(ExchangeUi.IsMessageBox, "OK");
+                    Ui.Click(page, "btnVacuum");
+                    Assert.True(ExchangeUi.WaitFor(() => device.Events.Contains("forcereboot")));
+                    Assert.True(File.Exists(Path.Combine(device.Root, "SystemJournal.sqlite")));
+                }
+                DataLoaderFactory.Instance.Close();
+            }
+        }
+
+        [Fact]
+        public void AJournalIsResetToTheDevicesEmptyDefault()
+        {
+            using (DeviceStandIn device = new DeviceStandIn())
+            {
+                OpenConfigurationFor(device);
+                File.WriteAllText(Path.Combine(device.Root, "TapJournal.sqlite"), "full journal");
+                using (Form form = new Form())
+                {
+                    UcSscSystemFiles page = new UcSscSystemFiles(form);
+                    Assert.True(ExchangeUi.WaitFor(() => Ui.Field<Button>(page, "btnReset").Enabled));
+                    Ui.Field<CheckBox>(page, "chkTapJournal").Checked = true;
+                    ExchangeUi.AnswerWith(ExchangeUi.IsMessageBox, "Yes");
+                    System.Windows.Forms.Timer folder = new System.Windows.Forms.Timer { Interval = 300 };
+                    folder.Tick += (s, e) => { if (Application.OpenForms.Cast<Form>().Any(f => f.Visible && ExchangeUi.IsMessageBox(f))) return; folder.Stop(); ExchangeUi.AnswerWith(f => f.Visible && f != form && !ExchangeUi.IsMessageBox(f), "OK"); };
+                    folder.Start();
+                    Ui.Click(page, "btnReset");
+                    Assert.True(ExchangeUi.WaitFor(() => File.ReadAllBytes(Path.Combine(device.Root, "TapJournal.sqlite")).SequenceEqual(File.ReadAllBytes(Path.Combine(device.Root, "default", "TapJournal.sqlite")))));
+                    ExchangeUi.AnswerWith(ExchangeUi.IsMessageBox, "OK");
+                    Assert.True(ExchangeUi.WaitFor(() => device.Events.Contains("forcereboot")));
+                }
+                DataLoaderFactory.Instance.Close();
+            }
+        }
+
+        [Fact]
+        public void AnUpdateAndAFirmwareFileReachTheDevice()
+        {
+            using (DeviceStandIn device = new DeviceStandIn())
+            {
+                OpenConfigurationFor(device);
+                string folder = Configurations.NewFolder();
+                string update = Path.Combine(folder, "ssa-66.2.0.tar");
+                File.WriteAllText(update, "update image");
+                string firmware = Path.Combine(folder, "board-7.bin");
+                File.WriteAllText(firmware, "firmware image");
+
+                bool? success = null;
+                ManualResetEvent done = new ManualResetEvent(false);
+                new Thread(new Thread_UPLOAD_OBSATRA_UPDATE(false, update, update + ".md5", ok => { success = ok; done.Set(); }, device.Ip, 1, true).RunObsatraUpdateAsync).Start();
+                Assert.True(done.WaitOne(15000));
+                Assert.True(success);
+                Assert.Equal("update image", File.ReadAllText(Path.Combine(device.Root, "update", "ssa-66.2.0.tar")));
+
+                string result = null;
+                ExchangeUi.WhenPleaseWaitDone(text => result = text);
+                using (PleaseWaitForm form = new PleaseWaitForm(PleaseWaitJob.UPLOAD_OBSATRA_FIRMWARE_UPDATE))
+                {
+                    form.SetAutoUpdateParm(true, firmware, null, device.Ip, 1, true);
+                    Assert.Equal(DialogResult.OK, form.ShowDialog());
+                }
+                Assert.Equal(Ausgabetexte.UploadDone, result);
+                Assert.Equal("firmware image", File.ReadAllText(Path.Combine(device.Root, "firmware", "board-7.bin")));
+                DataLoaderFactory.Instance.Close();
+            }
+        }
+
+        [Fact]
+        public void TheUpdateListAndPackagesComeFromTheUpdateServerOfTheSettings()
+        {
+            string root = Configurations.NewFolder();
+            Directory.CreateDirectory(Path.Combine(root, "updatefiles"));
+            File.WriteAllText(Path.Combine(root, "index.html"), "{\"updatefiles\":[\"ssa-66.2.0.tar\"],\"updatecontainer\":[\"../evil.tar\"]}");
+            File.WriteAllText(Path.Combine(root, "updatefiles", "ssa-66.2.0.tar"), "package");
+            File.WriteAllText(Path.Combine(root, "update.xml"), "<item><version>999.0.0.0</version><url>program-999.zip</url><changelog>x</changelog><mandatory>false</mandatory></item>");
+            File.WriteAllText(Path.Combine(root, "program-999.zip"), "program package");
+            int port = HelperProcess.FreePort();
+            string old = ObsaTraConfig.Instance.SsaUpdateServer;
+            using (new HelperProcess("python3", "-m http.server " + port + " --bind 127.0.0.1 --directory \"" + root + "\"", "127.0.0.1", port))
+            {
+                ObsaTraConfig.Instance.SsaUpdateServer = "http://127.0.0.1:" + port;
+                try
+                {
+                    Assert.Equal(new[] { "ssa-66.2.0.tar" }, ObsaTraClientProzessor.GetUpdateList(new UpdateSsaData()).ToArray());
+                    string target = Configurations.NewFolder();
+                    SscMessageContainer messages = Task.Run(() => ObsaTraClientProzessor.DownloadSsaUpdateFile("ssa-66.2.0.tar", false, target, null, s => { })).Result;
+                    Assert.False(messages.HasError());
+                    Assert.Equal("package", File.ReadAllText(Path.Combine(target, "ssa-66.2.0.tar")));
+
+                    UpdateService service = new UpdateService("http://127.0.0.1:" + port + "/update.xml");
+                    UpdateInfo info = Task.Run(() => service.CheckForUpdateAsync()).Result;
+                    Assert.Equal(new Version(999, 0, 0, 0), info.Version);
+                    using (FrmUpdateDownload form = new FrmUpdateDownload(service, info, target))
+                    {
+                        Assert.Equal(DialogResult.OK, form.ShowDialog());
+                        Assert.Equal("program package", File.ReadAllText(form.DownloadedFile));
+                    }
+                }
+                finally
+                {
+                    ObsaTraConfig.Instance.SsaUpdateServer = old;
+                }
+            }
+        }
+
+        [Fact]
+        public void TheLogReachesTheFtpServerOfTheSettings()
+        {
+            string root = Configurations.NewFolder();
+            int port = HelperProcess.FreePort();
+            string old = ObsaTraConfig.Instance.DalretiaFtp;
+            CultureInfo culture = CultureInfo.DefaultThreadCurrentCulture;
+            using (new HelperProcess("python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -d \"" + root + "\" -u sscftp -P \"<FTP_PASSWORD>\"", "127.0.0.1", port))
+            {
+                SetDalretiaFtp("ftp://127.0.0.1:" + port);
+                CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+                try
+                {
+                    string log = Path.Combine(Configurations.NewFolder(), "ftp.log");
+                    File.WriteAllText(log, "device log");
+                    string result = null;
+                    ExchangeUi.WhenPleaseWaitDone(text => result = text);
+                    using (PleaseWaitForm form = new PleaseWaitForm(PleaseWaitJob.UPLOAD_FTP_LOG))
+                    {
+                        form.SetUploadFtpLog("device.log", log);
+                        Assert.Equal(DialogResult.OK, form.ShowDialog());
+                    }
+                    Assert.Equal("device log", File.ReadAllText(Path.Combine(root, "device.log")));
+                    Assert.Contains(Directory.GetFiles(root), f => f.EndsWith("_" + LogWriter.Instance.GetLogFileName()));
+                }
+                finally
+                {
+                    SetDalretiaFtp(old);
+                    CultureInfo.DefaultThreadCurrentCulture = culture;
+                }
+            }
+        }
+
+        [Fact]
+        public void AWebAppDeviceIsPickedAndATunnelTaskMade()
+        {
+            string root = Configurations.NewFolder();
+            int port = HelperProcess.FreePort();
+            string script = DeviceStandIn.FindRepoFile(Path.Combine("stubs", "pwa", "pwa.py"));
+            using (new HelperProcess("python3", "\"" + script + "\" --root \"" + root + "\" --port " + port + " --user tech --password secret", "127.0.0.1", port))
+            {
+                ObsaTraConfig.Instance.PwaBaseUrl = "http://127.0.0.1:" + port;
+                ObsaTraConfig.Instance.PwaUser = "tech";
+                ObsaTraConfig.Instance.PwaPassword = "secret";
+                PwaConnection connection = new PwaConnection();
+                Assert.Equal(Ausgabetexte.Ok, Task.Run(() => connection.LoadDataAsync()).Result);
+
+                using (FrmPwaSelectObsatra select = new FrmPwaSelectObsatra(connection))
+                {
+                    Ui.WhenShown<FrmPwaSelectObsatra>(f =>
+                    {
+                        Ui.Field<RadioButton>(f, "rdbtnDevice").Checked = true;
+                        DataGridView grid = Ui.Field<DataGridView>(f, "dtgrdDevices");
+                        grid.Rows[0].Selected = true;
+                        Ui.Click(f, "btnSelect");
+                    });
+                    Assert.Equal(DialogResult.OK, select.ShowDialog());
+                    connection.PwaDevice = select.GetReturnValue();
+                }
+                Assert.Equal(1, connection.PwaDevice.DeviceId);
+
+                PwaTask task = connection.NewTask("tunnel");
+                using (FrmPwaCrtTask form = new FrmPwaCrtTask(connection, task, PwaTaskMode.ASK_PORT))
+                {
+                    Ui.WhenShown<FrmPwaCrtTask>(f => Ui.Click(f, "btnOpenVNC"));
+                    Assert.Equal(DialogResult.OK, form.ShowDialog());
+                }
+                PwaTask made = Task.Run(() => connection.CreateTaskAsync(task)).Result;
+
+                Assert.Equal(5900, made.TunnelPortIntern);
+                Assert.Equal(5900, made.TunnelPort);
+                Assert.Single(Task.Run(() => connection.GetTasksAsync()).Result);
+                Assert.Contains("\"tunnel\"", File.ReadAllText(Path.Combine(root, "tasks.json")));
+                ObsaTraConfig.Instance.PwaBaseUrl = "";
+            }
+        }
+    }
+}
