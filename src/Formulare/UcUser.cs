@@ -58,9 +58,9 @@ namespace ObsaTra.Formulare
             SetFormConnector(formConnector);
             userCtl = GetDataLoader().GetUserCtl();
             TranslateComponent();
-            SetNewEditMode(false);
             SetEditable(LoadData());
             DisplayData();
+            SetNewEditMode(false);
         }
 
         internal override void DeleteData(object sender, EventArgs e)

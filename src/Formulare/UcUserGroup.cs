@@ -52,9 +52,9 @@ namespace ObsaTra.Formulare
             SetFormConnector(formConnector);
             userGroupCtl = GetDataLoader().GetUserGroupCtl();
             TranslateComponent();
-            SetNewEditMode(false);
             SetEditable(LoadData());
             DisplayData();
+            SetNewEditMode(false);
         }
 
         internal override void DeleteData(object sender, EventArgs e)

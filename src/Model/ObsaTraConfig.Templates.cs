@@ -1,5 +1,7 @@
 using Newtonsoft.Json;
 using ObsaTra.Model.DataCtl;
+using ObsaTra.Model.DataFactory;
+using ObsaTra.Model.Reservoir;
 
 namespace ObsaTra.Model
 {
@@ -17,6 +19,38 @@ namespace ObsaTra.Model
                     systemJournalEventCtl = new SystemJournalEventCtl();
                 }
                 return systemJournalEventCtl;
+            }
+        }
+
+        private SscTemplateCtl sscTemplateCtl;
+        private SscTemplateDataCtl sscTemplateDataCtl;
+
+        /// <summary>
+        /// The program's templates (Templates.json in the user settings folder).
+        /// </summary>
+        [JsonIgnore]
+        public SscTemplateCtl SscTemplateCtl
+        {
+            get
+            {
+                if (sscTemplateCtl == null)
+                {
+                    sscTemplateCtl = new SscTemplateCtl(new SscTemplateFactory(), new SscTemplateReservoir());
+                }
+                return sscTemplateCtl;
+            }
+        }
+
+        [JsonIgnore]
+        public SscTemplateDataCtl SscTemplateDataCtl
+        {
+            get
+            {
+                if (sscTemplateDataCtl == null)
+                {
+                    sscTemplateDataCtl = new SscTemplateDataCtl(new SscTemplateDataFactory(), new SscTemplateDataReservoir());
+                }
+                return sscTemplateDataCtl;
             }
         }
     }

@@ -23,12 +23,12 @@ namespace ObsaTra.Model
             Add(r, "ConfirmationWindowTimeoutSeconds", 0, 60, Ausgabetexte.ConfirmationWindowTimeoutSeconds, s);
             Add(r, "ScreenSaverTimeoutMinutes", 0, 120, Ausgabetexte.ScreenSaverTimeoutMinutes, min);
             Add(r, "ScreenOffTimeoutMinutes", 0, 240, Ausgabetexte.ScreenOffTimeoutMinutes, min);
-            Add(r, "SelfServiceTimeoutSeconds", 5, 300, Ausgabetexte.SelfServiceTimeoutSeconds, s);
+            Add(r, "SelfServiceTimeoutSeconds", 0, 300, Ausgabetexte.SelfServiceTimeoutSeconds, s);
             Add(r, "EmptyMessageTimeoutSeconds", 0, 600, Ausgabetexte.EmptyMessageTimeoutSeconds, s);
             Add(r, "EmptyMessageRepeatIntervalSeconds", 0, 60, "Empty message repeat interval", min);
-            Add(r, "SelfServiceConfirmationTimeoutSeconds", 1, 60, Ausgabetexte.SelfServiceConfirmationTimeoutSeconds, s);
-            Add(r, "SelfServiceLoginTimeoutSeconds", 5, 300, Ausgabetexte.SelfServiceLoginTimeoutSeconds, s);
-            Add(r, "SelfServiceLogoutTimeoutSeconds", 5, 300, Ausgabetexte.SelfServiceLogoutTimeoutSeconds, s);
+            Add(r, "SelfServiceConfirmationTimeoutSeconds", 0, 60, Ausgabetexte.SelfServiceConfirmationTimeoutSeconds, s);
+            Add(r, "SelfServiceLoginTimeoutSeconds", 0, 300, Ausgabetexte.SelfServiceLoginTimeoutSeconds, s);
+            Add(r, "SelfServiceLogoutTimeoutSeconds", 0, 300, Ausgabetexte.SelfServiceLogoutTimeoutSeconds, s);
 
             // Credits and billing (global)
             Add(r, "MinusCreditDeleteMinutes", 1, 1440, "Delete minus credits after", min);

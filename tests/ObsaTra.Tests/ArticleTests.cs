@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Zip;
 using ObsaTra.DataManager;
 using ObsaTra.Formulare;
 using ObsaTra.Model;
@@ -153,6 +155,54 @@ namespace ObsaTra.Tests
             Assert.True(messages.HasError());
         }
 
+        /// <summary>Imports a file through the import dialog with PLU and name mapped to its first two columns.</summary>
+        private static int Import(string file, string answer)
+        {
+            int asked = 0;
+            using (ImportDrinkArticle import = new ImportDrinkArticle(Path.GetDirectoryName(file)))
+            {
+                import.Show();
+                Call(import, "ImportSourceFile", file);
+                Ui.Field<ComboBox>(import, "cmbxPlu").SelectedIndex = 0;
+                Ui.Field<ComboBox>(import, "cmbxName").SelectedIndex = 1;
+                Ui.WhenShown<ImportArticleMessageBox>(box => { asked++; Ui.Click(box, answer); });
+                List<string> boxes = new List<string>();
+                using (AnswerMessageBoxes(DialogResult.OK, boxes))
+                {
+                    Call(import, "BtnEImport_Click", null, EventArgs.Empty);
+                }
+                Assert.Single(boxes);
+            }
+            DataLoaderFactory.Instance.Reload();
+            return asked;
+        }
+
+        /// <summary>A minimal XLSX file (one sheet of inline strings).</summary>
+        private static string WriteXlsx(params string[][] rows)
+        {
+            string file = Path.Combine(Configurations.NewFolder(), "articles.xlsx");
+            string sheet = string.Concat(rows.Select((row, r) => "<row r=\"" + (r + 1) + "\">" + string.Concat(row.Select((cell, c) =>
+                "<c r=\"" + (char)('A' + c) + (r + 1) + "\" t=\"inlineStr\"><is><t>" + cell + "</t></is></c>")) + "</row>"));
+            var parts = new Dictionary<string, string>
+            {
+                ["[Content_Types].xml"] = "<Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/><Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/><Override PartName=\"/xl/worksheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/></Types>",
+                ["_rels/.rels"] = "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>",
+                ["xl/workbook.xml"] = "<workbook xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"><sheets><sheet name=\"Articles\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>",
+                ["xl/_rels/workbook.xml.rels"] = "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>",
+                ["xl/worksheets/sheet1.xml"] = "<worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>" + sheet + "</sheetData></worksheet>",
+            };
+            using (ZipOutputStream zip = new ZipOutputStream(File.Create(file)))
+            {
+                foreach (var part in parts)
+                {
+                    zip.PutNextEntry(new ZipEntry(part.Key));
+                    byte[] bytes = Encoding.UTF8.GetBytes(part.Value);
+                    zip.Write(bytes, 0, bytes.Length);
+                }
+            }
+            return file;
+        }
+
         [Fact]
         public void CsvImportAsksForAPluThatExistsAndSkipsAllOnRequest()
         {
@@ -161,27 +211,24 @@ namespace ObsaTra.Tests
             string csv = Path.Combine(Configurations.NewFolder(), "articles.csv");
             File.WriteAllText(csv, "PLU;Name\r\n7;Bock\r\n7;Doppelbock\r\n8;Kellerbier\r\n");
 
-            using (ImportDrinkArticle import = new ImportDrinkArticle(Path.GetDirectoryName(csv)))
-            {
-                import.Show();
-                Call(import, "ImportSourceFile", csv);
-                Ui.Field<ComboBox>(import, "cmbxPlu").SelectedIndex = 0;
-                Ui.Field<ComboBox>(import, "cmbxName").SelectedIndex = 1;
+            Assert.Equal(1, Import(csv, "btnSkipAllArticle"));
 
-                int asked = 0;
-                Ui.WhenShown<ImportArticleMessageBox>(box => { asked++; Ui.Click(box, "btnSkipAllArticle"); });
-                List<string> boxes = new List<string>();
-                using (AnswerMessageBoxes(DialogResult.OK, boxes))
-                {
-                    Call(import, "BtnEImport_Click", null, EventArgs.Empty);
-                }
-                Assert.Equal(1, asked);
-                Assert.Single(boxes);
-            }
-
-            DataLoaderFactory.Instance.Reload();
             Assert.Equal("Alt", Loader.GetDrinkArticleCtl().GetArticleByPlu(7).Name);
             Assert.Equal("Kellerbier", Loader.GetDrinkArticleCtl().GetArticleByPlu(8).Name);
+        }
+
+        [Fact]
+        public void XlsxImportReplacesADuplicatePluWhenAskedTo()
+        {
+            Configurations.CreateAndOpen();
+            Assert.True(Loader.GetDrinkArticleCtl().Insert(new DrinkArticle { Plu = 9, Name = "Alt" }));
+            string xlsx = WriteXlsx(new[] { "PLU", "Name" }, new[] { "9", "Weizen" }, new[] { "9", "Hefeweizen" }, new[] { "10", "Pils" });
+
+            Assert.Equal(2, Import(xlsx, "btnImportArticle"));
+
+            Assert.Equal("Hefeweizen", Loader.GetDrinkArticleCtl().GetArticleByPlu(9).Name);
+            Assert.Equal("Pils", Loader.GetDrinkArticleCtl().GetArticleByPlu(10).Name);
+            Assert.Equal(2, Loader.GetDrinkArticleCtl().GetReservoir().GetSmartProducts().Count(x => x.Plu == 9 || x.Plu == 10));
         }
     }
 }

@@ -6,6 +6,7 @@ using ObsaTra.Basic;
 using ObsaTra.DataManager;
 using ObsaTra.Formulare;
 using ObsaTra.Formulare.SystemComponents;
+using ObsaTra.Formulare.Templates;
 using ObsaTra.Model;
 using ObsaTra.Model.Data;
 using ObsaTra.Model.DataCtl;
@@ -187,7 +188,7 @@ namespace ObsaTra.Tests
                 f.BtnCreateModule.PerformClick();
             });
             Assert.True(DialogHelper.NewModule(null));
-            short otherModule = DataLoaderFactory.Instance.GetModuls().Select(x => x.ModuleNr).Single(x => x != Module);
+            short otherModule = DataLoaderFactory.Instance.GetModuls().Select(x => x.Number).Single(x => x != Module);
             Valve own = AddValve(AddBoard(CircuitBoardEnum.MULTI_KOMBI_12, 26).CanNode, 1);
             Valve other = AddValve(AddBoard(CircuitBoardEnum.MULTI_KOMBI_12, 26, otherModule).CanNode, 1);
 

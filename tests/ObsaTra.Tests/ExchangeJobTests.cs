@@ -259,13 +259,14 @@ namespace ObsaTra.Tests
                 using (Form form = new Form())
                 {
                     UcSscSystemFiles page = new UcSscSystemFiles(form);
+                    form.Show();
                     string journal = Path.Combine(DataLoaderFactory.Instance.GetTempFolder(), "SystemJournal.sqlite");
-                    Assert.True(ExchangeUi.WaitFor(() => File.Exists(journal) && Ui.Field<Button>(page, "btnVacuum").Enabled));
+                    Assert.True(ExchangeUi.WaitFor(() => File.Exists(journal) && Ui.Field<Button>(page, "btnVacuum").Enabled), "journals loaded");
                     File.Delete(Path.Combine(device.Root, "SystemJournal.sqlite"));
                     Ui.Field<CheckBox>(page, "chkSystemjournal").Checked = true;
                     ExchangeUi.AnswerWith(ExchangeUi.IsMessageBox, "OK");
                     Ui.Click(page, "btnVacuum");
-                    Assert.True(ExchangeUi.WaitFor(() => device.Events.Contains("forcereboot")));
+                    Assert.True(ExchangeUi.WaitFor(() => device.Events.Contains("reboot")), "reboot");
                     Assert.True(File.Exists(Path.Combine(device.Root, "SystemJournal.sqlite")));
                 }
                 DataLoaderFactory.Instance.Close();
@@ -282,16 +283,17 @@ namespace ObsaTra.Tests
                 using (Form form = new Form())
                 {
                     UcSscSystemFiles page = new UcSscSystemFiles(form);
-                    Assert.True(ExchangeUi.WaitFor(() => Ui.Field<Button>(page, "btnReset").Enabled));
+                    form.Show();
+                    Assert.True(ExchangeUi.WaitFor(() => Ui.Field<Button>(page, "btnReset").Enabled), "journals loaded");
                     Ui.Field<CheckBox>(page, "chkTapJournal").Checked = true;
                     ExchangeUi.AnswerWith(ExchangeUi.IsMessageBox, "Yes");
                     System.Windows.Forms.Timer folder = new System.Windows.Forms.Timer { Interval = 300 };
                     folder.Tick += (s, e) => { if (Application.OpenForms.Cast<Form>().Any(f => f.Visible && ExchangeUi.IsMessageBox(f))) return; folder.Stop(); ExchangeUi.AnswerWith(f => f.Visible && f != form && !ExchangeUi.IsMessageBox(f), "OK"); };
                     folder.Start();
                     Ui.Click(page, "btnReset");
-                    Assert.True(ExchangeUi.WaitFor(() => File.ReadAllBytes(Path.Combine(device.Root, "TapJournal.sqlite")).SequenceEqual(File.ReadAllBytes(Path.Combine(device.Root, "default", "TapJournal.sqlite")))));
+                    Assert.True(ExchangeUi.WaitFor(() => File.ReadAllBytes(Path.Combine(device.Root, "TapJournal.sqlite")).SequenceEqual(File.ReadAllBytes(Path.Combine(device.Root, "default", "TapJournal.sqlite")))), "journal reset");
                     ExchangeUi.AnswerWith(ExchangeUi.IsMessageBox, "OK");
-                    Assert.True(ExchangeUi.WaitFor(() => device.Events.Contains("forcereboot")));
+                    Assert.True(ExchangeUi.WaitFor(() => device.Events.Contains("reboot")));
                 }
                 DataLoaderFactory.Instance.Close();
             }
@@ -306,6 +308,7 @@ namespace ObsaTra.Tests
                 string folder = Configurations.NewFolder();
                 string update = Path.Combine(folder, "ssa-66.2.0.tar");
                 File.WriteAllText(update, "update image");
+                File.WriteAllText(update + ".md5", "d41d8cd98f00b204e9800998ecf8427e");
                 string firmware = Path.Combine(folder, "board-7.bin");
                 File.WriteAllText(firmware, "firmware image");
 
@@ -347,7 +350,7 @@ namespace ObsaTra.Tests
                 {
                     Assert.Equal(new[] { "ssa-66.2.0.tar" }, ObsaTraClientProzessor.GetUpdateList(new UpdateSsaData()).ToArray());
                     string target = Configurations.NewFolder();
-                    SscMessageContainer messages = Task.Run(() => ObsaTraClientProzessor.DownloadSsaUpdateFile("ssa-66.2.0.tar", false, target, null, s => { })).Result;
+                    SscMessageContainer messages = Task.Run(() => ObsaTraClientProzessor.DownloadSsaUpdateFile("ssa-66.2.0.tar", false, target, new Progress<int>(), s => { })).Result;
                     Assert.False(messages.HasError());
                     Assert.Equal("package", File.ReadAllText(Path.Combine(target, "ssa-66.2.0.tar")));
 
@@ -374,7 +377,7 @@ namespace ObsaTra.Tests
             int port = HelperProcess.FreePort();
             string old = ObsaTraConfig.Instance.DalretiaFtp;
             CultureInfo culture = CultureInfo.DefaultThreadCurrentCulture;
-            using (new HelperProcess("python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -d \"" + root + "\" -u sscftp -P \"<FTP_PASSWORD>\"", "127.0.0.1", port))
+            using (new HelperProcess("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -d \"" + root + "\" -u sscftp -P \"<FTP_PASSWORD>\"", "127.0.0.1", port))
             {
                 SetDalretiaFtp("ftp://127.0.0.1:" + port);
                 CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");

@@ -6,6 +6,11 @@ using System.Windows.Forms;
 using ObsaTra.DataManager;
 using ObsaTra.Formulare;
 using ObsaTra.Model;
+using ObsaTra.Model.Data;
+using ObsaTra.Model.InitData;
+using ObsaTra.Model.Mux;
+using ObsaTra.Formulare.Templates;
+using Newtonsoft.Json;
 using Xunit;
 
 namespace ObsaTra.Tests
@@ -113,6 +118,148 @@ namespace ObsaTra.Tests
                 Assert.Equal(2, rows);
                 Assert.Equal("Helles", article);
             }
+        }
+
+        private static bool TreeHas(TreeNodeCollection nodes, FormConnectorEnum page)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                if ((node.Tag as FormConnector)?.FormConnectorEnum == page || TreeHas(node.Nodes, page)) return true;
+            }
+            return false;
+        }
+
+        private static TreeView Navigation(SscUserLevel level)
+        {
+            TreeView treeView = new TreeView();
+            MenueTreeHelper helper = new MenueTreeHelper(DataLoaderFactory.Instance.GetActiveModuleNr());
+            helper.CrtFormConnectorTree(level);
+            helper.FormConnectorToTreeNode(treeView, ShowTreeNodeState.ALL);
+            return treeView;
+        }
+
+        [Fact]
+        public void APageHiddenInTheAdminTreeIsHiddenInTheNavigation()
+        {
+            Configurations.CreateAndOpen();
+            ObsaTraConfig.Instance.SaveFormLevelVisible(new System.Collections.Generic.Dictionary<int, SscMenueTreeEntryState>());
+            FormConnectorEnum page = FormConnectorEnum.NONE;
+            using (FrmAdminTree form = new FrmAdminTree())
+            {
+                System.Collections.IList list = (System.Collections.IList)Ui.Field<DataGridView>(form, "dtgrdTreeLevel").DataSource;
+                object entry = list.Cast<object>().Last(x => (int)x.GetType().GetProperty("TreeLevel").GetValue(x) > 0);
+                page = (FormConnectorEnum)entry.GetType().GetProperty("FormConnectorEnum").GetValue(entry);
+                Assert.True(TreeHas(Navigation(SscUserLevel.CUSTOMER).Nodes, page));
+                entry.GetType().GetProperty("UserLevel").SetValue(entry, (int)SscUserLevel.EXPERT_PLUS);
+                entry.GetType().GetProperty("ShowAnyway")?.SetValue(entry, false);
+                form.Show();
+                Ui.Click(form, "btnSave");
+            }
+            Assert.False(TreeHas(Navigation(SscUserLevel.CUSTOMER).Nodes, page));
+            Assert.True(TreeHas(Navigation(SscUserLevel.EXPERT_PLUS).Nodes, page));
+            ObsaTraConfig.Instance.SaveFormLevelVisible(new System.Collections.Generic.Dictionary<int, SscMenueTreeEntryState>());
+        }
+
+        [Fact]
+        public void ATemplateMadeFromATapLayoutIsPlayedIntoTheConfiguration()
+        {
+            Configurations.CreateAndOpen();
+            DataLoader loader = DataLoaderFactory.Instance.GetDataLoader();
+            short module = DataLoaderFactory.Instance.GetActiveModuleNr();
+            CircuitBoard board = loader.GetCircuitBoardCtl().NewCircuitBoard(CircuitBoardEnum.MULTI_KOMBI_12);
+            board.CanNode.ModuleNr = module;
+            board.CanNode.BusId = 30;
+            Assert.True(loader.GetCircuitBoardCtl().Alter(board));
+            CanNode canNode = loader.GetCanNodeCtl().GetCanNodeByBus(module, 30);
+            Valve valve = new Valve(module) { Name = "V1", Number = 1, Type = ValveTypeEnum.MIX };
+            valve.SetCanNode(canNode);
+            Assert.True(loader.GetValveCtl().Insert(valve));
+            FlowCounter flowCounter = InitDataManager.Instance.InitFlowCounter(module, null);
+            flowCounter.Name = "FC1";
+            flowCounter.ImpulsesPerLiter = 4321;
+            Assert.True(loader.GetFlowCounterCtl().Insert(flowCounter));
+            TapLayout tapLayout = new TapLayout(module);
+            tapLayout.SetValve(valve);
+            tapLayout.SetFlowCounter(flowCounter);
+            Assert.True(loader.GetTapLayoutCtl().Insert(tapLayout));
+            string name = "Hopf " + Guid.NewGuid().ToString("N").Substring(0, 6);
+
+            using (Form form = new Form())
+            {
+                UcTemplateEdit edit = new UcTemplateEdit(form, new FormConnector(FormConnectorEnum.FLOW_COUNTER), null);
+                edit.SetJSon(JsonConvert.SerializeObject(loader.GetTapLayoutCtl().GetTapLayouts(flowCounter)[0]));
+                edit.SetDataType(TemplateDataType.TAPLAYOUT_FLOWCOUNTER);
+                Ui.Field<TextBox>(edit, "edtDescription").Text = name;
+                form.Show();
+                Ui.Click(edit, "btnSaveNew");
+            }
+            SscTemplate template = ObsaTraConfig.Instance.SscTemplateCtl.GetReservoir().GetSmartProducts().Single(x => x.Description == name);
+            Assert.Equal(TemplateType.FLOWCOUNTER, template.Type);
+            Assert.True(MuxTemplate.AllowedForFormPlay(template, FormConnectorEnum.BEVERAGE_LINES));
+            Assert.False(MuxTemplate.AllowedForFormPlay(template, FormConnectorEnum.VALVES_AND_TAPS));
+
+            UcTemplatePlay play;
+            using (Form form = new Form())
+            {
+                play = new UcTemplatePlay(form, new FormConnector(FormConnectorEnum.FLOW_COUNTER));
+                ComboBox templates = Ui.Field<ComboBox>(play, "cmbxTemplates");
+                templates.SelectedItem = templates.Items.Cast<SscTemplate>().Single(x => x.Description == name);
+                form.Show();
+                Ui.Click(play, "btnExecuteTemplate");
+            }
+            FlowCounter played = Assert.IsType<FlowCounter>(Assert.Single(play.NewSmartProducts));
+            Assert.NotEqual(flowCounter.Number, played.Number);
+
+            DataLoaderFactory.Instance.Reload();
+            FlowCounter stored = DataLoaderFactory.Instance.GetDataLoader().GetFlowCounterCtl().GetFlowCounters(canNode).Single(x => x.Name == name);
+            Assert.Equal(4321, stored.ImpulsesPerLiter);
+        }
+
+        private static T Find<T>(Control parent) where T : Control
+        {
+            foreach (Control control in parent.Controls)
+            {
+                if (control is T found) return found;
+                T inner = Find<T>(control);
+                if (inner != null) return inner;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void ADispenserTemplateGetsARowWithAFlowCounter()
+        {
+            Configurations.CreateAndOpen();
+            string name = "Theke " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            using (Form form = new Form())
+            {
+                UcTemplateDispencer page = new UcTemplateDispencer(form);
+                form.Show();
+                Ui.WhenShown<ObsaTra.Formulare.Auswahllisten_und_Forms.SscPopupForm>(popup =>
+                {
+                    UcTemplateDispencerHeader header = Find<UcTemplateDispencerHeader>(popup);
+                    Ui.Field<TextBox>(header, "edtType").Text = "Tresen";
+                    Ui.Field<TextBox>(header, "edtlDescription").Text = name;
+                    header.SaveData();
+                });
+                Ui.Click(page, "btnNewTemplate");
+                Assert.Equal(name, Ui.Field<ComboBox>(page, "cmbxTemplateDispencerDescription").Text);
+
+                Ui.WhenShown<ObsaTra.Formulare.Auswahllisten_und_Forms.SscPopupForm>(popup =>
+                {
+                    UcTemplateDispencerData data = Find<UcTemplateDispencerData>(popup);
+                    Ui.Field<TextBox>(data, "edtlDescription").Text = "Linie 1";
+                    Ui.Field<CheckBox>(data, "chkUseFlowCounter").Checked = true;
+                    data.SaveData();
+                });
+                Ui.Click(page, "btnAddTemplateEntry");
+                DataGridView rows = Ui.Field<DataGridView>(page, "dgvTemplateDispencerData");
+                Assert.Equal(1, rows.Rows.Count);
+                Assert.Equal(true, rows.Rows[0].Cells["colHasFC"].Value);
+                Assert.Equal(false, rows.Rows[0].Cells["colHasValve"].Value);
+            }
+            ObsaTra.Model.Template.TemplateDispencer stored = ObsaTraConfig.Instance.TemplateDispencerCtl.GetReservoir().GetSmartProducts().Single(x => x.Description == name);
+            Assert.Single(ObsaTraConfig.Instance.TemplateDispencerDataCtl.GetReservoir().GetSmartProducts(), x => x.TemplateDispencerId == stored.Id && x.FlowCounterId == x.Id);
         }
     }
 }

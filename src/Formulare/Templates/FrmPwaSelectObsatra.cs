@@ -75,6 +75,7 @@ namespace ObsaTra.Formulare.Templates
             dtgrdDevices.Dock = DockStyle.Fill;
             dtgrdDevices.EditMode = DataGridViewEditMode.EditProgrammatically;
             dtgrdDevices.MultiSelect = false;
+            dtgrdDevices.AllowUserToAddRows = false;
             dtgrdDevices.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dtgrdDevices.MouseDoubleClick += new MouseEventHandler(DtgrdDevices_MouseDoubleClick);
             FormUtils.ClearAndDispose(pnlDevices.Controls);

@@ -86,10 +86,11 @@ namespace ObsaTra.Formulare.Templates
         #endregion construction
 
         #region access
-        protected override void LoadData()
+        protected override SmartProduct LoadData()
         {
             this.InitGridGrid();
             this.FillGrid();
+            return null;
         }
 
         protected override void UpdateData()

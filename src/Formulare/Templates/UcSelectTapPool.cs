@@ -53,16 +53,17 @@ namespace ObsaTra.Formulare.Templates
             }
             // The product list is filled before ResetData, so the first grid fill has data to
             // show.
-            AddProducts(DataLoaderFactory.Instance.GetDataLoader().GetTapPoolCtl(false).GetReservoir().GetSmartProducts().ToList());
+            AddProducts(DataLoaderFactory.Instance.GetDataLoader().GetTapPoolCtl(false).GetReservoir().GetSmartProducts().ToList<SmartProduct>());
             TranslateComponent();
             ResetData();
         }
 
-        protected override void LoadData()
+        protected override SmartProduct LoadData()
         {
             // Tabelle initialisieren
             InitGridGrid();
             SetGridDataSource();
+            return null;
         }
 
 

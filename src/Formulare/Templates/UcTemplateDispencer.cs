@@ -182,7 +182,7 @@ namespace ObsaTra.Formulare.Templates
             {
                 DataPropertyName = proprtyName,
                 HeaderText = header,
-                Width = width,
+                Width = Math.Max(width, 5),
                 Visible = visible,
                 ReadOnly = true
             };
