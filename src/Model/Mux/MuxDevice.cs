@@ -64,7 +64,7 @@ namespace ObsaTra.Model.Mux
         }
 
         /// <summary>
-        /// Port 0, USB and HTTP are never device ports; VMPSv2 cannot use the onboard ports 2, 4, 5
+        /// Ports 0 and 1 are never device ports; VMPSv2 cannot use the onboard ports 2, 4, 5
         /// nor the display ranges 108-115 and 156-163; AP ports need version 49 and SSA21 hardware
         /// has no COM4/COM5.
         /// </summary>
@@ -75,8 +75,6 @@ namespace ObsaTra.Model.Mux
             {
                 case SerialInterfacePortEnum.COM0:
                 case SerialInterfacePortEnum.COM1:
-                case SerialInterfacePortEnum.USB:
-                case SerialInterfacePortEnum.HTTP:
                     return false;
             }
             if (protocol == DeviceProtocolEnum.VMPSv2)
