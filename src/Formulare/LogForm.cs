@@ -170,7 +170,9 @@ namespace ObsaTra.Formulare
                 return;
             }
 
-            ((DataTable)dgvLog.DataSource).DefaultView.RowFilter = "TypeId >= " + cmbxLogLevel.SelectedIndex;
+            // The list is Alles, Info, Warnung, Fehler, Schwerer Fehler; TypeId is the MessageType
+            // value (INFO 2 ... ERROR_SERIOUS 5), so a level n > 0 starts at TypeId n + 1.
+            ((DataTable)dgvLog.DataSource).DefaultView.RowFilter = "TypeId >= " + (cmbxLogLevel.SelectedIndex == 0 ? 0 : cmbxLogLevel.SelectedIndex + 1);
         }
 
         private void DgvLog_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)

@@ -10,6 +10,7 @@ using ObsaTra.DataManager;
 using ObsaTra.Formulare;
 using ObsaTra.Model;
 using ObsaTra.Model.Data;
+using ObsaTra.Model.DataCtl;
 using ObsaTra.Model.Validater;
 using Xunit;
 
@@ -165,8 +166,11 @@ namespace ObsaTra.Tests
                 Call(import, "ImportSourceFile", file);
                 Ui.Field<ComboBox>(import, "cmbxPlu").SelectedIndex = 0;
                 Ui.Field<ComboBox>(import, "cmbxName").SelectedIndex = 1;
-                Ui.WhenShown<ImportArticleMessageBox>(box => { asked++; Ui.Click(box, answer); });
+                Timer questions = new Timer { Interval = 50 };
+                questions.Tick += (s, e) => Application.OpenForms.OfType<ImportArticleMessageBox>().Where(f => f.Visible).ToList().ForEach(box => { asked++; Ui.Click(box, answer); });
+                questions.Start();
                 List<string> boxes = new List<string>();
+                using (questions)
                 using (AnswerMessageBoxes(DialogResult.OK, boxes))
                 {
                     Call(import, "BtnEImport_Click", null, EventArgs.Empty);
@@ -229,6 +233,64 @@ namespace ObsaTra.Tests
             Assert.Equal("Hefeweizen", Loader.GetDrinkArticleCtl().GetArticleByPlu(9).Name);
             Assert.Equal("Pils", Loader.GetDrinkArticleCtl().GetArticleByPlu(10).Name);
             Assert.Equal(2, Loader.GetDrinkArticleCtl().GetReservoir().GetSmartProducts().Count(x => x.Plu == 9 || x.Plu == 10));
+        }
+
+        [Fact]
+        public void RcsProductPageCreatesAPourerArticleThatReadsBack()
+        {
+            Configurations.CreateAndOpen();
+            UcRcdProduct page = new UcRcdProduct(new FormConnector(FormConnectorEnum.RCS_PRODUCT), null);
+            page.AddNewEntry(null, EventArgs.Empty);
+            Ui.Field<TextBox>(page, "edtName").Text = "Korn";
+            Ui.Field<TextBox>(page, "edtPlu").Text = "900";
+            page.SaveData(null, EventArgs.Empty);
+
+            DataLoaderFactory.Instance.Reload();
+            Assert.Equal(DrinkArticleTypeEnum.POURER, Loader.GetDrinkArticleCtl().GetArticleByPlu(900).Type);
+            Assert.Contains(Loader.GetRcdArticleCtl().LoadRcdArticles(DataLoaderFactory.Instance.GetActiveModuleNr()), x => x.DrinkArticle.Name == "Korn");
+        }
+
+        [Fact]
+        public void DeletingAnImageUnassignsItFromItsArticles()
+        {
+            Configurations.CreateAndOpen();
+            DrinkArticle article = new DrinkArticle { Plu = 50, Name = "Cola" };
+            Assert.True(Loader.GetDrinkArticleCtl().Insert(article));
+            string png = Convert.ToBase64String(new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A });
+            int imageId = Loader.GetSmartImageCtl().SaveImage(png, int.MinValue, ImageType.PRODUCT_IMAGE);
+            Assert.True(Loader.GetDrinkArticleCtl().AssignImage(Loader.GetDrinkArticleCtl().GetArticleByPlu(50), imageId));
+            DataLoaderFactory.Instance.Reload();
+            Assert.Equal(imageId, Loader.GetDrinkArticleCtl().GetArticleByPlu(50).ImageId);
+            Assert.Empty(Loader.GetSmartImageCtl().GetUnusedImageIds());
+
+            Assert.True(Loader.GetSmartImageCtl().DeleteImage(imageId));
+
+            DataLoaderFactory.Instance.Reload();
+            Assert.Equal(int.MinValue, Loader.GetDrinkArticleCtl().GetArticleByPlu(50).ImageId);
+            Assert.Null(Loader.GetSmartImageCtl().GetReservoir().GetSmartImage(imageId));
+        }
+
+        [Fact]
+        public void DeletingABeverageGroupOnItsPageMovesItsArticlesToNotAssigned()
+        {
+            Configurations.CreateAndOpen();
+            DrinkArticleGroupsCtl groupsCtl = Loader.GetDrinkArticleGroupsCtl();
+            DrinkArticleGroup group = new DrinkArticleGroup { Name = "Biere", Number = groupsCtl.GetNextNumber(DrinkArticleGroupTypeEnum.POOL), Type = DrinkArticleGroupTypeEnum.POOL };
+            Assert.True(groupsCtl.Insert(group));
+            Assert.True(Loader.GetDrinkArticleCtl().Insert(new DrinkArticle { Plu = 60, Name = "Pils", DrinkArticleGroup = group }));
+
+            UcDrinkArticleGroup page = new UcDrinkArticleGroup(new FormConnector(FormConnectorEnum.DRINK_ARTICLE_BEVERAGE_GROUP, group.DBKey));
+            using (AnswerMessageBoxes(DialogResult.Yes, new List<string>()))
+            {
+                page.DeleteData(null, EventArgs.Empty);
+            }
+
+            DataLoaderFactory.Instance.Reload();
+            groupsCtl = Loader.GetDrinkArticleGroupsCtl();
+            DrinkArticleGroup notAssigned = groupsCtl.NotAssigned(DrinkArticleGroupTypeEnum.POOL);
+            Assert.DoesNotContain(groupsCtl.GetReservoir().GetSmartProducts(), x => x.Name == "Biere");
+            Assert.Equal(notAssigned.Id, Loader.GetDrinkArticleCtl().GetArticleByPlu(60).DrinkArticleGroup.Id);
+            Assert.False(groupsCtl.Delete(notAssigned));
         }
     }
 }

@@ -67,7 +67,7 @@ namespace ObsaTra.Tests
         public void ValvePageCreatesAValveOnTheBoardThatReadsBack()
         {
             Configurations.CreateAndOpen();
-            CircuitBoard board = AddBoard(CircuitBoardEnum.MULTI_KOMBI_12, 20);
+            AddBoard(CircuitBoardEnum.MULTI_KOMBI_12, 20);
             UcValves page = new UcValves(new FormConnector(FormConnectorEnum.VALVES_AND_TAPS));
             page.AddNewEntry(null, EventArgs.Empty);
             ComboBox boards = Ui.Field<ComboBox>(page, "drpCircuitBoard");

@@ -1,7 +1,5 @@
 using ObsaTra.DataManager;
-using ObsaTra.Filters;
 using ObsaTra.Model;
-using ObsaTra.Model.CanBus.CANopen;
 using ObsaTra.Model.DataCtl;
 using ObsaTra.Model.DataFactory;
 using ObsaTra.Model.Components;

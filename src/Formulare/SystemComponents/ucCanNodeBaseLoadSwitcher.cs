@@ -84,7 +84,7 @@ namespace ObsaTra.Formulare.SystemComponents
             this.lblDrainTimeMe.Text = Ausgabetexte.Seconds;
         }
 
-        internal void DisplayData(Model.Components.CircuitBoard circuitBoard)
+        internal void DisplayData(Model.Data.CircuitBoard circuitBoard)
         {
             // The panel is hidden for other boards. The early return leaves every editor and the
             // cached sensor state untouched.
@@ -165,7 +165,7 @@ namespace ObsaTra.Formulare.SystemComponents
             return value;
         }
 
-        private Model.Data.CanSensor GetPressureSensor(Model.Components.CircuitBoard circuitBoard)
+        private Model.Data.CanSensor GetPressureSensor(Model.Data.CircuitBoard circuitBoard)
         {
             // Returns null if Init was never called. Null disables both threshold controls.
             return this.canSensorCtl?.GetPressureSensor(circuitBoard?.CanNode, 1);
@@ -273,7 +273,7 @@ namespace ObsaTra.Formulare.SystemComponents
             }
         }
 
-        internal void SaveSpecialData(Model.Components.CircuitBoard circuitBoard)
+        internal void SaveSpecialData(Model.Data.CircuitBoard circuitBoard)
         {
             if (!circuitBoard.IsBaseLoadSwitcher())
             {
@@ -318,8 +318,8 @@ namespace ObsaTra.Formulare.SystemComponents
             if (!ctl.Update(tuning, tuning.DBKey))
             {
                 string note = "BaseLoadSwitcher konnte nicht gespeichert werden: " + tuning.GetTechnicalDescription();
-                LogWriter.Instance.Log(Model.MessageType.ERROR_SERIOUS, note);
-                LogWriter.Instance.LogUserNotification(Model.MessageType.ERROR_SERIOUS, note);
+                LogWriter.Instance.Log(MessageType.ERROR_SERIOUS, note);
+                LogWriter.Instance.LogUserNotification(MessageType.ERROR_SERIOUS, note);
             }
         }
 
