@@ -122,7 +122,7 @@ namespace ObsaTra.Formulare
 
         public string GetTreeNodeText()
         {
-            return treeNode != null ? treeNode.Text : Text;
+            return treeNode?.Text ?? parent?.GetTreeNodeText() ?? Text;
         }
 
         public FormConnector GetParent()

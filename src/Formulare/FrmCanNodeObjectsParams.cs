@@ -66,8 +66,8 @@ namespace ObsaTra.Formulare
             CheckBox chkParam = AddChkParam("chkParam" + countObjects.ToString(), nmParam);
             Label lblParam = AddLabel("lblParam" + countObjects.ToString(), canNodeObject.ObjectIndexHex);
             Label blbSubIndex = AddLabel("lblSubIndex" + countObjects.ToString(), canNodeObject.SubIndex.ToString());
-            Label blbMinValue = AddLabel("lblMinValue" + countObjects.ToString(), canNodeObject.MinValue);
-            Label blbMaxValue = AddLabel("lblMaxValue" + countObjects.ToString(), canNodeObject.MaxValue);
+            Label blbMinValue = AddLabel("lblMinValue" + countObjects.ToString(), canNodeObject.MinValue.ToString());
+            Label blbMaxValue = AddLabel("lblMaxValue" + countObjects.ToString(), canNodeObject.MaxValue.ToString());
 
             // A Value of -1 means the parameter is switched off; the check box and the enabled
             // state of the text box both follow that rule.

@@ -23,7 +23,7 @@ namespace ObsaTra.Formulare
             btnSave.Text = Ausgabetexte.Save;
             btnCancel.Text = Ausgabetexte.Cancel;
             SetSaveCancelExitButton(btnSave, btnCancel, null, null);
-            SetDataChangedControl(false);
+            SetDataChangedControl(true);
         }
 
         private void InitializeComponent()

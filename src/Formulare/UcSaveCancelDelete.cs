@@ -30,7 +30,7 @@ namespace ObsaTra.Formulare
             btnSpecial.Visible = false;
             btnDuplicate.Visible = false;
             SetSaveCancelExitButton(btnSave, btnCancel, withExit ? btnExit : null, btnDuplicate);
-            SetDataChangedControl(false);
+            SetDataChangedControl(true);
             SetButtonFooter(false, false);
         }
 

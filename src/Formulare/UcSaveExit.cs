@@ -20,7 +20,7 @@ namespace ObsaTra.Formulare
             btnSave.Text = string.IsNullOrEmpty(btnSaveText) ? Ausgabetexte.Save : btnSaveText;
             btnExit.Text = Ausgabetexte.Exit;
             SetSaveCancelExitButton(btnSave, null, btnExit, null);
-            SetDataChangedControl(false);
+            SetDataChangedControl(true);
         }
 
         private void InitializeComponent()

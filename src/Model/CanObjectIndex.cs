@@ -10,7 +10,7 @@ namespace ObsaTra.Model
     /// Numeric values are the CAN object addresses the device expects, so changing one retargets a
     /// different device parameter; names can be renamed freely.
     /// </summary>
-    public enum CanObjectIndex
+    public enum ObjectIndexEnum
     {
         /// <summary>
         /// These two addresses sit below the main block.

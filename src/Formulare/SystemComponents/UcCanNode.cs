@@ -8,6 +8,7 @@ using ObsaTra.Model;
 using ObsaTra.Model.Data;
 using ObsaTra.Model.DataCtl;
 using ObsaTra.Model.DataFactory;
+using ObsaTra.Model.Validater;
 using ObsaTra.Formulare.SmartButton;
 
 namespace ObsaTra.Formulare.SystemComponents
@@ -35,6 +36,8 @@ namespace ObsaTra.Formulare.SystemComponents
         private readonly UcCanNodeDisplaySettings ucCanNodeDisplaySettings = new UcCanNodeDisplaySettings { Dock = DockStyle.Top };
         private readonly UcCanNodeSwitcher ucCanNodeSwitcher = new UcCanNodeSwitcher { Dock = DockStyle.Top };
         private readonly UcCanNodeMaxCleaner ucCanNodeMaxCleaner = new UcCanNodeMaxCleaner { Dock = DockStyle.Top };
+        private readonly UcCanNodeFwLine ucCanNodeFwLine = new UcCanNodeFwLine { Dock = DockStyle.Top };
+        private readonly UcCanNodeBaseLoadSwitcher ucCanNodeBaseLoadSwitcher = new UcCanNodeBaseLoadSwitcher { Dock = DockStyle.Top };
 
         public UcCanNode(CircuitBoardEnum circuitBoardEnum) : this(new List<CircuitBoardEnum> { circuitBoardEnum })
         {
@@ -102,6 +105,11 @@ namespace ObsaTra.Formulare.SystemComponents
             drpBusId.DropDownStyle = ComboBoxStyle.DropDownList;
             drpCircuitBoard.DisplayMember = "Text";
             drpCircuitBoard.SelectedIndexChanged += DrpCircuitBoard_SelectedIndexChanged;
+            ucCanNodeFwLine.Init(GetDataLoader().GetCanSensorCtl());
+            ucCanNodeFwLine.SaveRecordCallback = () => SaveData();
+            ucCanNodeBaseLoadSwitcher.Init(GetDataLoader().GetCanSensorCtl());
+            Controls.Add(ucCanNodeBaseLoadSwitcher);
+            Controls.Add(ucCanNodeFwLine);
             Controls.Add(ucCanNodeMaxCleaner);
             Controls.Add(ucCanNodeSwitcher);
             Controls.Add(ucCanNodeDisplaySettings);
@@ -250,6 +258,14 @@ namespace ObsaTra.Formulare.SystemComponents
                 ucCanNodeSwitcher.FillParameterSw1Sw2(cloneCircuitBoard);
             }
             ucCanNodeMaxCleaner.DisplayData(cloneCircuitBoard);
+            ucCanNodeFwLine.Visible = cloneCircuitBoard.IsBarrelSwitcher();
+            if (ucCanNodeFwLine.Visible)
+            {
+                ucCanNodeFwLine.DisplayData(cloneCircuitBoard, circuitBoardCtl.GetFactory() as CircuitBoardFactory);
+                ucCanNodeFwLine.SetEditable(cloneCircuitBoard, NewEntryMode);
+                ucCanNodeFwLine.SetKegVisible(cloneCircuitBoard);
+            }
+            ucCanNodeBaseLoadSwitcher.DisplayData(cloneCircuitBoard);
         }
 
         private void FillBusIds()
@@ -325,6 +341,10 @@ namespace ObsaTra.Formulare.SystemComponents
             {
                 SscMessageContainer.Add(errors);
             }
+            if (cloneCircuitBoard.IsBarrelSwitcher())
+            {
+                ucCanNodeFwLine.CheckBarrelSwitcher(new CircuitBoardValidator(), SscMessageContainer, cloneCircuitBoard);
+            }
             return DataValid(cloneCircuitBoard, ucHeader, true, PopupMode, true);
         }
 
@@ -344,6 +364,9 @@ namespace ObsaTra.Formulare.SystemComponents
             SmartProductCompare = storedCanNode;
             CircuitBoard storedBoard = circuitBoardCtl.GetCircuitBoard(storedCanNode, false) ?? cloneCircuitBoard;
             ucCanNodeMaxCleaner.SaveSpecialData(storedBoard);
+            ucCanNodeFwLine.SaveSpecialData(storedBoard, circuitBoardCtl.GetFactory() as CircuitBoardFactory);
+            ucCanNodeFwLine.ResetPendingChanges();
+            ucCanNodeBaseLoadSwitcher.SaveSpecialData(storedBoard);
             if (PopupMode)
             {
                 MyForm.DialogResult = DialogResult.OK;
@@ -400,7 +423,7 @@ namespace ObsaTra.Formulare.SystemComponents
                 return true;
             }
             UpdateData();
-            return !cloneCircuitBoard.CanNode.Equals(SmartProductCompare);
+            return !cloneCircuitBoard.CanNode.Equals(SmartProductCompare) || ucCanNodeFwLine.FwLineChanged || ucCanNodeFwLine.HasPendingChanges || ucCanNodeBaseLoadSwitcher.HasPendingChanges;
         }
     }
 }

@@ -289,11 +289,11 @@ namespace ObsaTra.Formulare.SystemComponents
             {
                 return;
             }
-            CanFailureInputs lastInput = failureInputCtl.FindLastBarrelShareSource(canNode);
+            CanFailureInput lastInput = failureInputCtl.FindLastBarrelShareSource(canNode);
             if (lastInput != null)
             {
                 // At most one source is offered, the one returned as the last-barrel share source.
-                FormUtils.OfferFailureInputSubscriptions(new List<CanFailureInputs> { lastInput }, canNode.ModuleNr);
+                FormUtils.OfferFailureInputSubscriptions(new List<CanFailureInput> { lastInput }, canNode.ModuleNr);
             }
         }
 

@@ -22,6 +22,11 @@ namespace ObsaTra.Model.Data
         public string ObjectIndexHex
         {
             get { return "0x" + ObjectIndex.ToString("X4"); }
+            set
+            {
+                string hex = value.StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? value.Substring(2) : value.TrimStart('#');
+                ObjectIndex = Convert.ToInt32(hex, 16);
+            }
         }
 
         public string ValueHex

@@ -31,28 +31,46 @@ namespace ObsaTra.Model.DataCtl
             return GetReservoir().GetSmartProducts(canNode.ModuleNr).FindAll(x => x.CanNodeId == canNode.Id);
         }
 
+        private static bool SameObject(CanNodeObject a, CanNodeObject b)
+        {
+            return a.ObjectIndex == b.ObjectIndex && a.SubIndex == b.SubIndex;
+        }
+
         /// <summary>
-        /// The stored objects of the board's node, by object index and subindex.
+        /// The device objects of the board's kind with their stored values (-1 where none is
+        /// stored).
         /// </summary>
         public List<CanNodeObject> InitCanNodeObjects(CircuitBoard circuitBoard)
         {
-            return GetCanNodeObjects(circuitBoard.CanNode).OrderBy(x => x.ObjectIndex).ThenBy(x => x.SubIndex).Select(CanNodeObject.Clone).ToList();
+            List<CanNodeObject> stored = GetCanNodeObjects(circuitBoard.CanNode);
+            List<CanNodeObject> result = new CanNodeObjectInitHelper().CrtCanNodeObjects(circuitBoard);
+            foreach (CanNodeObject canNodeObject in result)
+            {
+                CanNodeObject storedObject = stored.Find(x => SameObject(x, canNodeObject));
+                if (storedObject != null)
+                {
+                    canNodeObject.Value = storedObject.Value;
+                }
+            }
+            return result;
         }
 
         /// <summary>
-        /// Objects of the board's node that carry a command (entered besides the standard list).
+        /// Stored objects of the board's node besides its device objects, entered by hand.
         /// </summary>
         public List<CanNodeObject> GetAdditionalCanNodeObjects(CircuitBoard circuitBoard)
         {
-            return InitCanNodeObjects(circuitBoard).FindAll(x => !string.IsNullOrEmpty(x.Command));
+            List<CanNodeObject> deviceObjects = new CanNodeObjectInitHelper().CrtCanNodeObjects(circuitBoard);
+            return GetCanNodeObjects(circuitBoard.CanNode).FindAll(x => string.IsNullOrEmpty(x.Command) && !deviceObjects.Exists(y => SameObject(x, y)))
+                .OrderBy(x => x.ObjectIndex).ThenBy(x => x.SubIndex).Select(CanNodeObject.Clone).ToList();
         }
 
         /// <summary>
-        /// Objects of the board's node without a command.
+        /// Stored objects of the board's node that carry a command.
         /// </summary>
         public List<CanNodeObject> GetManualCanNodeObjects(CircuitBoard circuitBoard)
         {
-            return InitCanNodeObjects(circuitBoard).FindAll(x => string.IsNullOrEmpty(x.Command));
+            return GetCanNodeObjects(circuitBoard.CanNode).FindAll(x => !string.IsNullOrEmpty(x.Command)).Select(CanNodeObject.Clone).ToList();
         }
 
         /// <summary>

@@ -7,7 +7,7 @@ using ObsaTra.Model.Reservoir;
 
 namespace ObsaTra.Model.DataCtl
 {
-  public class CanFailureInputCtl : SmartProductCtl
+  public partial class CanFailureInputCtl : SmartProductCtl
   {
     public CanFailureInputCtl(CanFailureInputFactory smartFactory, CanFailureInputReservoir smartReservoir)
     {

@@ -35,6 +35,24 @@ namespace ObsaTra.Model.DataCtl
             }
         }
 
+        /// <summary>
+        /// Number under which a barrel switcher keeps its barrel line, below its inputs 1..n.
+        /// </summary>
+        internal const int BarrelLineNumber = 0;
+
+        /// <summary>
+        /// Barrel lines the lead modules of the bus domain keep on the same board.
+        /// </summary>
+        internal List<EmptyIndicator> FindLeadModuleBarrelLineShareSources(CanNode canNode)
+        {
+            if (canNode == null)
+            {
+                return new List<EmptyIndicator>();
+            }
+            return GetDataLoader().GetDomainManager().GetDomainEmptyIndicators(canNode.ModuleNr, false, true)
+                .FindAll(x => x.CanNode != null && !x.CanNode.DoNotTouch && x.BusId == canNode.BusId && x.Number == BarrelLineNumber);
+        }
+
         internal List<EmptyIndicator> GetEmptyIndicators(CanNode canNode)
         {
             return GetReservoir().GetSmartProducts(canNode.ModuleNr).FindAll(x => x.CanNode != null && x.CanNode.DBKey.Equals(canNode.DBKey));

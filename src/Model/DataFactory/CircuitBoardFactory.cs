@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ObsaTra.DataManager;
 using ObsaTra.Model.Data;
+using ObsaTra.Model.DataCtl;
 
 namespace ObsaTra.Model.DataFactory
 {
@@ -179,6 +180,78 @@ namespace ObsaTra.Model.DataFactory
                 circuitBoard.SetCanDisplay(canDisplay ?? new CanDisplay(canNode));
             }
             return circuitBoard;
+        }
+
+        private static EmptyIndicator GetBarrelSwitcherLine(CircuitBoard circuitBoard)
+        {
+            if (circuitBoard.CanNode == null)
+            {
+                return null;
+            }
+            return DataLoaderFactory.Instance.GetDataLoader().GetEmptyIndicatorCtl().GetEmptyIndicators(circuitBoard.CanNode)
+                .Find(x => x.Number == EmptyIndicatorCtl.BarrelLineNumber);
+        }
+
+        /// <summary>
+        /// Text of the barrel line: the name of its empty indicator.
+        /// </summary>
+        public string GetBarrelSwitcherLineText(CircuitBoard circuitBoard)
+        {
+            EmptyIndicator line = GetBarrelSwitcherLine(circuitBoard);
+            return line == null ? String.Empty : line.Name;
+        }
+
+        /// <summary>
+        /// Count of the barrel line: the node's object NUMBER_OF_FEED_LINES.
+        /// </summary>
+        public int GetBarrelSwitcherLineCount(CircuitBoard circuitBoard)
+        {
+            if (circuitBoard.CanNode == null)
+            {
+                return 0;
+            }
+            CanNodeObject count = DataLoaderFactory.Instance.GetDataLoader().GetCanNodeObjectCtl().GetReservoir().GetSmartProduct(
+                new CanNodeObject(circuitBoard.CanNode.ModuleNr, circuitBoard.CanNode.Id, (int)ObjectIndexEnum.NUMBER_OF_FEED_LINES, 0).DBKey, false);
+            return count == null ? 0 : count.Value;
+        }
+
+        /// <summary>
+        /// Stores the barrel line of a barrel switcher; an empty text with count 0 removes it.
+        /// </summary>
+        public SscMessage SetBarrelSwitcherLine(CircuitBoard circuitBoard, string text, int count)
+        {
+            SscMessage sscMessage = new SscMessage();
+            DataLoader dataLoader = DataLoaderFactory.Instance.GetDataLoader();
+            EmptyIndicatorCtl emptyIndicatorCtl = dataLoader.GetEmptyIndicatorCtl();
+            EmptyIndicator line = GetBarrelSwitcherLine(circuitBoard);
+            bool removeLine = String.IsNullOrEmpty(text) && count == 0;
+            bool saved = true;
+            if (removeLine)
+            {
+                if (line != null)
+                {
+                    saved = emptyIndicatorCtl.Delete(line);
+                }
+            }
+            else if (line == null)
+            {
+                line = new EmptyIndicator(circuitBoard.CanNode.ModuleNr) { Number = EmptyIndicatorCtl.BarrelLineNumber, Name = text };
+                line.SetCanNode(circuitBoard.CanNode);
+                saved = emptyIndicatorCtl.Insert(line);
+            }
+            else if (line.Name != text)
+            {
+                EmptyIndicator changed = EmptyIndicator.Clone(line);
+                changed.Name = text;
+                saved = emptyIndicatorCtl.Update(changed, changed.DBKey);
+            }
+            CanNodeObject countObject = new CanNodeObject(circuitBoard.CanNode.ModuleNr, circuitBoard.CanNode.Id, (int)ObjectIndexEnum.NUMBER_OF_FEED_LINES, 0);
+            saved &= dataLoader.GetCanNodeObjectCtl().AlterOrDeleteCanNodeObject(countObject, 0, removeLine ? CanNodeObjectCtl.NotSet : count);
+            if (!saved)
+            {
+                sscMessage.Add(MessageType.ERROR, Ausgabetexte.InvalidThing.Replace("{0}", circuitBoard.CanNode.DisplayMember));
+            }
+            return sscMessage;
         }
 
         /// <summary>

@@ -1,0 +1,105 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ObsaTra.DataManager;
+using ObsaTra.Formulare;
+using ObsaTra.Formulare.SystemComponents;
+using ObsaTra.Model;
+using ObsaTra.Model.Data;
+using ObsaTra.Model.DataCtl;
+using ObsaTra.Model.DataFactory;
+using Xunit;
+
+namespace ObsaTra.Tests
+{
+    public class CanBusPanelTests
+    {
+        private static DataLoader Loader => DataLoaderFactory.Instance.GetDataLoader();
+
+        private static CircuitBoard AddBoard(CircuitBoardEnum kind, int busId)
+        {
+            CircuitBoardCtl circuitBoardCtl = Loader.GetCircuitBoardCtl();
+            CircuitBoard board = circuitBoardCtl.NewCircuitBoard(kind);
+            board.CanNode.ModuleNr = DataLoaderFactory.Instance.GetActiveModuleNr();
+            board.CanNode.BusId = busId;
+            Assert.True(circuitBoardCtl.Alter(board));
+            return StoredBoard(busId);
+        }
+
+        private static CircuitBoard StoredBoard(int busId)
+        {
+            return Loader.GetCircuitBoardCtl().GetCircuitBoard(Loader.GetCanNodeCtl().GetCanNodeByBus(busId), false);
+        }
+
+        private static UcCanNode OpenPage(CircuitBoard board)
+        {
+            return new UcCanNode(new FormConnector(FormConnectorEnum.CAN_NODE_NO_DISPLAY, board.CanNode.DBKey), null);
+        }
+
+        [Fact]
+        public void BarrelLineSetOnTheBoardPageReadsBack()
+        {
+            Configurations.CreateAndOpen();
+            CircuitBoard board = AddBoard(CircuitBoardEnum.WALLA, 30);
+            UcCanNode page = OpenPage(board);
+            UcCanNodeFwLine fwLine = Ui.Field<UcCanNodeFwLine>(page, "ucCanNodeFwLine");
+            Ui.Field<CheckBox>(fwLine, "chkBarrelLine").Checked = true;
+            Ui.Field<TextBox>(fwLine, "edtBarrelLineDescription").Text = "Keller links";
+            Ui.Field<NumericUpDown>(fwLine, "edtBarrelLineCount").Value = 3;
+            page.SaveData(null, EventArgs.Empty);
+
+            DataLoaderFactory.Instance.Reload();
+            CircuitBoard stored = StoredBoard(30);
+            CircuitBoardFactory factory = (CircuitBoardFactory)Loader.GetCircuitBoardCtl().GetFactory();
+            Assert.True(stored.HasFwLine());
+            Assert.Equal("Keller links", factory.GetBarrelSwitcherLineText(stored));
+            Assert.Equal(3, factory.GetBarrelSwitcherLineCount(stored));
+        }
+
+        [Fact]
+        public void BaseLoadSwitcherSettingsSetOnTheBoardPageReadBack()
+        {
+            Configurations.CreateAndOpen();
+            CircuitBoard board = AddBoard(CircuitBoardEnum.BASE_LOAD_SWITCHER, 31);
+            UcCanNode page = OpenPage(board);
+            UcCanNodeBaseLoadSwitcher panel = Ui.Field<UcCanNodeBaseLoadSwitcher>(page, "ucCanNodeBaseLoadSwitcher");
+            Ui.Field<NumericUpDown>(panel, "edtBaseLoadNumber").Value = 3;
+            Ui.Field<NumericUpDown>(panel, "edtMaxAllowedActive").Value = 2;
+            Ui.Field<NumericUpDown>(panel, "edtDrainTimeSeconds").Value = 12.5m;
+            page.SaveData(null, EventArgs.Empty);
+
+            DataLoaderFactory.Instance.Reload();
+            BaseLoadSwitcher stored = Loader.GetBaseLoadSwitcherCtl().GetBaseLoadSwitcher(StoredBoard(31).CanNode);
+            Assert.Equal(3, stored.BaseLoadNumber);
+            Assert.Equal(2, stored.MaxAllowedActive);
+            Assert.Equal(125, stored.DrainTimeSeconds10);
+        }
+
+        [Fact]
+        public void DeviceObjectsSetInTheParameterDialogReadBack()
+        {
+            Configurations.CreateAndOpen();
+            CircuitBoard board = AddBoard(CircuitBoardEnum.MAX_CLEANER, 32);
+            using (FrmCanNodeObjectsParams form = new FrmCanNodeObjectsParams(board))
+            {
+                Ui.WhenShown<FrmCanNodeObjectsParams>(f =>
+                {
+                    TableLayoutPanel table = Ui.Field<TableLayoutPanel>(f, "tableLayoutPanel1");
+                    ((CheckBox)table.Controls["chkParam1"]).Checked = true;
+                    table.Controls["nmParam1"].Text = "45";
+                    ((CheckBox)table.Controls["chkParam12"]).Checked = true;
+                    ((ComboBox)table.Controls["drpValue12"]).SelectedIndex = (int)LyeTypeEnum.AUTOMATIC_LYE_TANK;
+                    Ui.Click(f, "btnSave");
+                });
+                Assert.Equal(DialogResult.OK, form.ShowDialog());
+            }
+
+            DataLoaderFactory.Instance.Reload();
+            CanNode canNode = Loader.GetCanNodeCtl().GetCanNodeByBus(32);
+            var stored = Loader.GetCanNodeObjectCtl().GetReservoir().GetSmartProducts(canNode.ModuleNr).FindAll(x => x.CanNodeId == canNode.Id);
+            Assert.Equal(2, stored.Count);
+            Assert.Equal(45, stored.Single(x => x.ObjectIndex == (int)ObjectIndexEnum.SAFETY_TIME_WATER).Value);
+            Assert.Equal((int)LyeTypeEnum.AUTOMATIC_LYE_TANK, stored.Single(x => x.ObjectIndex == (int)ObjectIndexEnum.FUNCTION_LYE_CLEANING).Value);
+        }
+    }
+}

@@ -1,0 +1,152 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ObsaTra.DataManager;
+using ObsaTra.Formulare;
+using ObsaTra.Model;
+using ObsaTra.Model.Data;
+using Xunit;
+
+namespace ObsaTra.Tests
+{
+    /// <summary>
+    /// Jobs of issue 10 that live on the main window, each driven through FrmMain's own menus.
+    /// </summary>
+    public partial class MainWindowToolsTests
+    {
+        private static IEnumerable<TreeNode> AllNodes(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                yield return node;
+                foreach (TreeNode child in AllNodes(node.Nodes)) yield return child;
+            }
+        }
+
+        private static IEnumerable<FormConnectorEnum> RibbonButtons(FrmMain frmMain)
+        {
+            return Ui.Field<ToolStrip>(frmMain, "tstRibbon").Items.OfType<ToolStripButton>()
+                .Select(b => b.Tag).OfType<FormConnector>().Select(c => c.FormConnectorEnum);
+        }
+
+        [Fact]
+        public void AFavouriteAddedFromTheNavigationStaysOnTheToolStripOfTheNextMainWindow()
+        {
+            Configurations.CreateAndOpen();
+            ObsaTraConfig.Instance.LoadConfig();
+            FormConnectorEnum favourite;
+            using (FrmMain frmMain = new FrmMain())
+            {
+                TreeView navigation = Ui.Field<TreeView>(frmMain, "trvConfig");
+                TreeNode node = AllNodes(navigation.Nodes).First(n => n.Nodes.Count == 0
+                    && !ObsaTraConfig.Instance.RibbonEntrys.Contains(((FormConnector)n.Tag).FormConnectorEnum.ToString()));
+                favourite = ((FormConnector)node.Tag).FormConnectorEnum;
+                Assert.DoesNotContain(favourite, RibbonButtons(frmMain));
+
+                navigation.SelectedNode = node;
+                navigation.ContextMenuStrip.Items[0].PerformClick();
+                Assert.Contains(favourite, RibbonButtons(frmMain));
+            }
+
+            ObsaTraConfig.Instance.LoadConfig();
+            using (FrmMain frmMain = new FrmMain())
+            {
+                Assert.Contains(favourite, RibbonButtons(frmMain));
+            }
+        }
+
+        [Fact]
+        public void AWrongPasswordInTheLoginDialogIsRefused()
+        {
+            Configurations.CreateAndOpen();
+            ObsaTraConfig.Instance.ResetLoginLevel();
+            SscUserLevel before = ObsaTraConfig.Instance.GetLoginLevel();
+            List<string> errors = new List<string>();
+            int dialogs = 0;
+            using (FrmMain frmMain = new FrmMain())
+            using (Timer answer = new Timer { Interval = 50 })
+            {
+                HashSet<Form> answered = new HashSet<Form>();
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f != frmMain && answered.Add(f)).ToList())
+                    {
+                        if (form.GetType().Name.Contains("MessageBox"))
+                        {
+                            errors.Add(form.Text);
+                            form.DialogResult = DialogResult.OK;
+                            continue;
+                        }
+                        dialogs++;
+                        TextBox password = form.Controls.OfType<TextBox>().FirstOrDefault();
+                        if (password != null) password.Text = "wrong";
+                        ((Button)form.AcceptButton).PerformClick();
+                    }
+                };
+                answer.Start();
+                Ui.Click(frmMain, "mniLogin");
+                answer.Stop();
+
+                Assert.Equal(2, dialogs);
+                Assert.Equal(new[] { Ausgabetexte.Error }, errors);
+                Assert.Equal(before, ObsaTraConfig.Instance.GetLoginLevel());
+                Assert.False(ObsaTraConfig.Instance.ForeignLogin());
+                Assert.Equal(MuxLoginText(), Ui.Field<ToolStripMenuItem>(frmMain, "mniLogin").Text);
+            }
+        }
+
+        private static string MuxLoginText()
+        {
+            return Ausgabetexte.MN_mniLogin;
+        }
+
+        [Fact]
+        public void TheModuleMenuSwitchesTheActiveModule()
+        {
+            Configurations.CreateAndOpen();
+            DataLoaderFactory factory = DataLoaderFactory.Instance;
+            short first = factory.GetActiveModuleNr();
+            short second = (short)(first + 1);
+            factory.AddModule(Path.Combine(ObsaTraConfig.Instance.GetEmptyDBFilePath(factory.GetMajorVersion().ToString()), "ConfigModule.1.sqlite"), second, "Zweites Modul");
+            using (FrmMain frmMain = new FrmMain())
+            {
+                ToolStripMenuItem mniModule = Ui.Field<ToolStripMenuItem>(frmMain, "mniModule");
+                Assert.Equal(2, mniModule.DropDownItems.Count);
+
+                mniModule.DropDownItems.OfType<ToolStripMenuItem>().Single(i => ((ObsaTraModule)i.Tag).Number == second).PerformClick();
+
+                Assert.Equal(second, factory.GetActiveModuleNr());
+                ToolStripMenuItem checkedItem = mniModule.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Checked);
+                Assert.Equal(second, ((ObsaTraModule)checkedItem.Tag).Number);
+                Assert.Contains(second.ToString("D2"), Ui.Field<ToolStrip>(frmMain, "tstRibbon").Items.Cast<ToolStripItem>().Select(i => i.Text));
+            }
+        }
+
+        [Fact]
+        public void TheQualityFilterHidesNavigationEntriesWithoutFindings()
+        {
+            Configurations.CreateAndOpen();
+            Scanner scanner = new Scanner(DataLoaderFactory.Instance.GetActiveModuleNr()) { Description = "" };
+            SerialInterface serialInterface = DataLoaderFactory.Instance.GetDataLoader().GetSerialInterfaceCtl().GetOrCreateDefault(scanner.ModuleNr, InterfaceBaseTypeEnum.SERIAL_CAN_SCANNER, 102);
+            scanner.SetSerialInterface(serialInterface, InterfaceBaseTypeEnum.SERIAL_CAN_SCANNER);
+            Assert.True(DataLoaderFactory.Instance.GetDataLoader().GetScannerCtl().SaveWithSerialInterface(scanner, true));
+            using (FrmMain frmMain = new FrmMain())
+            {
+                TreeView navigation = Ui.Field<TreeView>(frmMain, "trvConfig");
+                navigation.SelectedNode = navigation.Nodes.Find(FormConnectorEnum.SCANNER.ToString(), true).Single();
+                int all = AllNodes(navigation.Nodes).Count();
+
+                ToolStripMenuItem mniQualityTools = Ui.Field<ToolStripMenuItem>(frmMain, "mniQualityTools");
+                mniQualityTools.DropDownItems[ShowTreeNodeState.ERROR.ToString()].PerformClick();
+
+                List<TreeNode> leaves = AllNodes(navigation.Nodes).Where(n => n.Nodes.Count == 0).ToList();
+                Assert.Equal(FormConnectorEnum.SCANNER, ((FormConnector)Assert.Single(leaves).Tag).FormConnectorEnum);
+                Assert.True(AllNodes(navigation.Nodes).Count() < all);
+
+                mniQualityTools.DropDownItems[ShowTreeNodeState.ALL.ToString()].PerformClick();
+                Assert.Equal(all, AllNodes(navigation.Nodes).Count());
+            }
+        }
+    }
+}
