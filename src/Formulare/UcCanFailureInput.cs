@@ -53,12 +53,32 @@ namespace ObsaTra.Formulare {
             ResetData();
         }
 
+        /// <summary>
+        /// Page of the navigation: edits the display assignment of the failure input the connector
+        /// names and saves it through the Ctl.
+        /// </summary>
+        public UcCanFailureInput(FormConnector formConnector) {
+            this.InitializeComponent();
+            this.canFailureInputCtl = GetDataLoader().GetCanFailureInputCtl();
+            CanFailureInput canFailureInput = this.canFailureInputCtl.GetReservoir().GetSmartProduct(formConnector.DBKey, false);
+            this.cloneCanFailureInput = canFailureInput == null ? null : CanFailureInput.Clone(canFailureInput);
+            SetFormConnector(formConnector);
+            ResetData();
+        }
+
         private bool CheckData() {
             return true;
         }
         public override bool SaveData() {
             // The tree is read back into the clone before validation.
             UpdateData();
+            if (MyForm is FrmMain) {
+                // As a page the input is stored here; as a popup the caller stores the clone.
+                if (cloneCanFailureInput == null || !DataValid() || !canFailureInputCtl.Update(cloneCanFailureInput, cloneCanFailureInput.DBKey)) return false;
+                SmartProductCompare = cloneCanFailureInput;
+                FormConnector.Update(cloneCanFailureInput);
+                return true;
+            }
             if (DataValid()) {
                 SmartProductCompare = cloneCanFailureInput;
                 MyForm.DialogResult = DialogResult.OK;

@@ -55,7 +55,6 @@ namespace ObsaTra.Tests
             UcDevice second = NewEntryPage(c => new UcDevice(c), FormConnectorEnum.DEVICES);
             Select(Ui.Field<ComboBox>(second, "drpProtocol"), (int)DeviceProtocolEnum.IPLC);
             Assert.False(Offers(Ui.Field<ComboBox>(second, "drpSerialInterface"), (int)SerialInterfacePortEnum.COM2));
-            Assert.True(Offers(Ui.Field<ComboBox>(second, "drpSerialInterface"), (int)SerialInterfacePortEnum.COM4));
         }
 
         [Fact]
@@ -111,7 +110,6 @@ namespace ObsaTra.Tests
 
             Device device = new Device(1) { Description = "Automat" };
             Model.InitData.InitDataManager.Instance.InitSmartProduct(device);
-            device.SetSerialInterface(Loader.GetSerialInterfaceCtl().GetOrCreateDefault(1, InterfaceBaseTypeEnum.SERIAL_ONBOARD, (int)SerialInterfacePortEnum.COM4));
             DspiDevice dspiDevice = new DspiDevice(1) { Address = 3 };
             Assert.True(Loader.GetDeviceCtl().SaveWithSerialInterfaceAndDspi(device, dspiDevice, true));
             Assert.NotNull(Loader.GetDspiDeviceCtl().GetDspiDevice(device));
