@@ -390,8 +390,9 @@ namespace ObsaTra.Formulare.Stammdaten.ProductKey
 
         private void BtnAddTapPool_Click(object sender, EventArgs e)
         {
-            using (var superUc = new UcTapPool(false))
+            using (var superUc = new UcTapPool(new FormConnector(FormConnectorEnum.TAPPOOL)))
             {
+                superUc.AddNewEntry(null, EventArgs.Empty);
                 using (var frmTapPool = new ObsaTra.Formulare.Auswahllisten_und_Forms.SscPopupForm(null, Ausgabetexte.TapPool, superUc))
                 {
                     if (frmTapPool.ShowDialog(this) == DialogResult.OK)
