@@ -70,6 +70,7 @@ namespace ObsaTra.Formulare
             // 
             this.imglstsmartImages.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imglstsmartImages.ImageStream")));
             this.imglstsmartImages.TransparentColor = System.Drawing.Color.Transparent;
+            this.imglstsmartImages.Images.AddStrip(new System.Drawing.Bitmap(64, 16));
             this.imglstsmartImages.Images.SetKeyName(0, "FLOW_COUNTER.PNG");
             this.imglstsmartImages.Images.SetKeyName(1, "CAN_NODE_NO_DISPLAY.PNG");
             this.imglstsmartImages.Images.SetKeyName(2, "TAPPOOL.PNG");

@@ -10,6 +10,7 @@ using ObsaTra.Formulare.SmartButton;
 using ObsaTra.Model;
 using ObsaTra.Model.Components;
 using ObsaTra.Model.Data;
+using ObsaTra.Model.DataCtl;
 
 // ReSharper disable LocalizableElement
 
@@ -756,7 +757,7 @@ namespace ObsaTra.Formulare
                 // If no neighbour can be selected, the form hides its data and falls back to the
                 // single-select footer.
                 if (!FormConnector.SetNextOrPrevButton(FormConnector.SscButton,
-                    cancelEdit: true)) // Liste ist leer, es konnte kein vorhergendes oder nachfolgenden Elment ausgewählt werden
+                    checkVisible: true)) // Liste ist leer, es konnte kein vorhergendes oder nachfolgenden Elment ausgewählt werden
                 {
                     SetVisible(false);
                     ApplyMultiselectMode();

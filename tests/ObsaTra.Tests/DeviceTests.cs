@@ -38,13 +38,15 @@ namespace ObsaTra.Tests
         public void DevicePageSavesTheDeviceWithItsSerialPortWhichIsThenNoLongerOffered()
         {
             Configurations.CreateAndOpen();
-            UcDevice page = NewEntryPage(c => new UcDevice(c), FormConnectorEnum.DEVICES);
-            Select(Ui.Field<ComboBox>(page, "drpProtocol"), (int)DeviceProtocolEnum.IPLC);
-            Ui.Field<TextBox>(page, "edtDescription").Text = "Kasse Bar";
-            Select(Ui.Field<ComboBox>(page, "drpSerialInterface"), (int)SerialInterfacePortEnum.COM2);
-            Select(Ui.Field<ComboBox>(page, "drpBaudrate"), 19200);
-
-            page.SaveData(null, EventArgs.Empty);
+            using (UcDevice page = NewEntryPage(c => new UcDevice(c), FormConnectorEnum.DEVICES))
+            {
+                Select(Ui.Field<ComboBox>(page, "drpProtocol"), (int)DeviceProtocolEnum.IPLC);
+                Ui.Field<TextBox>(page, "edtDescription").Text = "Kasse Bar";
+                Ui.Field<TextBox>(page, "nmTimeoutMs").Text = "5";
+                Select(Ui.Field<ComboBox>(page, "drpSerialInterface"), (int)SerialInterfacePortEnum.COM2);
+                Select(Ui.Field<ComboBox>(page, "drpBaudrate"), 19200);
+                page.SaveData(null, EventArgs.Empty);
+            }
 
             DataLoaderFactory.Instance.Reload();
             Device stored = Assert.Single(Loader.GetDeviceCtl().GetDevives(1));
@@ -52,22 +54,26 @@ namespace ObsaTra.Tests
             Assert.Equal(DeviceProtocolEnum.IPLC, stored.Protocol);
             Assert.Equal((int)SerialInterfacePortEnum.COM2, stored.SerialInterface.Port);
             Assert.Equal(19200, stored.SerialInterface.Baud);
-            UcDevice second = NewEntryPage(c => new UcDevice(c), FormConnectorEnum.DEVICES);
-            Select(Ui.Field<ComboBox>(second, "drpProtocol"), (int)DeviceProtocolEnum.IPLC);
-            Assert.False(Offers(Ui.Field<ComboBox>(second, "drpSerialInterface"), (int)SerialInterfacePortEnum.COM2));
+            Assert.Equal(5000, stored.TimeoutMs);
+            using (UcDevice second = NewEntryPage(c => new UcDevice(c), FormConnectorEnum.DEVICES))
+            {
+                Select(Ui.Field<ComboBox>(second, "drpProtocol"), (int)DeviceProtocolEnum.IPLC);
+                Assert.False(Offers(Ui.Field<ComboBox>(second, "drpSerialInterface"), (int)SerialInterfacePortEnum.COM2));
+            }
         }
 
         [Fact]
         public void CashPageSavesTheCashWithItsNetworkInterface()
         {
             Configurations.CreateAndOpen();
-            UcCashes page = NewEntryPage(c => new UcCashes(c), FormConnectorEnum.CASHES);
-            Ui.Field<TextBox>(page, "edtDescription").Text = "Kasse 1";
-            Select(Ui.Field<ComboBox>(page, "drpInterface"), (int)InterfaceBaseTypeEnum.NETWORK);
-            Ui.Field<TextBox>(page, "edtIpAddress").Text = "192.168.1.20";
-            Ui.Field<NumericUpDown>(page, "nmPort").Value = 4001;
-
-            page.SaveData(null, EventArgs.Empty);
+            using (UcCashes page = NewEntryPage(c => new UcCashes(c), FormConnectorEnum.CASHES))
+            {
+                Ui.Field<TextBox>(page, "edtDescription").Text = "Kasse 1";
+                Select(Ui.Field<ComboBox>(page, "drpInterface"), (int)InterfaceBaseTypeEnum.NETWORK);
+                Ui.Field<TextBox>(page, "edtIpAddress").Text = "192.168.1.20";
+                Ui.Field<NumericUpDown>(page, "nmPort").Value = 4001;
+                page.SaveData(null, EventArgs.Empty);
+            }
 
             DataLoaderFactory.Instance.Reload();
             Cash stored = Assert.Single(Loader.GetCashCtl().GetReservoir().GetSmartProducts(1));
@@ -81,12 +87,13 @@ namespace ObsaTra.Tests
         public void PrinterPageSavesThePrinterWithItsNetworkInterface()
         {
             Configurations.CreateAndOpen();
-            UcPrinter page = NewEntryPage(c => new UcPrinter(c), FormConnectorEnum.PRINTER);
-            Ui.Field<TextBox>(page, "edtDescription").Text = "Bondrucker";
-            Select(Ui.Field<ComboBox>(page, "drpInterface"), (int)InterfaceBaseTypeEnum.NETWORK);
-            Ui.Field<TextBox>(page, "edtIpAddress").Text = "10.0.0.7";
-
-            page.SaveData(null, EventArgs.Empty);
+            using (UcPrinter page = NewEntryPage(c => new UcPrinter(c), FormConnectorEnum.PRINTER))
+            {
+                Ui.Field<TextBox>(page, "edtDescription").Text = "Bondrucker";
+                Select(Ui.Field<ComboBox>(page, "drpInterface"), (int)InterfaceBaseTypeEnum.NETWORK);
+                Ui.Field<TextBox>(page, "edtIpAddress").Text = "10.0.0.7";
+                page.SaveData(null, EventArgs.Empty);
+            }
 
             DataLoaderFactory.Instance.Reload();
             Printer stored = Assert.Single(Loader.GetPrinterCtl().GetReservoir().GetSmartProducts(1));

@@ -33,10 +33,8 @@ namespace ObsaTra.Tests
         public HelperProcess(string file, string arguments, string host = null, int port = 0)
         {
             process = Process.Start(new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-            process.OutputDataReceived += (s, e) => { };
-            process.ErrorDataReceived += (s, e) => { };
-            process.BeginOutputReadLine();
-            process.BeginErrorReadLine();
+            new Thread(() => process.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
+            new Thread(() => process.StandardError.ReadToEnd()) { IsBackground = true }.Start();
             for (int i = 0; port != 0 && i < 100; i++)
             {
                 try
@@ -153,7 +151,11 @@ namespace ObsaTra.Tests
         {
             using (DeviceStandIn device = new DeviceStandIn())
             {
-                OpenConfigurationFor(device);
+                string settingsIp = ObsaTraConfig.Instance.ObsaTraIP;
+                ObsaTraConfig.Instance.ObsaTraIP = device.Ip;
+                Configurations.CreateAndOpen();
+                ObsaTraConfig.Instance.ObsaTraIP = settingsIp;
+                Assert.Equal(device.Ip, DataLoaderFactory.Instance.IpAddress);
                 Assert.True(DataLoaderFactory.Instance.GetDataLoader().GetDrinkArticleCtl().Insert(new DrinkArticle { Plu = 31, Name = "Helles" }));
                 DataLoaderFactory.Instance.SscComposite.SetConfigChanged(true, DateTime.Now);
                 string result = null;
@@ -475,6 +477,7 @@ namespace ObsaTra.Tests
         {
             using (DeviceStandIn device = new DeviceStandIn())
             {
+                SynchronizationContext context = SynchronizationContext.Current;
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 FrmWebInterface form = new FrmWebInterface { Url = "http://" + device.Ip + "/config/1.0/version" };
                 Assert.True(form.RunWebInterface().Result);
@@ -482,6 +485,7 @@ namespace ObsaTra.Tests
                 Assert.True(ExchangeUi.WaitFor(() => view.PageText.Length > 0));
                 Assert.Equal(Task.Run(() => ObsaTraClientProzessor.GetVersionShort(device.Ip)).Result.Trim(), view.PageText.Trim());
                 form.Close();
+                SynchronizationContext.SetSynchronizationContext(context);
             }
         }
 

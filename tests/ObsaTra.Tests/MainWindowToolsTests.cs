@@ -92,13 +92,8 @@ namespace ObsaTra.Tests
                 Assert.Equal(new[] { Ausgabetexte.Error }, errors);
                 Assert.Equal(before, ObsaTraConfig.Instance.GetLoginLevel());
                 Assert.False(ObsaTraConfig.Instance.ForeignLogin());
-                Assert.Equal(MuxLoginText(), Ui.Field<ToolStripMenuItem>(frmMain, "mniLogin").Text);
+                Assert.Equal(Ausgabetexte.MN_mniLogin, Ui.Field<ToolStripMenuItem>(frmMain, "mniLogin").Text);
             }
-        }
-
-        private static string MuxLoginText()
-        {
-            return Ausgabetexte.MN_mniLogin;
         }
 
         [Fact]
@@ -134,7 +129,7 @@ namespace ObsaTra.Tests
             using (FrmMain frmMain = new FrmMain())
             {
                 TreeView navigation = Ui.Field<TreeView>(frmMain, "trvConfig");
-                navigation.SelectedNode = navigation.Nodes.Find(FormConnectorEnum.SCANNER.ToString(), true).Single();
+                ((FormConnector)navigation.Nodes.Find(FormConnectorEnum.SCANNER.ToString(), true).Single().Tag).Update(scanner);
                 int all = AllNodes(navigation.Nodes).Count();
 
                 ToolStripMenuItem mniQualityTools = Ui.Field<ToolStripMenuItem>(frmMain, "mniQualityTools");

@@ -6,7 +6,7 @@ using System.Xml.Serialization;
 
 namespace ObsaTra.Model.Data {
     [Serializable]
-    public class CodeCapKey : SmartProduct, IEquatable<CodeCapKey> {
+    public partial class CodeCapKey : SmartProduct, IEquatable<CodeCapKey> {
         private int _id;
 
         public int Id {
@@ -48,6 +48,7 @@ namespace ObsaTra.Model.Data {
             // Id follows the key's Id, and the dedicated article is relinked so it never points at
             // the replaced key.
             this.Id = key.Id;
+            this.ModuleNr = key.ModuleNr;
             CodeCapDedicatedArticle.SetKey(key);
         }
 

@@ -29,6 +29,7 @@ namespace ObsaTra.Model.Data
             this.HashValueMaster = "";
             this.RefreshHashValues = true;
             ObsatraIsOnline = false;
+            IpAddress = ObsaTraConfig.Instance.ObsaTraIP;
         }
 
         public void AddModule(SscModule sscModule)

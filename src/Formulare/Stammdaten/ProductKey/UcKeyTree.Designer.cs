@@ -259,6 +259,7 @@ namespace ObsaTra.Formulare.Stammdaten.ProductKey
             // 
             this.productKeyImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("productKeyImageList.ImageStream")));
             this.productKeyImageList.TransparentColor = System.Drawing.Color.Transparent;
+            this.productKeyImageList.Images.AddStrip(new System.Drawing.Bitmap(160, 16));
             this.productKeyImageList.Images.SetKeyName(0, "Display.png");
             this.productKeyImageList.Images.SetKeyName(1, "Buchungstaste.png");
             this.productKeyImageList.Images.SetKeyName(2, "Pooltaste.png");

@@ -1,0 +1,208 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ObsaTra.DataManager;
+using ObsaTra.Formulare;
+using ObsaTra.Formulare.SmartButton;
+using ObsaTra.Formulare.Stammdaten;
+using ObsaTra.Formulare.Stammdaten.ProductKey;
+using ObsaTra.Model;
+using ObsaTra.Model.Data;
+using ObsaTra.Model.DataCtl;
+using ObsaTra.Model.Mux;
+using ObsaTra.Model.Validater;
+using Xunit;
+
+namespace ObsaTra.Tests
+{
+    public class KeyTests
+    {
+        private static DataLoader Loader => DataLoaderFactory.Instance.GetDataLoader();
+
+        private static short Module => DataLoaderFactory.Instance.GetActiveModuleNr();
+
+        private static void Call(object owner, string method, params object[] args)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+        }
+
+        /// <summary>Answers every message box shown until the returned timer is disposed.</summary>
+        private static Timer AnswerMessageBoxes(DialogResult answer, List<string> shown)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    shown.Add(box.Text);
+                    box.DialogResult = answer;
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        private static Exception failure;
+
+        /// <summary>Runs the handler on the key editor once its popup is shown, then closes it.</summary>
+        private static void WhenEditorShown(Action<Form, UcProductKey> handle)
+        {
+            failure = null;
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form popup = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Controls.OfType<UcProductKey>().Any());
+                if (popup == null) return;
+                timer.Stop();
+                timer.Dispose();
+                try
+                {
+                    handle(popup, popup.Controls.OfType<UcProductKey>().Single());
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+                finally
+                {
+                    popup.Close();
+                }
+            };
+            timer.Start();
+        }
+
+        private static UcProductKeyList LayoutPage()
+        {
+            return new UcProductKeyList(new FormConnector(FormConnectorEnum.PRODUCT_KEY_LIST), new FrmMain(), ShowTreeNodeState.ALL, new KeyFilter());
+        }
+
+        private static CanNode AddDisplay(int busId)
+        {
+            CanNode display = new CanNode(Module) { BusId = busId, Type = (int)CanNodeTypeEnum.DISPLAY_MODULE, Description = "Display " + busId };
+            Assert.True(Loader.GetCanNodeCtl().Insert(display));
+            return display;
+        }
+
+        private static DrinkArticle AddArticle(int plu, string name)
+        {
+            DrinkArticle article = new DrinkArticle { Plu = plu, Name = name };
+            Assert.True(Loader.GetDrinkArticleCtl().Insert(article));
+            return article;
+        }
+
+        private static void SelectKeyType(UcProductKey editor, KeyTypeEnum type)
+        {
+            ComboBox drpKeyType = Ui.Field<ComboBox>(editor, "drpKeyType");
+            drpKeyType.SelectedItem = drpKeyType.Items.Cast<SelectorItem>().Single(x => x.Id == (int)type);
+        }
+
+        [Fact]
+        public void LayoutPageMakesAKeyThatTheEditorSavesWithItsArticle()
+        {
+            Configurations.CreateAndOpen();
+            AddArticle(7, "Weizen");
+            CanNode display = AddDisplay(30);
+            UcProductKeyList page = LayoutPage();
+            UcUltraLightPanel panel = Ui.Field<List<UcUltraLightPanel>>(page, "ucUltraLightPanels").Single(x => x.GetCanNode().BusId == 30);
+
+            List<string> boxes = new List<string>();
+            WhenEditorShown((popup, editor) =>
+            {
+                SelectKeyType(editor, KeyTypeEnum.PIECES);
+                Control pieces = Ui.Field<Control>(editor, "typePage");
+                Ui.WhenShown<FrmSelectArticle>(f => Ui.Click(f, "btnOk"));
+                Ui.Click(pieces, "btnDrinkArticle");
+                Ui.Field<TextBox>(pieces, "edtPrice").Text = Util.CentToCurrencyString(350, false);
+                Assert.True(editor.SaveData());
+            });
+            using (AnswerMessageBoxes(DialogResult.OK, boxes))
+            {
+                Call(page, "UcUltraLightPanel_NewKeyRequested", panel, EventArgs.Empty);
+            }
+            Assert.Null(failure);
+            Assert.Empty(boxes);
+
+            DataLoaderFactory.Instance.Reload();
+            Key stored = Loader.GetKeyCtl().GetReservoir().GetSmartProducts(Module).Single();
+            Assert.Equal(KeyTypeEnum.PIECES, stored.Type);
+            Assert.Equal(350, stored.Price);
+            Assert.Equal(7, stored.DrinkArticle?.Plu);
+            Assert.Equal(new[] { stored.Id }, Loader.GetKeyCtl().GetKeys(Loader.GetCanNodeCtl().GetCanNodeByBus(30)).Select(x => x.Id));
+        }
+
+        [Fact]
+        public void KeyRulesRefuseIncompleteKeysAndBadStartKeysAndFilterByTypeAndText()
+        {
+            Configurations.CreateAndOpen();
+            CanNode display = AddDisplay(31);
+            DrinkArticle article = AddArticle(8, "Radler");
+            KeyCtl keyCtl = Loader.GetKeyCtl();
+            Key stored = keyCtl.CreateNewKey(1, display, KeyTypeEnum.PIECES);
+            stored.SetDrinkArticle(article);
+            stored.Pieces = 1;
+            Assert.True(keyCtl.Insert(stored));
+
+            KeyValidator keyValidator = new KeyValidator();
+            Key noArticle = keyCtl.CreateNewKey(2, display, KeyTypeEnum.PIECES);
+            noArticle.Pieces = 1;
+            Key noPieces = keyCtl.CreateNewKey(2, display, KeyTypeEnum.PIECES);
+            noPieces.SetDrinkArticle(article);
+            noPieces.Pieces = 0;
+            Key samePlace = keyCtl.CreateNewKey(1, display, KeyTypeEnum.DEVICE);
+            Key badTime = keyCtl.CreateNewKey(3, display, KeyTypeEnum.DEVICE);
+            badTime.TimeLimitationActive = true;
+            badTime.TimeEnabled = "25:00";
+            badTime.TimeDisabled = "10:00";
+            Key device = keyCtl.CreateNewKey(4, display, KeyTypeEnum.DEVICE);
+            Assert.Equal(new[] { true, false, false, false, false }, new[] { stored, noArticle, noPieces, samePlace, badTime }.Select(keyValidator.IsValid));
+            Assert.True(keyValidator.IsValid(device));
+
+            TapKeyValidator tapKeyValidator = new TapKeyValidator();
+            TapKey internalStart = new TapKey(stored) { StartStopBehaviour = StartStopBehaviourEnum.INTERNAL };
+            internalStart.SetStartKey(device);
+            TapKey ownStart = new TapKey(stored) { StartStopBehaviour = StartStopBehaviourEnum.INTERNAL };
+            ownStart.SetStartKey(stored);
+            Assert.Equal(MuxKey.StartKeyEnabled(StartStopBehaviourEnum.INTERNAL), tapKeyValidator.IsValid(internalStart));
+            Assert.False(tapKeyValidator.IsValid(ownStart));
+            Assert.False(tapKeyValidator.IsValid(new TapKey(Module)));
+
+            device.Description = "Kasse";
+            KeyFilter keyFilter = new KeyFilter();
+            Assert.Equal(2, keyFilter.GetFilterdKeys(new List<Key> { stored, device }).Count);
+            keyFilter.SetFilterKeyType(KeyTypeEnum.PIECES, true);
+            Assert.Equal(new[] { stored }, keyFilter.GetFilterdKeys(new List<Key> { stored, device }));
+            keyFilter.SetFilterKeyType(KeyTypeEnum.PIECES, false);
+            keyFilter.SetFilterText("radl");
+            Assert.Equal(new[] { stored }, keyFilter.GetFilterdKeys(new List<Key> { stored, device }));
+            keyFilter.SetFilterText("KASSE");
+            Assert.Equal(new[] { device }, keyFilter.GetFilterdKeys(new List<Key> { stored, device }));
+        }
+
+        [Fact]
+        public void KeyEditorDeletesAStoredKeyFromTheLayout()
+        {
+            Configurations.CreateAndOpen();
+            CanNode display = AddDisplay(32);
+            KeyCtl keyCtl = Loader.GetKeyCtl();
+            Key gone = keyCtl.CreateNewKey(1, display, KeyTypeEnum.DEVICE);
+            Key kept = keyCtl.CreateNewKey(2, display, KeyTypeEnum.DEVICE);
+            Assert.True(keyCtl.Insert(gone));
+            Assert.True(keyCtl.Insert(kept));
+            UcProductKeyList page = LayoutPage();
+
+            List<string> boxes = new List<string>();
+            WhenEditorShown((popup, editor) => editor.DeleteData(null, EventArgs.Empty));
+            using (AnswerMessageBoxes(DialogResult.Yes, boxes))
+            {
+                page.OpenKeyEditor(keyCtl.GetKey(gone.DBKey));
+            }
+            Assert.Null(failure);
+            Assert.Single(boxes);
+
+            DataLoaderFactory.Instance.Reload();
+            Assert.Equal(new[] { kept.Id }, Loader.GetKeyCtl().GetKeys(Loader.GetCanNodeCtl().GetCanNodeByBus(32)).Select(x => x.Id));
+        }
+    }
+}
