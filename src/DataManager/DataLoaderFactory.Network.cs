@@ -29,6 +29,10 @@ namespace ObsaTra.DataManager
                     await ObsaTraClientProzessor.CheckSSAResponse(sscModule);
                     NetworkSSAs.AddOrReplace(sscModule);
                 }
+                foreach (SscModule sscModule in await SearchTargets.SearchAsync(ObsaTraConfig.Instance.SearchNetworks))
+                {
+                    NetworkSSAs.AddOrReplace(sscModule);
+                }
             }
             finally
             {

@@ -64,6 +64,7 @@ namespace ObsaTra.Formulare
             TranslateComponent();
             InitNavigation();
             InitTechnicianMenu();
+            InitExchangeMenu();
             SetSchemes(SchemeManager.GetActiveScheme());
             ShowConfiguration();
         }

@@ -1,3 +1,5 @@
+using ObsaTra.Model;
+
 namespace ObsaTra.Formulare
 {
     /// <summary>
@@ -12,6 +14,16 @@ namespace ObsaTra.Formulare
             {
                 SetFormConnector(formConnector);
             }
+        }
+
+        internal override bool DataChanged()
+        {
+            return false;
+        }
+
+        protected override SmartProduct LoadData()
+        {
+            return null;
         }
     }
 }

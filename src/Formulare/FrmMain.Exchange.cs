@@ -1,0 +1,132 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using ObsaTra.DataManager;
+using ObsaTra.Formulare.Auswahllisten_und_Forms;
+using ObsaTra.Formulare.Templates;
+using ObsaTra.Model;
+using ObsaTra.Model.Components;
+using ObsaTra.Model.PWA;
+using ObsaTra.Model.Update;
+
+namespace ObsaTra.Formulare
+{
+    public partial class FrmMain
+    {
+        private ToolStripMenuItem mniObsatra;
+
+        /// <summary>
+        /// The exchange with the devices; the device address is DataLoaderFactory.IpAddress (from the settings).
+        /// </summary>
+        private void InitExchangeMenu()
+        {
+            mniObsatra = new ToolStripMenuItem("obsatra");
+            mniObsatra.DropDownItems.Add(Ausgabetexte.UploadData, null, (s, e) => { if (!DataLoaderFactory.Instance.IsClosed()) using (SynchronisationForm f = new SynchronisationForm()) f.ShowDialog(this); });
+            mniObsatra.DropDownItems.Add(Ausgabetexte.DownloadData.Replace("{0}", ""), null, MniSelectObsatra_Click);
+            mniObsatra.DropDownItems.Add(Ausgabetexte.SearchNetworks, null, MniSearchNetworks_Click);
+            mniObsatra.DropDownItems.Add(Ausgabetexte.ReplaceSystemFiles, null, (s, e) => { using (Form f = new Form()) { new UcSscSystemFiles(f); f.ShowDialog(this); } });
+            mniObsatra.DropDownItems.Add(Ausgabetexte.SendAutoUpdateFile, null, (s, e) => UploadUpdate(PleaseWaitJob.UPLOAD_OBSATRA_UPDATE));
+            mniObsatra.DropDownItems.Add("Firmware", null, (s, e) => UploadUpdate(PleaseWaitJob.UPLOAD_OBSATRA_FIRMWARE_UPDATE));
+            mniObsatra.DropDownItems.Add(Ausgabetexte.UpdateFound, null, MniProgramUpdate_Click);
+            mniObsatra.DropDownItems.Add(Ausgabetexte.UploadLog, null, MniUploadLog_Click);
+            mniObsatra.DropDownItems.Add("Web-App", null, MniPwa_Click);
+            mniObsatra.DropDownItems.Add("VNC", null, (s, e) => { FrmVnc frmVnc = new FrmVnc { ZielIp = DataLoaderFactory.Instance.IpAddress, Port = "5900" }; frmVnc.Show(this); frmVnc.RunVnc(); });
+            mniObsatra.DropDownItems.Add(Ausgabetexte.WebInterface, null, async (s, e) => await new FrmWebInterface { Url = "http://" + DataLoaderFactory.Instance.IpAddress + "/" }.RunWebInterface());
+            mnuMain.Items.Insert(mnuMain.Items.IndexOf(mniExtras) + 1, mniObsatra);
+        }
+
+        private void MniSelectObsatra_Click(object sender, EventArgs e)
+        {
+            FrmSelectObsatra frmSelectObsatra = new FrmSelectObsatra();
+            frmSelectObsatra.ModuleDownloadRequested += (s, sscModule) =>
+            {
+                DataLoaderFactory.Instance.IpAddress = sscModule.GetIpAddress();
+                PleaseWaitForm pleaseWaitForm = new PleaseWaitForm(PleaseWaitJob.DOWNLOAD_DATA);
+                pleaseWaitForm.SetDownloadDataParm(sscModule.GetIpAddress());
+                if (pleaseWaitForm.ShowDialog(this) == DialogResult.OK)
+                {
+                    DataLoaderFactory.Instance.SscComposite.MarkSyncedAfterDownload();
+                    DataLoaderFactory.Instance.Reload();
+                    ShowConfiguration();
+                }
+            };
+            frmSelectObsatra.ShowDialog(this);
+        }
+
+        private void MniSearchNetworks_Click(object sender, EventArgs e)
+        {
+            using (FrmSearchNetworks frmSearchNetworks = new FrmSearchNetworks(ObsaTraConfig.Instance.SearchNetworks))
+            {
+                if (frmSearchNetworks.ShowDialog(this) == DialogResult.OK)
+                {
+                    ObsaTraConfig.Instance.SearchNetworks = frmSearchNetworks.SearchNetworks;
+                    ObsaTraConfig.Instance.SaveConfig();
+                }
+            }
+        }
+
+        private void UploadUpdate(PleaseWaitJob pleaseWaitJob)
+        {
+            using (OpenFileDialog openFileDialog = new OpenFileDialog())
+            {
+                if (openFileDialog.ShowDialog(this) != DialogResult.OK) return;
+                bool firmware = pleaseWaitJob == PleaseWaitJob.UPLOAD_OBSATRA_FIRMWARE_UPDATE;
+                PleaseWaitForm pleaseWaitForm = new PleaseWaitForm(pleaseWaitJob);
+                pleaseWaitForm.SetAutoUpdateParm(firmware, openFileDialog.FileName, firmware ? null : openFileDialog.FileName + ".md5",
+                    DataLoaderFactory.Instance.IpAddress, DataLoaderFactory.Instance.GetActiveModuleNr(), true);
+                pleaseWaitForm.ShowDialog(this);
+            }
+        }
+
+        private async void MniProgramUpdate_Click(object sender, EventArgs e)
+        {
+            UpdateService updateService = new UpdateService(ObsaTraConfig.Instance.GetAutoUpdaterSource());
+            UpdateInfo updateInfo = await updateService.CheckForUpdateAsync();
+            if (updateInfo == null) return;
+            using (FrmUpdateDownload frmUpdateDownload = new FrmUpdateDownload(updateService, updateInfo, ObsaTraConfig.Instance.GetConfigValueStr(ObsaTraConfigEnum.TEMP_DIRECTORY, null, true)))
+            {
+                frmUpdateDownload.ShowDialog(this);
+            }
+        }
+
+        private void MniUploadLog_Click(object sender, EventArgs e)
+        {
+            string logFile = LogWriter.Instance.GetLogFilePathAndName();
+            PleaseWaitForm pleaseWaitForm = new PleaseWaitForm(PleaseWaitJob.UPLOAD_FTP_LOG);
+            pleaseWaitForm.SetUploadFtpLog(Path.GetFileName(logFile), logFile);
+            pleaseWaitForm.ShowDialog(this);
+        }
+
+        private async void MniPwa_Click(object sender, EventArgs e)
+        {
+            PwaConnection pwaConnection = new PwaConnection();
+            string result = await pwaConnection.LoadDataAsync();
+            if (result != Ausgabetexte.Ok)
+            {
+                FormUtils.ShowError(result);
+                return;
+            }
+            using (FrmPwaSelectObsatra frmPwaSelectObsatra = new FrmPwaSelectObsatra(pwaConnection))
+            {
+                if (frmPwaSelectObsatra.ShowDialog(this) != DialogResult.OK) return;
+                pwaConnection.PwaDevice = frmPwaSelectObsatra.GetReturnValue();
+            }
+            PwaTask pwaTask = pwaConnection.NewTask("tunnel");
+            using (FrmPwaCrtTask frmPwaCrtTask = new FrmPwaCrtTask(pwaConnection, pwaTask, PwaTaskMode.ASK_PORT))
+            {
+                if (frmPwaCrtTask.ShowDialog(this) != DialogResult.OK) return;
+            }
+            PwaTask made = await pwaConnection.CreateTaskAsync(pwaTask);
+            if (made != null && made.TunnelPortIntern == 5900)
+            {
+                FrmVnc frmVnc = new FrmVnc { ZielIp = made.TunnelHost, Port = made.TunnelPort.ToString() };
+                frmVnc.Show(this);
+                frmVnc.RunVnc();
+            }
+            else if (made != null && made.TunnelPortIntern == 80)
+            {
+                await new FrmWebInterface { Url = "http://" + made.TunnelHost + ":" + made.TunnelPort + "/" }.RunWebInterface();
+            }
+        }
+    }
+}
