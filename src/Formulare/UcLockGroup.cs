@@ -137,7 +137,7 @@ namespace ObsaTra.Formulare
             {
                 if (NewEntryMode)
                 {
-                    lockGroupCtl.Insert(cloneLockGroup);
+                    saveSuccessfull = lockGroupCtl.Insert(cloneLockGroup);
                 }
                 else
                 {

@@ -143,8 +143,9 @@ namespace ObsaTra.Model
 
         public void SetFilterKeyType(KeyTypeEnum type, bool on)
         {
-            FilterType.Remove(type);
-            if (on)
+            if (!on)
+                FilterType.Remove(type);
+            else if (!FilterType.Contains(type))
                 FilterType.Add(type);
         }
 

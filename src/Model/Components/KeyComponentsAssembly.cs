@@ -32,6 +32,17 @@ namespace ObsaTra.Model.Components
             return DataLoaderFactory.Instance.GetDataLoader();
         }
 
+        /// <summary>
+        /// Every sequence of the recipe (pause, main product, addition, toppings of each step);
+        /// MixRecipe.GetFlatMixSequence gives only the leading one of a step.
+        /// </summary>
+        private List<MixSequence> GetMixSequences()
+        {
+            return MixRecipe.myMixRecipeSteps.Where(x => !x.IsEmpty()).OrderBy(x => x.StepNr)
+                .SelectMany(x => new[] { x.GetPause(), x.GetMainProduct(), x.GetAdMixture() }.Concat(x.GetMainProductAdons()))
+                .Where(x => x != null).ToList();
+        }
+
         public KeyComponentsAssembly(Key key)
         {
             ActModuleNr = DataLoaderFactory.Instance.GetActiveModuleNr();
@@ -177,7 +188,7 @@ namespace ObsaTra.Model.Components
         public SscMessageContainer GetRecipieMessage()
         {
             SscMessageContainer sscMessageContainer = new SscMessageContainer(Ausgabetexte.ProductKey);
-            foreach (MixSequence mixSequence in MixRecipe.GetFlatMixSequence())
+            foreach (MixSequence mixSequence in GetMixSequences())
             {
                 if (mixSequence.Type != MixSequenceTypeEnum.PAUSE && mixSequence.TapLayout == null)
                 {
@@ -240,7 +251,7 @@ namespace ObsaTra.Model.Components
                     additionalValidArticle.RowID = int.MinValue;
                     additionalValidArticle.ModuleNr = Key.ModuleNr;
                 }
-                foreach (MixSequence mixSequence in MixRecipe.GetFlatMixSequence())
+                foreach (MixSequence mixSequence in GetMixSequences())
                 {
                     mixSequence.Id = int.MinValue;
                     mixSequence.ModuleNr = Key.ModuleNr;
@@ -262,7 +273,7 @@ namespace ObsaTra.Model.Components
             ok &= SaveTapKey();
             ok &= SaveDedicatedArticles();
             ok &= SaveAdditionalValidArticles();
-            ok &= GetDataLoader().GetMixSequenceCtl().SaveMixSequences(Key, MixRecipe.GetFlatMixSequence());
+            ok &= GetDataLoader().GetMixSequenceCtl().SaveMixSequences(Key, GetMixSequences());
             if (Key.Type == KeyTypeEnum.POURER)
             {
                 RcdProductKey.Key = keyCtlKey();
@@ -362,7 +373,7 @@ namespace ObsaTra.Model.Components
             if (AdditionalValidArticles.Any(x => x.DeleteMeFlag || x.RowID == int.MinValue))
                 return true;
             List<MixSequence> storedSequences = GetDataLoader().GetMixSequenceCtl().GetMixSequences(stored);
-            List<MixSequence> sequences = MixRecipe.GetFlatMixSequence();
+            List<MixSequence> sequences = GetMixSequences();
             return storedSequences.Count != sequences.Count ||
                    sequences.Any(x => !storedSequences.Any(y => y.EqualsDeep(x)));
         }

@@ -1,0 +1,306 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ObsaTra.DataManager;
+using ObsaTra.Formulare;
+using ObsaTra.Formulare.SmartButton;
+using ObsaTra.Formulare.Stammdaten;
+using ObsaTra.Formulare.Stammdaten.ProductKey;
+using ObsaTra.Model;
+using ObsaTra.Model.Components;
+using ObsaTra.Model.Data;
+using ObsaTra.Model.DataCtl;
+using Xunit;
+
+namespace ObsaTra.Tests
+{
+    public class KeyJobTests
+    {
+        private static DataLoader Loader => DataLoaderFactory.Instance.GetDataLoader();
+
+        private static short Module => DataLoaderFactory.Instance.GetActiveModuleNr();
+
+        private static object Call(object owner, string method, params object[] args)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                MethodInfo info = type.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                    .FirstOrDefault(m => m.Name == method && m.GetParameters().Length == args.Length);
+                if (info != null) return info.Invoke(owner, args);
+            }
+            throw new MissingMethodException(owner.GetType().Name, method);
+        }
+
+        /// <summary>Answers every message box shown until the returned timer is disposed.</summary>
+        private static Timer AnswerMessageBoxes(DialogResult answer, List<string> shown)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    shown.Add(box.Text);
+                    box.DialogResult = answer;
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        private static CanNode AddDisplay(int busId)
+        {
+            CanNode display = new CanNode(Module) { BusId = busId, Type = (int)CanNodeTypeEnum.DISPLAY_MODULE, Description = "Display " + busId };
+            Assert.True(Loader.GetCanNodeCtl().Insert(display));
+            return display;
+        }
+
+        private static Key AddKey(CanNode display, int seq, KeyTypeEnum type, bool staffAllowed, DrinkArticle article = null)
+        {
+            KeyCtl keyCtl = Loader.GetKeyCtl();
+            Key key = keyCtl.CreateNewKey(seq, display, type);
+            key.StaffAllowed = staffAllowed;
+            key.BreakfastAllowed = false;
+            if (article != null)
+            {
+                key.SetDrinkArticle(article);
+                key.Pieces = 1;
+            }
+            Assert.True(keyCtl.Insert(key));
+            return key;
+        }
+
+        private static Key Stored(Key key)
+        {
+            return Loader.GetKeyCtl().GetKey(key.DBKey);
+        }
+
+        private static UcProductKeyList LayoutPage()
+        {
+            return new UcProductKeyList(new FormConnector(FormConnectorEnum.PRODUCT_KEY_LIST), new FrmMain(), ShowTreeNodeState.ALL, new KeyFilter());
+        }
+
+        private static Button SaveButton(FrmEditKeys form)
+        {
+            return form.Controls.OfType<UcSaveExit>().Single().btnSave;
+        }
+
+        private static TapLayout AddTap(CanNode board, int number, TapLayoutTypeEnum type)
+        {
+            Valve valve = new Valve(Module) { Name = "V" + number, Number = number, Type = ValveTypeEnum.MIX };
+            valve.SetCanNode(board);
+            Assert.True(Loader.GetValveCtl().Insert(valve));
+            TapLayout tapLayout = new TapLayout(Module) { Type = type };
+            tapLayout.SetValve(valve);
+            Assert.True(Loader.GetTapLayoutCtl().Insert(tapLayout));
+            return Loader.GetTapLayoutCtl().GetTapLayout(valve);
+        }
+
+        private static CanNode AddBoard(int busId)
+        {
+            CircuitBoard board = Loader.GetCircuitBoardCtl().NewCircuitBoard(CircuitBoardEnum.MULTI_KOMBI_12);
+            board.CanNode.ModuleNr = Module;
+            board.CanNode.BusId = busId;
+            Assert.True(Loader.GetCircuitBoardCtl().Alter(board));
+            return Loader.GetCanNodeCtl().GetCanNodeByBus(Module, busId);
+        }
+
+        [Fact]
+        public void BulkEditorSavesTheTickedSettingOnlyWhenTheConfirmationSaysYes()
+        {
+            Configurations.CreateAndOpen();
+            CanNode display = AddDisplay(40);
+            List<Key> keys = new[] { 1, 2, 3 }.Select(seq => AddKey(display, seq, KeyTypeEnum.DEVICE, true)).ToList();
+
+            string details = null;
+            bool unchangedWhileCancelled = false;
+            bool openAfterCancel = false;
+            List<string> boxes = new List<string>();
+            DialogResult result;
+            using (AnswerMessageBoxes(DialogResult.OK, boxes))
+            using (FrmEditKeys form = new FrmEditKeys(keys, new KeyFilter()))
+            {
+                Ui.WhenShown<FrmEditKeys>(f =>
+                {
+                    Ui.Field<CheckBox>(f, "chkStaffAllowed").Checked = true;
+                    Ui.Field<ComboBox>(f, "drpStaffAllowed").SelectedIndex = 1;
+                    Ui.WhenShown<ConfirmationForm>(c =>
+                    {
+                        details = c.Controls.OfType<TextBox>().Single().Text;
+                        c.DialogResult = DialogResult.Cancel;
+                    });
+                    SaveButton(f).PerformClick();
+                    unchangedWhileCancelled = keys.All(k => Stored(k).StaffAllowed);
+                    openAfterCancel = !f.IsDisposed && f.Visible;
+                    Ui.WhenShown<ConfirmationForm>(c => c.DialogResult = DialogResult.OK);
+                    SaveButton(f).PerformClick();
+                });
+                result = form.ShowDialog();
+            }
+            Assert.Empty(boxes);
+            Assert.True(unchangedWhileCancelled);
+            Assert.True(openAfterCancel);
+            Assert.Equal(DialogResult.OK, result);
+            Assert.All(keys, k => Assert.Contains("Key " + Module + "," + k.Id + " :", details));
+
+            DataLoaderFactory.Instance.Reload();
+            Assert.Equal(new[] { false, false, false }, keys.Select(k => Stored(k).StaffAllowed));
+        }
+
+        [Fact]
+        public void LayoutFilterPanelsHandOnlyMatchingKeysToTheBulkEditor()
+        {
+            Configurations.CreateAndOpen();
+            CanNode display = AddDisplay(41);
+            DrinkArticle article = new DrinkArticle { Plu = 9, Name = "Pils" };
+            Assert.True(Loader.GetDrinkArticleCtl().Insert(article));
+            Key match = AddKey(display, 1, KeyTypeEnum.PIECES, true, article);
+            Key notStaff = AddKey(display, 2, KeyTypeEnum.PIECES, false, article);
+            Key otherType = AddKey(display, 3, KeyTypeEnum.DEVICE, true);
+            UcProductKeyList page = LayoutPage();
+            Func<IEnumerable<int>> visible = () => ((List<Key>)Call(page, "GetKeys", false, false)).Select(k => k.Id).OrderBy(x => x);
+            Assert.Equal(new[] { match.Id, notStaff.Id, otherType.Id }.OrderBy(x => x), visible());
+
+            UcKeyFilterType typeFilter = Ui.Field<UcKeyFilterType>(page, "ucKeyFilterType");
+            CheckedListBox types = Ui.Field<CheckedListBox>(typeFilter, "chklstbxType");
+            types.SetItemChecked(types.Items.Cast<SelectorItem>().ToList().FindIndex(x => x.Id == (int)KeyTypeEnum.PIECES), true);
+            Assert.Equal(new[] { match.Id, notStaff.Id }.OrderBy(x => x), visible());
+
+            UcKeyFilterAdditional additional = Ui.Field<UcKeyFilterAdditional>(page, "UcKeyFilterAdditional");
+            Ui.Field<CheckBox>(additional, "chkStaffAllowedFilter").Checked = true;
+            Ui.Field<ComboBox>(additional, "cmbxStaffAllowedFilter").SelectedIndex = 0;
+            Assert.Equal(new[] { match.Id }, visible());
+
+            List<string> boxes = new List<string>();
+            int handedOn = -1;
+            Ui.WhenShown<FrmEditKeys>(f =>
+            {
+                handedOn = Ui.Field<List<Key>>(f, "keys").Count;
+                Ui.Field<CheckBox>(f, "chkBreakfastAllowed").Checked = true;
+                Ui.Field<ComboBox>(f, "drpBreakfastAllowed").SelectedIndex = 0;
+                Ui.WhenShown<ConfirmationForm>(c => c.DialogResult = DialogResult.OK);
+                SaveButton(f).PerformClick();
+            });
+            using (AnswerMessageBoxes(DialogResult.OK, boxes))
+            {
+                Ui.Click(page, "btnEdit");
+            }
+            Assert.Empty(boxes);
+            Assert.Equal(1, handedOn);
+
+            DataLoaderFactory.Instance.Reload();
+            Assert.Equal(new[] { true, false, false }, new[] { match, notStaff, otherType }.Select(k => Stored(k).BreakfastAllowed));
+        }
+
+        [Fact]
+        public void KeyEditorSavesATapKeyWithItsMixSequence()
+        {
+            Configurations.CreateAndOpen();
+            CanNode board = AddBoard(33);
+            TapLayout main = AddTap(board, 1, TapLayoutTypeEnum.MIX_MAIN_INGEDIENT);
+            TapLayout dosed = AddTap(board, 2, TapLayoutTypeEnum.MIX_ADDITION_DOSED);
+            AddDisplay(42);
+            UcProductKeyList page = LayoutPage();
+            UcUltraLightPanel panel = Ui.Field<List<UcUltraLightPanel>>(page, "ucUltraLightPanels").Single(x => x.GetCanNode().BusId == 42);
+
+            Exception failure = null;
+            List<string> boxes = new List<string>();
+            Timer editorTimer = new Timer { Interval = 50 };
+            editorTimer.Tick += (s, e) =>
+            {
+                Form popup = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Controls.OfType<UcProductKey>().Any());
+                if (popup == null) return;
+                editorTimer.Stop();
+                editorTimer.Dispose();
+                try
+                {
+                    UcProductKey editor = popup.Controls.OfType<UcProductKey>().Single();
+                    ComboBox drpKeyType = Ui.Field<ComboBox>(editor, "drpKeyType");
+                    drpKeyType.SelectedItem = drpKeyType.Items.Cast<SelectorItem>().Single(x => x.Id == (int)KeyTypeEnum.TAP);
+                    List<TileHauptprodukt> tiles = Descendants(editor).OfType<TileHauptprodukt>().ToList();
+                    Call(tiles.Single(t => t.TapLayout.DBKey.Equals(main.DBKey)), "OnDoubleClick", EventArgs.Empty);
+                    Call(tiles.Single(t => t.TapLayout.DBKey.Equals(dosed.DBKey)), "OnDoubleClick", EventArgs.Empty);
+                    Assert.True(editor.SaveData());
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+                finally
+                {
+                    popup.Close();
+                }
+            };
+            editorTimer.Start();
+            using (AnswerMessageBoxes(DialogResult.OK, boxes))
+            {
+                Call(page, "UcUltraLightPanel_NewKeyRequested", panel, EventArgs.Empty);
+            }
+            Assert.Null(failure);
+            Assert.Empty(boxes);
+
+            DataLoaderFactory.Instance.Reload();
+            Key stored = Loader.GetKeyCtl().GetReservoir().GetSmartProducts(Module).Single();
+            Assert.Equal(KeyTypeEnum.TAP, stored.Type);
+            List<MixSequence> sequences = Loader.GetMixSequenceCtl().GetMixSequences(stored).OrderBy(x => x.SequenceNumber).ToList();
+            Assert.Equal(new[] { MixSequenceTypeEnum.MAIN_PRODUCT, MixSequenceTypeEnum.ADMIXTURE_LIMITED }, sequences.Select(x => x.Type).ToArray());
+            Assert.Equal(new[] { 1, 2 }, sequences.Select(x => x.GetValve().Number));
+            MixRecipe recipe = new KeyComponentsAssembly(stored).MixRecipe;
+            Assert.Equal(1, recipe.myMixRecipeSteps.Count(x => !x.IsEmpty()));
+            Assert.Equal(2, recipe.myMixRecipeSteps.Single(x => !x.IsEmpty()).GetAdMixture().GetValve().Number);
+        }
+
+        [Fact]
+        public void MixRecipeRefusesMisplacedAdditionsAndToppingsAndTheKeyCheckFlagsAmountAndMissingTap()
+        {
+            Configurations.CreateAndOpen();
+            CanNode board = AddBoard(34);
+            TapLayout main = AddTap(board, 1, TapLayoutTypeEnum.MIX_MAIN_INGEDIENT);
+            TapLayout dosed = AddTap(board, 2, TapLayoutTypeEnum.MIX_ADDITION_DOSED);
+            TapLayout manual = AddTap(board, 3, TapLayoutTypeEnum.MIX_ADDITION_MANUAL);
+            CanNode display = AddDisplay(43);
+            Key key = Loader.GetKeyCtl().CreateNewKey(1, display, KeyTypeEnum.TAP);
+            key.Amount = 300;
+            KeyComponentsAssembly assembly = new KeyComponentsAssembly(key);
+            key = assembly.Key;
+            MixRecipe recipe = assembly.MixRecipe;
+            SscMessage message = new SscMessage();
+
+            MixRecipe empty = new MixRecipe(new List<MixSequence>(), ref message);
+            Assert.False(empty.Add(empty.CrtNewMixSequence(key, dosed, 0, false), 100, true, ref message));
+            Assert.True(recipe.Add(recipe.CrtNewMixSequence(key, main, 400, true), 400, true, ref message));
+            Assert.True(recipe.Add(recipe.CrtNewMixSequence(key, dosed, 0, false), 400, true, ref message));
+            message = new SscMessage();
+            Assert.False(recipe.Add(recipe.CrtNewMixSequence(key, manual, 0, false), 400, true, ref message));
+            Assert.Equal(MessageType.WARNING, message.MessageType);
+            MixSequence topping = recipe.CrtNewMixSequence(key, main, 50, false);
+            topping.Type = MixSequenceTypeEnum.WITH_MAIN_PRODUCT;
+            Assert.False(recipe.Add(topping, 400, true, ref message));
+            MixRecipeStep step = recipe.myMixRecipeSteps.Single(x => !x.IsEmpty());
+            Assert.Equal(new[] { 1, 2 }, new[] { step.GetMainProduct(), step.GetAdMixture() }.Select(x => x.GetValve().Number));
+            Assert.Empty(step.GetMainProductAdons());
+
+            SscMessageContainer tooMuch = assembly.Validate(false);
+            Assert.False(tooMuch.HasError());
+            Assert.Contains("400 > 300", tooMuch.GetMessageErrorWarning(false, 5));
+            assembly.Key.Amount = 400;
+            Assert.Equal("", assembly.Validate(false).GetMessageErrorWarning(false, 5));
+            MixSequence noTap = recipe.CrtNewMixSequence(key, main, 0, false);
+            noTap.SetTapLayout(null);
+            noTap.Type = MixSequenceTypeEnum.MAIN_PRODUCT;
+            Assert.True(recipe.Add(noTap, 0, true, ref message));
+            Assert.True(assembly.Validate(false).HasError());
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in Descendants(child))
+                    yield return grandChild;
+            }
+        }
+    }
+}
