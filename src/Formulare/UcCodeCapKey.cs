@@ -510,7 +510,7 @@ namespace ObsaTra.Formulare
                 //
                 if (NewEntryMode)
                 {
-                    codeCapKeyCtl.Insert(cloneCodeKeyCap);
+                    retVal = codeCapKeyCtl.Insert(cloneCodeKeyCap);
                 }
                 else
                 {
