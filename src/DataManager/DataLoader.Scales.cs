@@ -17,7 +17,7 @@ namespace ObsaTra.DataManager
         {
             if (scaleCtl == null || reload == true)
             {
-                scaleCtl = LoadCtl(new ScaleCtl(new ScaleFactory(), new ScaleReservoir()));
+                scaleCtl = LoadCtl(new ScaleCtl(GetMajorVersion() >= 66 ? new ScaleFactory_66() : new ScaleFactory(), new ScaleReservoir()));
                 scaleCtl.SetCanNodes(GetCanNodeCtl().GetReservoir());
                 scaleCtl.SetScaleDoor(GetScaleDoorCtl().GetReservoir());
                 scaleCtl.SetContainerScalePoolReservoir(GetContainerScalePoolCtl().GetReservoir());

@@ -69,10 +69,13 @@ CREATE TABLE Scales (
     adjustedTaraDigits       INTEGER,              -- [R][I][U] (GetIntOrNull on insert)
     adjustedGrossDigits      INTEGER,              -- [R][I][U] (GetIntOrNull on insert)
     adjustedContentUnits     INTEGER,              -- [R][I][U] (GetIntOrNull on insert)
-    digitsPerContentUnit     INTEGER               -- [R][I][U]
-    -- Candidates (Scale properties used by the UI, gated by GetMajorVersion() >= 65/66 in
-    -- Formulare/SystemComponents/UcScales.cs:683-692, not persisted by ScaleFactory):
-    --   active, capacity, info, unit, format, scalingFactor
+    digitsPerContentUnit     INTEGER,              -- [R][I][U]
+    active                   INTEGER,              -- ScaleFactory_66 (UcScales shows these from version 66)
+    capacity                 INTEGER,
+    info                     TEXT,
+    unit                     TEXT,
+    format                   INTEGER,
+    scalingFactor            REAL
 );
 
 CREATE TABLE SelfservicePoints (

@@ -63,6 +63,8 @@ namespace ObsaTra.Tests
                 DeviceTests.Select(Ui.Field<ComboBox>(page, "drpCircuitBoardNo"), 1);
                 Ui.Field<TextBox>(page, "edtName").Text = "Waage Fass";
                 Ui.Field<TextBox>(page, "nmDriftLimitMl").Text = "250";
+                Ui.Field<TextBox>(page, "nmCapacity").Text = "5000";
+                Ui.Field<TextBox>(page, "edtUnit").Text = "kg";
                 page.SaveData(null, EventArgs.Empty);
             }
 
@@ -73,6 +75,8 @@ namespace ObsaTra.Tests
             Assert.Equal(21, stored.CanNode.BusId);
             Assert.Equal(1, stored.Number);
             Assert.Equal(250, stored.DriftLimitMl);
+            Assert.Equal(5000, stored.Capacity);
+            Assert.Equal("kg", stored.Unit);
         }
 
         [Fact]
