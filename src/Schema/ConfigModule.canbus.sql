@@ -173,3 +173,4 @@ CREATE TABLE MaxCleaners (
     canNodeId             INTEGER,
     fillContainerImpulses INTEGER
 );
+INSERT INTO CanNodes (busId, type, description, productCode, doNotTouch, lockType, lockIndex, stateInfo) VALUES (0, 1, 'Hauptmodul', 0, 0, 0, 0, 0);

@@ -302,5 +302,19 @@ namespace ObsaTra.Tests
                     yield return grandChild;
             }
         }
+    
+        [Fact]
+        public void AKeyOnTheMainModulePanelKeepsItsNodeAfterReload()
+        {
+            Configurations.CreateAndOpen();
+            DataLoader loader = DataLoaderFactory.Instance.GetDataLoader();
+            Key key = new Key((short)1) { Description = "Main panel" };
+            key.SetCanNode(loader.GetCanNodeCtl().GetMainModule(1));
+            Assert.True(loader.GetKeyCtl().Insert(key));
+
+            DataLoaderFactory.Instance.Reload();
+            loader = DataLoaderFactory.Instance.GetDataLoader();
+            Assert.Equal("Main panel", Assert.Single(loader.GetKeyCtl().GetKeys(loader.GetCanNodeCtl().GetMainModule(1))).Description);
+        }
     }
 }

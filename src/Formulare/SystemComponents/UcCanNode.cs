@@ -275,6 +275,10 @@ namespace ObsaTra.Formulare.SystemComponents
             {
                 drpBusId.Items.Add(busId);
             }
+            if (!NewEntryMode && !drpBusId.Items.Contains(cloneCircuitBoard.CanNode.BusId))
+            {
+                drpBusId.Items.Insert(0, cloneCircuitBoard.CanNode.BusId);
+            }
             if (drpBusId.Items.Contains(cloneCircuitBoard.CanNode.BusId))
             {
                 drpBusId.SelectedItem = cloneCircuitBoard.CanNode.BusId;
