@@ -1,5 +1,4 @@
 using ObsaTra.DataManager;
-using ObsaTra.Files.DbFile;
 using ObsaTra.Model;
 using ObsaTra.Model.Components;
 using ObsaTra.Model.Data;
@@ -125,9 +124,9 @@ namespace ObsaTra.Formulare
             List<CanNode> canNodes = new List<CanNode>();
             // One main-module CAN node is collected per module, and the node filter is then
             // offered only the product-key nodes under those.
-            foreach (SscModule sscModule in DataLoaderFactory.Instance.SscComposite.GetModules())
+            foreach (var sscModule in DataLoaderFactory.Instance.SscComposite.GetModules())
             {
-                canNodes.Add(this.canNodeCtl.GetMainModule(sscModule.ModuleId));
+                canNodes.Add(this.canNodeCtl.GetMainModule((short)sscModule.ModuleId));
             }
 
             this.ucKeyFilterCanNode = new UcKeyFilterCanNode(this.pnlFilterCanNode, KeyFilter, false);

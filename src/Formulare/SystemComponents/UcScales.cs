@@ -542,7 +542,7 @@ namespace ObsaTra.Formulare.SystemComponents
 
         /// <summary>
         /// Preselects a board for a new scale from the last edited product. A scale reuses its own
-        /// board; anything else takes the first scale board of its module, and the selection is
+        /// board; anything else takes the first scale board of the new scale's module, and the selection is
         /// left unchanged if there is none.
         /// </summary>
         private void ForecastCanNode(SmartProduct lastEditSmartProduct)

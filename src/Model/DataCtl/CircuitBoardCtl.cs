@@ -78,7 +78,7 @@ namespace ObsaTra.Model.DataCtl
 
             CanNode canNode = new CanNode();
             canNode.Description = "New CB Test TG";
-            // Id and ModuleNr start at int.MinValue.
+            // Id and ModuleNr start at their MinValue.
             canNode.Id = int.MinValue;
             canNode.ModuleNr = short.MinValue;
             // The new node is registered for the active module only.

@@ -85,7 +85,7 @@ namespace ObsaTra.Model.EnumTemplates
             Selector selector = new Selector();
 
             CircuitBoard cb = circuitBoardCtl.GetCircuitBoard(canNode, true);
-            if (canNode.ProductCode.LongValue < 1)
+            if (canNode.ProductCode < 1)
             {
                 foreach (CircuitBoard c in circuitBoardCtl.GetReservoir().GetSmartProducts())
                 {
@@ -100,7 +100,7 @@ namespace ObsaTra.Model.EnumTemplates
                 // Pads the product code to 8 digits first, so that short codes are still tested on
                 // their last four digits, e.g. 1230000 -> "01230000" matches.
                 if (cb.CanNode.ProductCode.ToString().PadLeft(8, '0').EndsWith("0000")
-                    && cb.CanNode.Type == CanNodeTypeEnum.MULTI_MODULE)
+                    && cb.CanNode.Type == (int)CanNodeTypeEnum.MULTI_MODULE)
                 {
                     // Multi modules with such a code may be switched freely among this group of
                     // five interchangeable boards.
