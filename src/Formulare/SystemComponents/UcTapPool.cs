@@ -67,6 +67,15 @@ namespace ObsaTra.Formulare.SystemComponents
             ResetData();
         }
 
+        /// <summary>
+        /// Popup for a new tap pool; the saved pool is handed back through SmartProductCompare.
+        /// </summary>
+        public UcTapPool() : this(new FormConnector(FormConnectorEnum.TAPPOOL))
+        {
+            PopupMode = true;
+            AddNewEntry(null, EventArgs.Empty);
+        }
+
         private void AddRow(string text, Control control)
         {
             tlpGlobal.Controls.Add(new Label { Text = text, AutoSize = true, Anchor = AnchorStyles.Left });
@@ -206,6 +215,13 @@ namespace ObsaTra.Formulare.SystemComponents
                 return false;
             }
             TapPool stored = Ctl.GetReservoir().GetSmartProduct(cloneTapPool.DBKey, true);
+            if (PopupMode)
+            {
+                SmartProductCompare = stored;
+                MyForm.DialogResult = DialogResult.OK;
+                MyForm.Close();
+                return true;
+            }
             if (NewEntryMode)
             {
                 FormConnector.DBKey = stored.DBKey;

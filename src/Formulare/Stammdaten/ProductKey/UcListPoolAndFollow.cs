@@ -390,9 +390,8 @@ namespace ObsaTra.Formulare.Stammdaten.ProductKey
 
         private void BtnAddTapPool_Click(object sender, EventArgs e)
         {
-            using (var superUc = new UcTapPool(new FormConnector(FormConnectorEnum.TAPPOOL)))
+            using (var superUc = new UcTapPool())
             {
-                superUc.AddNewEntry(null, EventArgs.Empty);
                 using (var frmTapPool = new ObsaTra.Formulare.Auswahllisten_und_Forms.SscPopupForm(null, Ausgabetexte.TapPool, superUc))
                 {
                     if (frmTapPool.ShowDialog(this) == DialogResult.OK)
