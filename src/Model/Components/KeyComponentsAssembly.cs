@@ -65,7 +65,7 @@ namespace ObsaTra.Model.Components
                     {
                         continue;
                     }
-                    if (IsTapPoolArticle(clone.DrinkArticle))
+                    if (IsTapPool(clone))
                     {
                         DedicateArtTapPools.Add(clone);
                     }
@@ -104,9 +104,13 @@ namespace ObsaTra.Model.Components
             return drinkArticle != null && drinkArticle.Type == DrinkArticleTypeEnum.POURER;
         }
 
-        private static bool IsTapPoolArticle(DrinkArticle drinkArticle)
+        /// <summary>
+        /// A row is a tap pool when a tap pool of its module pours its article, as
+        /// UcListPoolAndFollow finds the pool of a row; the pourer page lists follow loans only.
+        /// </summary>
+        private bool IsTapPool(DedicatedArticle dedicatedArticle)
         {
-            return drinkArticle != null && drinkArticle.Type == DrinkArticleTypeEnum.TAP_POOL;
+            return Key.Type != KeyTypeEnum.POURER && GetDataLoader().GetTapPoolCtl().GetTapPool(dedicatedArticle.ModuleNr, dedicatedArticle.DrinkArticle) != null;
         }
 
         /// <summary>
