@@ -226,6 +226,14 @@ namespace ObsaTra.Model.Components
                     sscMessageContainer.Add(MessageType.ERROR, Key.GetTechnicalDescription(), string.Format(Ausgabetexte.InvalidThing, Ausgabetexte.Article));
                 }
             }
+            foreach (AdditionalValidArticle additionalValidArticle in AdditionalValidArticles.Where(x => !x.DeleteMeFlag))
+            {
+                // A row left at its "new article" placeholder has no stored article either.
+                if (additionalValidArticle.DrinkArticle == null || additionalValidArticle.DrinkArticle.DBKeyIsEmpty())
+                {
+                    sscMessageContainer.Add(MessageType.ERROR, Key.GetTechnicalDescription(), string.Format(Ausgabetexte.InvalidThing, Ausgabetexte.AdditionalValidArticles));
+                }
+            }
             return sscMessageContainer;
         }
 
