@@ -5,9 +5,11 @@ using System.Reflection;
 using System.Windows.Forms;
 using ObsaTra.DataManager;
 using ObsaTra.Formulare;
+using ObsaTra.Formulare.Auswahllisten_und_Forms;
 using ObsaTra.Formulare.SmartButton;
 using ObsaTra.Formulare.Stammdaten;
 using ObsaTra.Formulare.Stammdaten.ProductKey;
+using ObsaTra.Formulare.SystemComponents;
 using ObsaTra.Model;
 using ObsaTra.Model.Components;
 using ObsaTra.Model.Data;
@@ -291,6 +293,63 @@ namespace ObsaTra.Tests
             noTap.Type = MixSequenceTypeEnum.MAIN_PRODUCT;
             Assert.True(recipe.Add(noTap, 0, true, ref message));
             Assert.True(assembly.Validate(false).HasError());
+        }
+
+        [Fact]
+        public void AValveRenamedInTheMixSequencePopupShowsInTheRecipe()
+        {
+            Configurations.CreateAndOpen();
+            CanNode board = AddBoard(35);
+            TapLayout main = AddTap(board, 1, TapLayoutTypeEnum.MIX_MAIN_INGEDIENT);
+            AddDisplay(44);
+            UcProductKeyList page = LayoutPage();
+            UcUltraLightPanel panel = Ui.Field<List<UcUltraLightPanel>>(page, "ucUltraLightPanels").Single(x => x.GetCanNode().BusId == 44);
+
+            Exception failure = null;
+            string recipeText = null;
+            Timer editorTimer = new Timer { Interval = 50 };
+            editorTimer.Tick += (s, e) =>
+            {
+                Form popup = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Controls.OfType<UcProductKey>().Any());
+                if (popup == null) return;
+                editorTimer.Stop();
+                editorTimer.Dispose();
+                try
+                {
+                    UcProductKey editor = popup.Controls.OfType<UcProductKey>().Single();
+                    ComboBox drpKeyType = Ui.Field<ComboBox>(editor, "drpKeyType");
+                    drpKeyType.SelectedItem = drpKeyType.Items.Cast<SelectorItem>().Single(x => x.Id == (int)KeyTypeEnum.TAP);
+                    Call(Descendants(editor).OfType<TileHauptprodukt>().Single(t => t.TapLayout.DBKey.Equals(main.DBKey)), "OnDoubleClick", EventArgs.Empty);
+                    SscButtonRecipe step = Descendants(editor).OfType<SscButtonRecipe>().Single();
+                    Call(step, "OnClick", EventArgs.Empty);
+                    Ui.WhenShown<SscPopupForm>(p =>
+                    {
+                        Ui.Field<TextBox>(p.Controls.OfType<UcValves>().Single(), "edtName").Text = "Weizenhahn";
+                        p.Controls.OfType<UcSaveCancel>().Single().btnSave.PerformClick();
+                        if (p.Visible) p.Close();
+                    });
+                    Ui.Click(Ui.Field<UcMixSequenceDetails>(editor, "ucMixSequenceDetails"), "btnEditValve");
+                    recipeText = step.SscButtonData.MainText1.Text;
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+                finally
+                {
+                    popup.Close();
+                }
+            };
+            editorTimer.Start();
+            List<string> boxes = new List<string>();
+            using (AnswerMessageBoxes(DialogResult.OK, boxes))
+            {
+                Call(page, "UcUltraLightPanel_NewKeyRequested", panel, EventArgs.Empty);
+            }
+            Assert.Null(failure);
+            Assert.Empty(boxes);
+            Assert.Equal("Weizenhahn", Loader.GetValveCtl().GetReservoir().GetSmartProduct(main.Valve.DBKey, false).Name);
+            Assert.Contains("Weizenhahn", recipeText);
         }
 
         private static IEnumerable<Control> Descendants(Control control)

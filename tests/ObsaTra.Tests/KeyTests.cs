@@ -5,10 +5,13 @@ using System.Reflection;
 using System.Windows.Forms;
 using ObsaTra.DataManager;
 using ObsaTra.Formulare;
+using ObsaTra.Formulare.Auswahllisten_und_Forms;
 using ObsaTra.Formulare.SmartButton;
 using ObsaTra.Formulare.Stammdaten;
 using ObsaTra.Formulare.Stammdaten.ProductKey;
+using ObsaTra.Formulare.SystemComponents;
 using ObsaTra.Model;
+using ObsaTra.Model.Components;
 using ObsaTra.Model.Data;
 using ObsaTra.Model.DataCtl;
 using ObsaTra.Model.Mux;
@@ -96,6 +99,47 @@ namespace ObsaTra.Tests
         {
             ComboBox drpKeyType = Ui.Field<ComboBox>(editor, "drpKeyType");
             drpKeyType.SelectedItem = drpKeyType.Items.Cast<SelectorItem>().Single(x => x.Id == (int)type);
+        }
+
+        /// <summary>Picks the named article in the article selection dialog once it is shown.</summary>
+        private static void PickArticleWhenShown(string name)
+        {
+            Ui.WhenShown<FrmSelectArticle>(f =>
+            {
+                DataGridView grid = Ui.Field<DataGridView>(Ui.Field<UcSelectArtikel>(f, "ucSelectArtikel"), "dbgrdArticleAvailable");
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => ((DrinkArticle)r.DataBoundItem).Name == name).Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                Ui.Click(f, "btnOk");
+            });
+        }
+
+        /// <summary>Makes a new key on the display's panel of the layout page in the key editor.</summary>
+        private static List<string> NewKeyInEditor(int busId, Action<UcProductKey> edit)
+        {
+            UcProductKeyList page = LayoutPage();
+            UcUltraLightPanel panel = Ui.Field<List<UcUltraLightPanel>>(page, "ucUltraLightPanels").Single(x => x.GetCanNode().BusId == busId);
+            List<string> boxes = new List<string>();
+            WhenEditorShown((popup, editor) => edit(editor));
+            using (AnswerMessageBoxes(DialogResult.OK, boxes))
+            {
+                Call(page, "UcUltraLightPanel_NewKeyRequested", panel, EventArgs.Empty);
+            }
+            Assert.Null(failure);
+            return boxes;
+        }
+
+        /// <summary>Opens the stored key in the editor from the layout page: the articles of its pools and of its follow loans.</summary>
+        private static string[][] PoolsAndFollowLoansOnReopen(Key key)
+        {
+            string[][] lists = null;
+            WhenEditorShown((popup, editor) =>
+            {
+                KeyComponentsAssembly assembly = Ui.Field<KeyComponentsAssembly>(editor, "keyComponentsAssembly");
+                lists = new[] { assembly.DedicateArtTapPools, assembly.DedicateArtFollowLoans }
+                    .Select(l => l.Select(x => x.DrinkArticle.Name).OrderBy(x => x).ToArray()).ToArray();
+            });
+            LayoutPage().OpenKeyEditor(Loader.GetKeyCtl().GetKey(key.DBKey));
+            Assert.Null(failure);
+            return lists;
         }
 
         [Fact]
@@ -203,6 +247,110 @@ namespace ObsaTra.Tests
 
             DataLoaderFactory.Instance.Reload();
             Assert.Equal(new[] { kept.Id }, Loader.GetKeyCtl().GetKeys(Loader.GetCanNodeCtl().GetCanNodeByBus(32)).Select(x => x.Id));
+        }
+            [Fact]
+        public void TapPoolsMadeInThePopupAreAttachedToThePiecesKey()
+        {
+            Configurations.CreateAndOpen();
+            AddArticle(7, "Weizen");
+            AddArticle(8, "Cola");
+            AddDisplay(33);
+
+            List<string> boxes = NewKeyInEditor(33, editor =>
+            {
+                SelectKeyType(editor, KeyTypeEnum.PIECES);
+                PickArticleWhenShown("Weizen");
+                Ui.Click(Ui.Field<Control>(editor, "typePage"), "btnDrinkArticle");
+                foreach (var pool in new[] { Tuple.Create("Weizen", 200), Tuple.Create("Cola", 300) })
+                {
+                    Ui.WhenShown<SscPopupForm>(p =>
+                    {
+                        UcTapPool ucTapPool = p.Controls.OfType<UcTapPool>().Single();
+                        ComboBox drpDrinkArticle = Ui.Field<ComboBox>(ucTapPool, "drpDrinkArticle");
+                        drpDrinkArticle.SelectedItem = drpDrinkArticle.Items.Cast<DrinkArticle>().Single(x => x.Name == pool.Item1);
+                        Ui.Field<Dictionary<string, NumericUpDown>>(ucTapPool, "numbers")["MinAmountMl"].Value = pool.Item2;
+                        p.Controls.OfType<UcSaveCancel>().Single().btnSave.PerformClick();
+                        if (p.Visible) p.Close();
+                    });
+                    Ui.Click(Ui.Field<UcListPoolAndFollow>(editor, "ucListPoolAndFollow"), "btnAddTapPool");
+                }
+                Assert.True(editor.SaveData());
+            });
+            Assert.Empty(boxes);
+
+            DataLoaderFactory.Instance.Reload();
+            Key stored = Loader.GetKeyCtl().GetReservoir().GetSmartProducts(Module).Single();
+            Assert.Equal(new[] { 200, 300 }, Loader.GetTapPoolCtl().GetReservoir().GetSmartProducts(Module).Select(x => x.MinAmountMl).OrderBy(x => x));
+            Assert.Equal(new[] { "Cola", "Weizen" }, Loader.GetDedicatedArticleCtl().GetDedicatedArticles(stored).Select(x => x.DrinkArticle.Name).OrderBy(x => x));
+            Assert.Equal(new[] { new[] { "Cola", "Weizen" }, new string[0] }, PoolsAndFollowLoansOnReopen(stored));
+        }
+
+        [Fact]
+        public void PoolsAndFollowLoansReopenAsTheyWereAttached()
+        {
+            Configurations.CreateAndOpen();
+            DrinkArticle weizen = AddArticle(7, "Weizen");
+            AddArticle(8, "Cola");
+            AddArticle(9, "Radler");
+            TapPool tapPool = new TapPool(Module) { MinAmountMl = 200 };
+            tapPool.SetDrinkArticle(weizen);
+            tapPool.SetLockDisplayLock(new LockDisplayLock(Module, LockTypeEnum.LOCK_TYPE_ONBOARD, 0));
+            Assert.True(Loader.GetTapPoolCtl().Insert(tapPool));
+            AddDisplay(34);
+
+            List<string> boxes = NewKeyInEditor(34, editor =>
+            {
+                SelectKeyType(editor, KeyTypeEnum.PIECES);
+                PickArticleWhenShown("Weizen");
+                Ui.Click(Ui.Field<Control>(editor, "typePage"), "btnDrinkArticle");
+                UcListPoolAndFollow list = Ui.Field<UcListPoolAndFollow>(editor, "ucListPoolAndFollow");
+                Ui.Field<List<TileButton>>(list, "_hotkeyTiles").Single().TriggerAction();
+                PickArticleWhenShown("Cola");
+                Ui.Click(list, "btnAddFollowLoan");
+                Assert.True(editor.SaveData());
+            });
+            boxes.AddRange(NewKeyInEditor(34, editor =>
+            {
+                SelectKeyType(editor, KeyTypeEnum.POURER);
+                Control pourer = Ui.Field<Control>(editor, "typePage");
+                PickArticleWhenShown("Cola");
+                Ui.Click(pourer, "btnDrinkArticle");
+                UcListFollow list = Ui.Field<UcListFollow>(pourer, "ucListFollow");
+                foreach (string name in new[] { "Weizen", "Radler" })
+                {
+                    PickArticleWhenShown(name);
+                    Ui.Click(list, "btnAddFollowLoan");
+                }
+                Assert.True(editor.SaveData());
+            }));
+            Assert.Empty(boxes);
+
+            DataLoaderFactory.Instance.Reload();
+            List<Key> keys = Loader.GetKeyCtl().GetReservoir().GetSmartProducts(Module);
+            Assert.Equal(new[] { new[] { "Weizen" }, new[] { "Cola" } }, PoolsAndFollowLoansOnReopen(keys.Single(x => x.Type == KeyTypeEnum.PIECES)));
+            Assert.Equal(new[] { new string[0], new[] { "Radler", "Weizen" } }, PoolsAndFollowLoansOnReopen(keys.Single(x => x.Type == KeyTypeEnum.POURER)));
+        }
+
+        [Fact]
+        public void AnAdditionalValidArticleRowWithoutArticleIsReportedAndNotStored()
+        {
+            Configurations.CreateAndOpen();
+            AddArticle(7, "Weizen");
+            AddDisplay(35);
+
+            List<string> boxes = NewKeyInEditor(35, editor =>
+            {
+                SelectKeyType(editor, KeyTypeEnum.PIECES);
+                Control pieces = Ui.Field<Control>(editor, "typePage");
+                PickArticleWhenShown("Weizen");
+                Ui.Click(pieces, "btnDrinkArticle");
+                Ui.Click(pieces, "btnAddAdditionalArt");
+                Assert.False(editor.SaveData());
+            });
+            Assert.Single(boxes);
+
+            DataLoaderFactory.Instance.Reload();
+            Assert.Empty(Loader.GetKeyCtl().GetReservoir().GetSmartProducts(Module));
         }
     }
 }
