@@ -65,7 +65,7 @@ namespace ObsaTra.Model.Components
                     {
                         continue;
                     }
-                    if (IsTapPoolArticle(clone.DrinkArticle))
+                    if (IsTapPool(clone))
                     {
                         DedicateArtTapPools.Add(clone);
                     }
@@ -104,9 +104,13 @@ namespace ObsaTra.Model.Components
             return drinkArticle != null && drinkArticle.Type == DrinkArticleTypeEnum.POURER;
         }
 
-        private static bool IsTapPoolArticle(DrinkArticle drinkArticle)
+        /// <summary>
+        /// A row is a tap pool when a tap pool of its module pours its article, as
+        /// UcListPoolAndFollow finds the pool of a row; the pourer page lists follow loans only.
+        /// </summary>
+        private bool IsTapPool(DedicatedArticle dedicatedArticle)
         {
-            return drinkArticle != null && drinkArticle.Type == DrinkArticleTypeEnum.TAP_POOL;
+            return Key.Type != KeyTypeEnum.POURER && GetDataLoader().GetTapPoolCtl().GetTapPool(dedicatedArticle.ModuleNr, dedicatedArticle.DrinkArticle) != null;
         }
 
         /// <summary>
@@ -220,6 +224,14 @@ namespace ObsaTra.Model.Components
                 if (dedicatedArticle.DrinkArticle == null)
                 {
                     sscMessageContainer.Add(MessageType.ERROR, Key.GetTechnicalDescription(), string.Format(Ausgabetexte.InvalidThing, Ausgabetexte.Article));
+                }
+            }
+            foreach (AdditionalValidArticle additionalValidArticle in AdditionalValidArticles.Where(x => !x.DeleteMeFlag))
+            {
+                // A row left at its "new article" placeholder has no stored article either.
+                if (additionalValidArticle.DrinkArticle == null || additionalValidArticle.DrinkArticle.DBKeyIsEmpty())
+                {
+                    sscMessageContainer.Add(MessageType.ERROR, Key.GetTechnicalDescription(), string.Format(Ausgabetexte.InvalidThing, Ausgabetexte.AdditionalValidArticles));
                 }
             }
             return sscMessageContainer;
