@@ -51,10 +51,16 @@ namespace ObsaTra.Basic
             }
             LogWriter.Instance.Log(MessageType.INFO, ("Packen " + (exportFolder + (" --> " + targetFileName))));
 
-            FileUtilities.CreateTarBZip2(exportFolder, targetFileName, excludeFiles);
-            // The staging folder is deleted only after packing succeeds. If packing throws, the
-            // folder is left behind, and the next run clears its var part.
-            Directory.Delete(exportFolder, true);
+            try
+            {
+                FileUtilities.CreateTarBZip2(exportFolder, targetFileName, excludeFiles);
+            }
+            finally
+            {
+                // The staging folder is deleted also when packing throws (e.g. an empty target
+                // name), so it can't get into the configuration saved next.
+                Directory.Delete(exportFolder, true);
+            }
         }
 
         /// <summary>

@@ -152,6 +152,12 @@ namespace ObsaTra.Basic
                 {
                     BackupFileHelper.CreateBackupFile(dataLoaderFactory.GetTempFolder(), frmSaveFile.FileName, frmSaveFile.ExcludeFileNames);
                 }
+                catch (Exception ex)
+                {
+                    LogWriter.Instance.Log(MessageType.ERROR_SERIOUS, "Backup " + frmSaveFile.FileName + " konnte nicht geschrieben werden: " + ex);
+                    MessageBox.Show(frmSaveFile.FileName + "\n" + ex.Message, Ausgabetexte.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return false;
+                }
                 finally
                 {
                     dataLoaderFactory.OpenKonfigConnections();

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -97,6 +98,37 @@ namespace ObsaTra.Tests
             DataLoaderFactory.Instance.Close();
             Assert.True(DialogHelper.OpenConfigurationFile(backup));
             Assert.Equal("Radler", ArticleName(12));
+        }
+
+        [Fact]
+        public void AnEmptyBackupNameIsReportedAndABackupWithANameStillWorks()
+        {
+            string file = Configurations.CreateAndOpen();
+            string backup = Path.Combine(Path.GetDirectoryName(file), "named.tar.bz2");
+            List<string> boxes = new List<string>();
+            using (FrmMain frmMain = new FrmMain())
+            using (Ui.AnswerMessageBoxes(DialogResult.OK, boxes))
+            {
+                Ui.WhenShown<FrmSaveFile>(f =>
+                {
+                    Ui.Field<TextBox>(f, "edtFileName").Text = "";
+                    f.btnExport.PerformClick();
+                });
+                Ui.Click(frmMain, "mniSaveBackup");
+
+                Assert.Equal(new[] { Ausgabetexte.Error }, boxes);
+                Assert.False(Directory.Exists(Path.Combine(DataLoaderFactory.Instance.GetTempFolder(), "Export")));
+
+                Ui.WhenShown<FrmSaveFile>(f =>
+                {
+                    Ui.Field<TextBox>(f, "edtFileName").Text = backup;
+                    f.btnExport.PerformClick();
+                });
+                Ui.Click(frmMain, "mniSaveBackup");
+            }
+
+            Assert.Single(boxes);
+            Assert.Contains(TarEntries(backup), e => e.EndsWith("var/obsatra/db/ConfigGlobal.sqlite"));
         }
 
         [Fact]

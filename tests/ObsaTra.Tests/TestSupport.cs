@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -46,6 +47,39 @@ namespace ObsaTra.Tests
             object control = Field<object>(owner, menuItemOrButton);
             if (control is ToolStripItem item) item.PerformClick();
             else ((Button)control).PerformClick();
+        }
+
+        /// <summary>Answers every message box shown until the returned timer is disposed (their titles go to shown).</summary>
+        internal static Timer AnswerMessageBoxes(DialogResult answer, List<string> shown)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    shown.Add(box.Text);
+                    box.DialogResult = answer;
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>Answers the next open/save file dialog (Mono's own dialog form) with a file name.</summary>
+        internal static void FileDialogWhenShown(string fileName)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+                if (form == null) return;
+                timer.Stop();
+                timer.Dispose();
+                object dialog = Field<object>(form, "owner");
+                Field<ComboBox>(dialog, "fileNameComboBox").Text = fileName;
+                Click(dialog, "openSaveButton");
+            };
+            timer.Start();
         }
     }
 
