@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ObsaTra.Basic;
 using ObsaTra.DataManager;
+using ObsaTra.Formulare.Auswahllisten;
 using ObsaTra.Model;
 using ObsaTra.Model.Components;
 using ObsaTra.Model.Mux;
@@ -41,7 +42,9 @@ namespace ObsaTra.Formulare
         private ToolStripMenuItem mniImportantNote;
         private ToolStripMenuItem mniSystemJournal;
         private ToolStripMenuItem mniTransaktionen;
+        private ToolStripMenuItem mniInfo;
         private ToolStripMenuItem mniImportArticles;
+        private ToolStripMenuItem mniImportUsers;
         private ToolStripMenuItem mniQualityTools;
         private ToolStripMenuItem mniModule;
         private ToolStripMenuItem mniModule2;
@@ -102,7 +105,9 @@ namespace ObsaTra.Formulare
             mniImportantNote.Text = Ausgabetexte.MN_mniImportantNote;
             mniSystemJournal.Text = Ausgabetexte.MN_mniSystemJournal;
             mniTransaktionen.Text = Ausgabetexte.MN_mniTransaktionen;
+            mniInfo.Text = Ausgabetexte.Info;
             mniImportArticles.Text = Ausgabetexte.ArtikelImportieren;
+            mniImportUsers.Text = Ausgabetexte.User + " " + Ausgabetexte.Import;
             mniQualityTools.Text = Ausgabetexte.MN_mniQualityTools;
             mniModule.Text = Ausgabetexte.MN_mniModule;
             mniModule2.Text = Ausgabetexte.MN_mniModule;
@@ -121,7 +126,9 @@ namespace ObsaTra.Formulare
             mniSaveBackup.Enabled = !isClosed;
             mniNewModule.Enabled = !isClosed;
             mniCloseConfiguration.Enabled = !isClosed;
+            mniInfo.Enabled = !isClosed;
             mniImportArticles.Enabled = !isClosed;
+            mniImportUsers.Enabled = !isClosed;
             FillLastOpenFiles();
             mniModule.Enabled = !isClosed;
             mniQualityTools.Enabled = !isClosed;
@@ -333,6 +340,32 @@ namespace ObsaTra.Formulare
             ShowConfiguration();
         }
 
+        private void MniImportUsers_Click(object sender, EventArgs e)
+        {
+            if (DataLoaderFactory.Instance.IsClosed() || !AskUnsavedPage()) return;
+            using (ImportUserAndKey importUserAndKey = new ImportUserAndKey())
+            {
+                importUserAndKey.ShowDialog(this);
+            }
+            ShowConfiguration();
+        }
+
+        /// <summary>
+        /// Shows program and database version and the check report of the opened configuration as
+        /// a page; its save exports the report.
+        /// </summary>
+        private void MniInfo_Click(object sender, EventArgs e)
+        {
+            if (DataLoaderFactory.Instance.IsClosed() || !AskUnsavedPage()) return;
+
+            DisposePage();
+            trvConfig.SelectedNode = null;
+            actFormConnector = new FormConnector(FormConnectorEnum.NoForm);
+            UcInfo ucInfo = new UcInfo(actFormConnector);
+            ucInfo.SetInfoText(ConfigCheckReportBuilder.Build(DataLoaderFactory.Instance.GetDataLoader()));
+            HostPage(actFormConnector, ucInfo, null);
+        }
+
         private void MniClose_Click(object sender, EventArgs e)
         {
             Close();
@@ -512,7 +545,9 @@ namespace ObsaTra.Formulare
             mniImportantNote = new ToolStripMenuItem { Name = "mniImportantNote", Image = Properties.Resources.Info_On_16px };
             mniSystemJournal = new ToolStripMenuItem { Name = "mniSystemJournal" };
             mniTransaktionen = new ToolStripMenuItem { Name = "mniTransaktionen" };
+            mniInfo = new ToolStripMenuItem { Name = "mniInfo" };
             mniImportArticles = new ToolStripMenuItem { Name = "mniImportArticles" };
+            mniImportUsers = new ToolStripMenuItem { Name = "mniImportUsers" };
             mniQualityTools = new ToolStripMenuItem { Name = "mniQualityTools", Image = Properties.Resources.Refresh_16px };
             mniModule = new ToolStripMenuItem { Name = "mniModule" };
             mniModule2 = new ToolStripMenuItem { Name = "mniModule2", Visible = false };
@@ -538,7 +573,7 @@ namespace ObsaTra.Formulare
             });
             mniExtras.DropDownItems.AddRange(new ToolStripItem[]
             {
-                mniImportantNote, mniDisplayLog, mniSystemJournal, mniTransaktionen, new ToolStripSeparator(), mniImportArticles,
+                mniImportantNote, mniDisplayLog, mniSystemJournal, mniTransaktionen, mniInfo, new ToolStripSeparator(), mniImportArticles, mniImportUsers,
             });
             mnuMain.Items.AddRange(new ToolStripItem[]
             {
@@ -554,6 +589,8 @@ namespace ObsaTra.Formulare
             mniRestoreBackup.Click += MniRestoreBackup_Click;
             mniNewModule.Click += MniNewModule_Click;
             mniImportArticles.Click += MniImportArticles_Click;
+            mniImportUsers.Click += MniImportUsers_Click;
+            mniInfo.Click += MniInfo_Click;
             mniSaveConfiguration.Click += MniSaveConfiguration_Click;
             mniSaveConfigurationAs.Click += MniSaveConfigurationAs_Click;
             mniCloseConfiguration.Click += MniCloseConfiguration_Click;

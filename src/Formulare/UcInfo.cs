@@ -1,5 +1,6 @@
 using ObsaTra.Basic;
 using ObsaTra.DataManager;
+using ObsaTra.Model;
 using System.Linq;
 using System.Reflection;
 
@@ -11,10 +12,15 @@ namespace ObsaTra.Formulare
 		{
 			InitializeComponent();
 			lblPgmVersion.Text = Ausgabetexte.Version;
-			lblPgmVersionData.Text = Assembly.GetEntryAssembly().GetName().Version.ToString();
+			lblPgmVersionData.Text = Assembly.GetExecutingAssembly().GetName().Version.ToString();
 			lblDBVersion.Text = Ausgabetexte.Database;
 			lblDBVersionData.Text = DataLoaderFactory.Instance.GetVersion(false);
 			lblPgmName.Text = Ausgabetexte.ProgramName;
+
+			UcSaveExit ucSaveExit = new UcSaveExit(Ausgabetexte.Export);
+			ucSaveExit.btnSave.Click += SaveData;
+			ucSaveExit.SetExitVisible(false);
+			SetButtomControl(ucSaveExit);
 
 			SetFormConnector(formConnector);
 		}
@@ -39,6 +45,14 @@ namespace ObsaTra.Formulare
 		internal override bool DataChanged()
 		{
 			return true;
+		}
+
+		/// <summary>
+		/// No record behind the page: discarding (unsaved-page guard, Escape) keeps the report.
+		/// </summary>
+		protected override SmartProduct LoadData()
+		{
+			return null;
 		}
 
 		protected override void UpdateData()

@@ -1,9 +1,12 @@
 using System.Collections.Generic;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ObsaTra.DataManager;
 using ObsaTra.Formulare;
+using ObsaTra.Formulare.Auswahllisten;
+using ObsaTra.Formulare.SmartButton;
 using ObsaTra.Model;
 using ObsaTra.Model.Data;
 using Xunit;
@@ -142,6 +145,84 @@ namespace ObsaTra.Tests
                 mniQualityTools.DropDownItems[ShowTreeNodeState.ALL.ToString()].PerformClick();
                 Assert.Equal(all, AllNodes(navigation.Nodes).Count());
             }
+        }
+
+        [Fact]
+        public void ExtrasInfoShowsTheVersionsAndACheckReportWithAFaultAndExportsIt()
+        {
+            Configurations.CreateAndOpen();
+            string moduleDb = Path.Combine(DataLoaderFactory.Instance.GetTempFolder(), "ConfigModule.1.sqlite");
+            DataLoaderFactory.Instance.CloseKonfigConnections();
+            using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + moduleDb + ";Version=3"))
+            using (SQLiteCommand command = new SQLiteCommand("INSERT INTO ScaleDoors (id, description, lockType, lockIndex, valveId, doorSensorId, mode) VALUES (7, 'Tür', 0, 0, 999, NULL, 0)", connection))
+            {
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+            DataLoaderFactory.Instance.Reload();
+            string report = Path.Combine(Configurations.NewFolder(), "report.txt");
+            List<string> boxes = new List<string>();
+            using (FrmMain frmMain = new FrmMain())
+            {
+                frmMain.Show();
+                Ui.Click(frmMain, "mniInfo");
+                UcInfo page = Assert.IsType<UcInfo>(Ui.Field<SmartUserControl>(frmMain, "actUserControl"));
+                Assert.Contains(page, Ui.Field<Panel>(frmMain, "pnlPage").Controls.Cast<Control>());
+                Assert.Equal(DataLoaderFactory.Instance.GetVersion(false), Ui.Field<Label>(page, "lblDBVersionData").Text);
+                Assert.NotEmpty(Ui.Field<Label>(page, "lblDBVersionData").Text);
+                Assert.NotEqual("1.1.1.1", Ui.Field<Label>(page, "lblPgmVersionData").Text);
+                Assert.Contains("ScaleDoorCtl.SetValve", Ui.Field<TextBox>(page, "tbInfoText").Text);
+
+                Ui.FileDialogWhenShown(report);
+                Ui.Click(page.GetButtomControl(), "btnSave");
+                Assert.Contains(File.ReadAllLines(report), l => l.Contains("ScaleDoorCtl.SetValve"));
+
+                using (Ui.AnswerMessageBoxes(DialogResult.No, boxes))
+                {
+                    TreeView navigation = Ui.Field<TreeView>(frmMain, "trvConfig");
+                    navigation.SelectedNode = AllNodes(navigation.Nodes).First(n => n.Nodes.Count == 0);
+                }
+                Assert.Equal(new[] { Ausgabetexte.DataChanged }, boxes);
+                Assert.IsNotType<UcInfo>(Ui.Field<SmartUserControl>(frmMain, "actUserControl"));
+            }
+        }
+
+        [Fact]
+        public void ExtrasUserImportImportsUsersWithTheirCodesAndTheNavigationShowsThem()
+        {
+            Configurations.CreateAndOpen();
+            DataLoader loader = DataLoaderFactory.Instance.GetDataLoader();
+            string file = Path.Combine(Configurations.NewFolder(), "users.csv");
+            File.WriteAllLines(file, new[] { loader.GetUserCtl().GetExportHeader(';'), "21;Anna;2;1;1;1000;4321", "22;Ben;2;1;1;1000;8765" });
+            ObsaTraConfig.Instance.SetLoginLevel(SscUserLevel.DEVELOPMENT);
+            List<string> boxes = new List<string>();
+            using (FrmMain frmMain = new FrmMain())
+            using (Ui.AnswerMessageBoxes(DialogResult.OK, boxes))
+            {
+                frmMain.Show();
+                TreeView navigation = Ui.Field<TreeView>(frmMain, "trvConfig");
+                navigation.SelectedNode = navigation.Nodes.Find(FormConnectorEnum.USER.ToString(), true).Single();
+                Ui.WhenShown<ImportUserAndKey>(form =>
+                {
+                    Ui.FileDialogWhenShown(file);
+                    Ui.Click(form, "BtnFileOpen");
+                    Ui.Field<CheckBox>(form, "chkbxAddCodes").Checked = true;
+                    Ui.Click(form, "BtnImport");
+                });
+                Ui.Click(frmMain, "mniImportUsers");
+
+                Assert.Equal(new[] { "" }, boxes);
+                navigation.SelectedNode = navigation.Nodes.Find(FormConnectorEnum.USER.ToString(), true).Single();
+                SscButtonMenue menue = Ui.Field<Panel>(frmMain, "pnlSscButton").Controls.OfType<SscButtonMenue>().Single();
+                Assert.Subset(new HashSet<int>(menue.GetButtons().Select(b => b.SscButtonData.SmartProduct).OfType<User>().Select(u => u.Id)), new HashSet<int> { 21, 22 });
+            }
+
+            DataLoaderFactory.Instance.Reload();
+            loader = DataLoaderFactory.Instance.GetDataLoader();
+            Assert.Equal("Anna", loader.GetUserCtl().GetUser(21).CustomName);
+            Assert.Equal("Ben", loader.GetUserCtl().GetUser(22).CustomName);
+            Assert.Equal(new[] { "4321" }, loader.GetAccessCodeCtl().GetAccessCodes(21).Select(x => x.Code));
+            Assert.Equal(new[] { "8765" }, loader.GetAccessCodeCtl().GetAccessCodes(22).Select(x => x.Code));
         }
     }
 }

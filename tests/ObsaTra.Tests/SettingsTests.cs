@@ -8,7 +8,6 @@ using ObsaTra.Basic;
 using ObsaTra.DataManager;
 using ObsaTra.Formulare.Templates;
 using ObsaTra.Formulare;
-using ObsaTra.Formulare.Auswahllisten;
 using ObsaTra.Formulare.Auswahllisten_und_Forms;
 using ObsaTra.Model;
 using ObsaTra.Model.Data;
@@ -556,35 +555,6 @@ namespace ObsaTra.Tests
             DataLoaderFactory.Instance.Reload();
             Assert.Equal(23, Loader.GetModuleCtl().GetModule(ActiveModule).ScreenSaverTimeoutMinutes);
             Assert.Equal(23, Loader.GetModuleCtl().GetModule(otherModule).ScreenSaverTimeoutMinutes);
-        }
-
-        [Fact]
-        public void UsersWithCodesAreImportedFromAFile()
-        {
-            Configurations.CreateAndOpen();
-            string file = Path.Combine(Configurations.NewFolder(), "users.csv");
-            File.WriteAllLines(file, new[]
-            {
-                Loader.GetUserCtl().GetExportHeader(';'),
-                "21;Anna;2;1;1;1000;4321",
-                "22;Ben;2;1;1;1000;8765",
-            });
-
-            using (ImportUserAndKey form = new ImportUserAndKey())
-            {
-                typeof(ImportUserAndKey).GetField("actFileName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, file);
-                Ui.Field<CheckBox>(form, "chkbxAddCodes").Checked = true;
-                using (AnswerMessageBoxes(DialogResult.OK))
-                {
-                    Call(form, "BtnImport_Click");
-                }
-            }
-
-            DataLoaderFactory.Instance.Reload();
-            Assert.Equal("Anna", Loader.GetUserCtl().GetUser(21).CustomName);
-            Assert.Equal("Ben", Loader.GetUserCtl().GetUser(22).CustomName);
-            Assert.Equal(new[] { "4321" }, Loader.GetAccessCodeCtl().GetAccessCodes(21).Select(x => x.Code));
-            Assert.Equal(new[] { "8765" }, Loader.GetAccessCodeCtl().GetAccessCodes(22).Select(x => x.Code));
         }
     }
 }
