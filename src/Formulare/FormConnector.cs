@@ -221,7 +221,7 @@ namespace ObsaTra.Formulare
             if (test(GetMessageContainer())) return true;
             if (!withChilds) return false;
 
-            if (SscButtonMenue != null && parent == null)
+            if (SscButtonMenue != null)
             {
                 foreach (SscButton sscButton in SscButtonMenue.GetButtons())
                 {
@@ -258,6 +258,7 @@ namespace ObsaTra.Formulare
             {
                 treeNode.ForeColor = Color.Empty;
             }
+            parent?.ValidateTreeNode();
         }
 
         public void ResetButtonMenue(SscButtonMenue sscButtonMenue)
@@ -272,7 +273,9 @@ namespace ObsaTra.Formulare
             if (parentConnector?.SscButtonMenue == null || smartProduct == null) return null;
 
             FormConnector formConnector = CreateFormConnector(parentConnector, parentConnector.FormConnectorEnum, smartProduct, parentConnector.SscButtonMenue);
-            return parentConnector.SscButtonMenue.AddSscButton(formConnector, smartProduct);
+            SscButton sscButton = parentConnector.SscButtonMenue.AddSscButton(formConnector, smartProduct);
+            parentConnector.ValidateTreeNode();
+            return sscButton;
         }
 
         public void SortAndDisplayButtonMenue()

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using ObsaTra.DataManager;
@@ -49,11 +50,39 @@ namespace ObsaTra.Formulare
 
         private void ShowTree()
         {
+            ValidateRecords(menueTreeHelper.GetFormConnectors());
+            qualityTools.SettQualityToolsMenuItemVisible(menueTreeHelper.GetFormConnectors());
             trvConfig.ImageList.Images.Clear();
             menueTreeHelper.FormConnectorToTreeNode(trvConfig, qualityTools.GetShowTreeNodeState());
             foreach (TreeNode treeNode in trvConfig.Nodes)
             {
                 treeNode.Expand();
+            }
+            ValidateTreeNodes(trvConfig.Nodes);
+        }
+
+        /// <summary>
+        /// Gives every entry with a button menu the findings of its records: the records its page
+        /// lists, each validated as its button is (the page replaces this menu when it opens).
+        /// </summary>
+        private static void ValidateRecords(List<FormConnector> formConnectors)
+        {
+            foreach (FormConnector formConnector in formConnectors)
+            {
+                if (UserControlFactory.RequiresButtonMenue(formConnector.FormConnectorEnum))
+                {
+                    FillButtonMenue(formConnector, new SscButtonMenue(formConnector.FormConnectorEnum.ToString()), ShowTreeNodeState.ALL);
+                }
+                ValidateRecords(formConnector.TreeChilds);
+            }
+        }
+
+        private static void ValidateTreeNodes(TreeNodeCollection treeNodes)
+        {
+            foreach (TreeNode treeNode in treeNodes)
+            {
+                (treeNode.Tag as FormConnector)?.ValidateTreeNode();
+                ValidateTreeNodes(treeNode.Nodes);
             }
         }
 
@@ -202,7 +231,6 @@ namespace ObsaTra.Formulare
             ApplySchemeToPage(scheme);
             smartUserControl.AfterShowNewForm();
             ShowContextInfo(smartUserControl.GetContextInfo());
-            qualityTools.SettQualityToolsMenuItemVisible(formConnector);
             formConnector.ValidateTreeNode();
         }
 

@@ -32,6 +32,23 @@ namespace ObsaTra.Formulare
             FormConnectorEnum.AUTOCLEANING_PROGRAM,
         };
 
+        /// <summary>
+        /// Hangs the button menu on the entry and fills it with one button per record the entry
+        /// lists; each record's connector is validated as it is made.
+        /// </summary>
+        private static void FillButtonMenue(FormConnector formConnector, SscButtonMenue sscButtonMenue, ShowTreeNodeState showTreeNodeState)
+        {
+            formConnector.ResetButtonMenue(sscButtonMenue);
+            if (globalDataEntries.Contains(formConnector.FormConnectorEnum))
+            {
+                SscButtonMenueContentProvider.FillGlobalData(sscButtonMenue, formConnector, showTreeNodeState);
+            }
+            else
+            {
+                SscButtonMenueContentProvider.FillModuleData(sscButtonMenue, formConnector, DataLoaderFactory.Instance.GetActiveModuleNr(), showTreeNodeState, false);
+            }
+        }
+
         partial void CreateUserControl(FormConnector formConnector, ref SmartUserControl smartUserControl, ref SscButtonMenue sscButtonMenue)
         {
             ShowTreeNodeState showTreeNodeState = qualityTools.GetShowTreeNodeState();
@@ -42,16 +59,8 @@ namespace ObsaTra.Formulare
             }
 
             sscButtonMenue = new SscButtonMenue(formConnector.FormConnectorEnum.ToString());
-            formConnector.ResetButtonMenue(sscButtonMenue);
+            FillButtonMenue(formConnector, sscButtonMenue, showTreeNodeState);
             formConnector.ShowButtonMenue = true;
-            if (globalDataEntries.Contains(formConnector.FormConnectorEnum))
-            {
-                SscButtonMenueContentProvider.FillGlobalData(sscButtonMenue, formConnector, showTreeNodeState);
-            }
-            else
-            {
-                SscButtonMenueContentProvider.FillModuleData(sscButtonMenue, formConnector, DataLoaderFactory.Instance.GetActiveModuleNr(), showTreeNodeState, false);
-            }
             sscButtonMenue.SortAndDisplayButtonMenue();
 
             FormConnector firstConnector = sscButtonMenue.GetFirstConnector()

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using ObsaTra.DataManager;
@@ -77,15 +79,15 @@ namespace ObsaTra.Formulare
 		}
 
 
-		internal void SettQualityToolsMenuItemVisible(FormConnector formConnector)
+		internal void SettQualityToolsMenuItemVisible(List<FormConnector> formConnectors)
 		{
-			// With no data loader or no connector, the items and caption keep whatever visibility
+			// With no data loader or no connectors, the items and caption keep whatever visibility
 			// and text they had before.
-			if (DataLoaderFactory.Instance.GetDataLoader() != null && formConnector != null)
+			if (DataLoaderFactory.Instance.GetDataLoader() != null && formConnectors != null)
 			{
-				bool showInfo = formConnector.HasInfo(true);
-				bool hasError = formConnector.HasError(true);
-				bool showWarning = formConnector.HasWarning(true);
+				bool showInfo = formConnectors.Any(x => x.HasInfo(true));
+				bool hasError = formConnectors.Any(x => x.HasError(true));
+				bool showWarning = formConnectors.Any(x => x.HasWarning(true));
 				// Every entry must be a ToolStripMenuItem, or the foreach cast throws. Only
 				// entries whose Tag holds a ShowTreeNodeState are updated.
 				foreach (ToolStripMenuItem menuItem in mniQualityTools.DropDownItems)

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -118,6 +119,22 @@ namespace ObsaTra.Tests
             }
         }
 
+        /// <summary>The leaves the error filter of the quality menu leaves in the navigation (the filter is set back to all).</summary>
+        private static FormConnectorEnum[] ErrorFilterEntries(FrmMain frmMain)
+        {
+            ToolStripMenuItem mniQualityTools = Ui.Field<ToolStripMenuItem>(frmMain, "mniQualityTools");
+            mniQualityTools.DropDownItems[ShowTreeNodeState.ERROR.ToString()].PerformClick();
+            FormConnectorEnum[] entries = AllNodes(Ui.Field<TreeView>(frmMain, "trvConfig").Nodes)
+                .Where(n => n.Nodes.Count == 0).Select(n => ((FormConnector)n.Tag).FormConnectorEnum).ToArray();
+            mniQualityTools.DropDownItems[ShowTreeNodeState.ALL.ToString()].PerformClick();
+            return entries;
+        }
+
+        private static TreeNode Node(FrmMain frmMain, FormConnectorEnum entry)
+        {
+            return Ui.Field<TreeView>(frmMain, "trvConfig").Nodes.Find(entry.ToString(), true).Single();
+        }
+
         [Fact]
         public void TheQualityFilterHidesNavigationEntriesWithoutFindings()
         {
@@ -128,19 +145,27 @@ namespace ObsaTra.Tests
             Assert.True(DataLoaderFactory.Instance.GetDataLoader().GetScannerCtl().SaveWithSerialInterface(scanner, true));
             using (FrmMain frmMain = new FrmMain())
             {
+                frmMain.Show();
                 TreeView navigation = Ui.Field<TreeView>(frmMain, "trvConfig");
-                ((FormConnector)navigation.Nodes.Find(FormConnectorEnum.SCANNER.ToString(), true).Single().Tag).Update(scanner);
+                ToolStripItem errorFilter = Ui.Field<ToolStripMenuItem>(frmMain, "mniQualityTools").DropDownItems[ShowTreeNodeState.ERROR.ToString()];
                 int all = AllNodes(navigation.Nodes).Count();
-
-                ToolStripMenuItem mniQualityTools = Ui.Field<ToolStripMenuItem>(frmMain, "mniQualityTools");
-                mniQualityTools.DropDownItems[ShowTreeNodeState.ERROR.ToString()].PerformClick();
-
-                List<TreeNode> leaves = AllNodes(navigation.Nodes).Where(n => n.Nodes.Count == 0).ToList();
-                Assert.Equal(FormConnectorEnum.SCANNER, ((FormConnector)Assert.Single(leaves).Tag).FormConnectorEnum);
-                Assert.True(AllNodes(navigation.Nodes).Count() < all);
-
-                mniQualityTools.DropDownItems[ShowTreeNodeState.ALL.ToString()].PerformClick();
+                Assert.Equal(Color.Red, Node(frmMain, FormConnectorEnum.SCANNER).ForeColor);
+                Assert.True(errorFilter.Available);
+                Assert.Equal(new[] { FormConnectorEnum.SCANNER }, ErrorFilterEntries(frmMain));
                 Assert.Equal(all, AllNodes(navigation.Nodes).Count());
+
+                navigation.SelectedNode = Node(frmMain, FormConnectorEnum.SCANNER);
+                navigation.SelectedNode = Node(frmMain, FormConnectorEnum.PRINTER);
+                Assert.True(errorFilter.Available);
+                Assert.Equal(new[] { FormConnectorEnum.SCANNER }, ErrorFilterEntries(frmMain));
+
+                navigation.SelectedNode = Node(frmMain, FormConnectorEnum.SCANNER);
+                SmartUserControl page = Ui.Field<SmartUserControl>(frmMain, "actUserControl");
+                Ui.Field<TextBox>(page, "edtDescription").Text = "Theke";
+                Ui.Click(Ui.Field<object>(page, "ucSaveCancelDelete"), "btnSave");
+                Assert.NotEqual(Color.Red, Node(frmMain, FormConnectorEnum.SCANNER).ForeColor);
+                Assert.NotEqual(Color.Red, Node(frmMain, FormConnectorEnum.DEVICES).ForeColor);
+                Assert.Empty(ErrorFilterEntries(frmMain));
             }
         }
     }
