@@ -32,7 +32,8 @@ namespace ObsaTra.Formulare
 
         /// <summary>
         /// Fits the form to the content size of the control plus the form's other docked controls,
-        /// within the screen's working area.
+        /// within the screen's working area. Before the form is shown every child reads as hidden,
+        /// so then all of them count.
         /// </summary>
         internal static void ResizeForm(Form form, SmartUserControl smartUserControl)
         {
@@ -46,7 +47,7 @@ namespace ObsaTra.Formulare
             int extraHeight = form.Padding.Vertical;
             foreach (Control control in form.Controls)
             {
-                if (control != smartUserControl && control.Visible && (control.Dock == DockStyle.Top || control.Dock == DockStyle.Bottom))
+                if (control != smartUserControl && (control.Visible || !form.Visible) && (control.Dock == DockStyle.Top || control.Dock == DockStyle.Bottom))
                 {
                     extraHeight += control.Height;
                 }

@@ -6,6 +6,8 @@ namespace ObsaTra.Formulare
 {
     public partial class FrmMain
     {
+        private UcAdminFields ucAdminFields;
+
         partial void AddPageFieldsMenu()
         {
             ToolStripMenuItem mniPageFields = new ToolStripMenuItem(Ausgabetexte.AdditionalParams);
@@ -14,17 +16,44 @@ namespace ObsaTra.Formulare
         }
 
         /// <summary>
-        /// Which fields of the open page are visible from which user level.
+        /// Which fields of the open page are visible from which user level. The window stays open
+        /// beside the main window: a click on a field of the current page lists it or takes it off.
         /// </summary>
         private void MniPageFields_Click(object sender, EventArgs e)
         {
-            if (actUserControl?.FormConnector == null) return;
-            using (Form popup = FormUtils.CreateSmartPopup(Icon, Ausgabetexte.AdditionalParams))
+            if (actUserControl?.FormConnector == null || ucAdminFields != null) return;
+            Form popup = FormUtils.CreateSmartPopup(Icon, Ausgabetexte.AdditionalParams);
+            ucAdminFields = new UcAdminFields(popup, actUserControl.FormConnector, actUserControl);
+            popup.FormClosed += (s, a) =>
             {
-                new UcAdminFields(popup, actUserControl.FormConnector, actUserControl);
-                popup.ShowDialog(this);
+                ucAdminFields = null;
+                actUserControl?.SetComponentVisible();
+            };
+            TrackPageFields(actUserControl);
+            popup.Show(this);
+        }
+
+        partial void TrackPageFields(SmartUserControl smartUserControl)
+        {
+            if (ucAdminFields == null) return;
+            foreach (Control control in FormUtils.GetAllControlls(smartUserControl))
+            {
+                control.MouseDown += PageField_MouseDown;
             }
-            actUserControl.SetComponentVisible();
+        }
+
+        /// <summary>
+        /// Hands the clicked field (for a part of a control without a name: the control) to the
+        /// page-fields window.
+        /// </summary>
+        private void PageField_MouseDown(object sender, MouseEventArgs e)
+        {
+            Control control = (Control)sender;
+            while (string.IsNullOrEmpty(control.Name) && control.Parent != null)
+            {
+                control = control.Parent;
+            }
+            ucAdminFields?.AddComponend(actUserControl.FormConnector, actUserControl, control.Name);
         }
     }
 }

@@ -22,6 +22,8 @@ namespace ObsaTra.Formulare
 
         partial void CreateUserControl(FormConnector formConnector, ref SmartUserControl smartUserControl, ref SscButtonMenue sscButtonMenue);
 
+        partial void TrackPageFields(SmartUserControl smartUserControl);
+
         partial void InitNavigation()
         {
             ribbonManager = new RibbonManager(tstRibbon, mniModule2);
@@ -232,6 +234,7 @@ namespace ObsaTra.Formulare
             smartUserControl.AfterShowNewForm();
             ShowContextInfo(smartUserControl.GetContextInfo());
             formConnector.ValidateTreeNode();
+            TrackPageFields(smartUserControl);
         }
 
         private void DisposePage()

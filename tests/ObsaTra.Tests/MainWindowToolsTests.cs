@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ObsaTra.DataManager;
 using ObsaTra.Formulare;
@@ -166,6 +167,61 @@ namespace ObsaTra.Tests
                 Assert.NotEqual(Color.Red, Node(frmMain, FormConnectorEnum.SCANNER).ForeColor);
                 Assert.NotEqual(Color.Red, Node(frmMain, FormConnectorEnum.DEVICES).ForeColor);
                 Assert.Empty(ErrorFilterEntries(frmMain));
+            }
+        }
+
+        [Fact]
+        public void AFieldClickedOnThePageIsListedSavedAndExportedFromThePageFieldsWindow()
+        {
+            Configurations.CreateAndOpen();
+            ObsaTraConfig.Instance.LoadConfig();
+            ObsaTraConfig.Instance.SetLoginLevel(SscUserLevel.DEVELOPMENT);
+            string export = Path.Combine(Configurations.NewFolder(), "fields.txt");
+            try
+            {
+                using (FrmMain frmMain = new FrmMain())
+                {
+                    frmMain.Show();
+                    Ui.Field<TreeView>(frmMain, "trvConfig").SelectedNode = Node(frmMain, FormConnectorEnum.CURRENCY);
+                    SmartUserControl page = Ui.Field<SmartUserControl>(frmMain, "actUserControl");
+                    Ui.Field<ToolStripMenuItem>(frmMain, "mniTechnician").DropDownItems.Cast<ToolStripItem>()
+                        .Single(i => i.Text == Ausgabetexte.AdditionalParams).PerformClick();
+                    Form popup = Application.OpenForms.Cast<Form>().Single(f => f.Visible && f.Controls.OfType<Formulare.Auswahllisten_und_Forms.UcAdminFields>().Any());
+                    UcSaveCancelDelete bar = popup.Controls.OfType<UcSaveCancelDelete>().Single();
+                    foreach (Button button in new[] { bar.btnSave, bar.btnCancel, bar.btnSpecial })
+                    {
+                        Assert.Same(bar, popup.GetChildAtPoint(popup.PointToClient(button.PointToScreen(new Point(button.Width / 2, button.Height / 2)))));
+                    }
+
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(Ui.Field<TextBox>(page, "edtSymbol"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+                    DataGridView grid = popup.Controls.OfType<Formulare.Auswahllisten_und_Forms.UcAdminFields>().Single().Controls.Find("dtgrdFieldLevel", true).OfType<DataGridView>().Single();
+                    Assert.Equal(1, grid.RowCount);
+                    Assert.Equal("edtSymbol", grid.Rows[0].Cells[0].Value);
+
+                    bar.btnSave.PerformClick();
+                    Assert.Equal(new Dictionary<string, int> { { "edtSymbol", (int)SscUserLevel.DEVELOPMENT } }, ObsaTraConfig.Instance.GetFormLevelVisibleFields(FormConnectorEnum.CURRENCY));
+
+                    using (Timer answer = new Timer { Interval = 50 })
+                    {
+                        answer.Tick += (s, e) =>
+                        {
+                            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+                            if (dialog == null) return;
+                            answer.Stop();
+                            dialog.Controls.OfType<ComboBox>().Single(c => c.Text == "").Text = export;
+                            ((Button)dialog.AcceptButton).PerformClick();
+                        };
+                        answer.Start();
+                        bar.btnSpecial.PerformClick();
+                    }
+                    Assert.Contains(FormConnectorEnum.CURRENCY + ";edtSymbol;" + (int)SscUserLevel.DEVELOPMENT, File.ReadAllLines(export));
+                    popup.Close();
+                }
+            }
+            finally
+            {
+                ObsaTraConfig.Instance.ResetLoginLevel();
             }
         }
     }

@@ -218,6 +218,7 @@ namespace ObsaTra.Formulare.Auswahllisten_und_Forms
 
             this.dtgrdFieldLevel.DataSource = list;
             this.dtgrdFieldLevel.EditMode = DataGridViewEditMode.EditOnEnter;
+            this.dtgrdFieldLevel.AllowUserToAddRows = false;
             this.dtgrdFieldLevel.AutoGenerateColumns = false;
             this.dtgrdFieldLevel.AutoSize = true;
             this.dtgrdFieldLevel.ScrollBars = ScrollBars.Both;
