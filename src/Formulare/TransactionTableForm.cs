@@ -223,6 +223,7 @@ namespace ObsaTra.Formulare
             // 
             // dgvLog
             // 
+            this.dgvLog.AllowUserToAddRows = false;
             this.dgvLog.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));

@@ -88,7 +88,7 @@ namespace ObsaTra.Tests
         }
 
         [Fact]
-        public void TransactionJournalFormShowsTheRowsDownloadedFromTheDevice()
+        public void TransactionsNarrowedToOneDayShowEveryRowOfThatDay()
         {
             using (DeviceStandIn device = new DeviceStandIn())
             {
@@ -97,26 +97,29 @@ namespace ObsaTra.Tests
                 string file = Path.Combine(device.Root, "TransactionJournal.sqlite");
                 File.Delete(file);
                 Execute(file, "CREATE TABLE TransactionTable (TimeCreated INTEGER, CreditID TEXT, CashPLU TEXT, KeyUsed TEXT, ProductID TEXT, ArticleName TEXT, WorkingMode TEXT)");
-                long time = DBUtilities.ToUnixTimeUTC(DateTime.Now.AddDays(-2));
+                DateTime day = DateTime.Today.AddDays(-2);
                 string insert = "INSERT INTO TransactionTable VALUES (:p0, '5', '21', 'K1', '21', :p1, '0')";
-                Execute(file, insert, time, "Zwickl");
-                Execute(file, insert, time + 60, "Helles");
+                Execute(file, insert, DBUtilities.ToUnixTimeUTC(day.AddHours(11)), "Zwickl");
+                Execute(file, insert, DBUtilities.ToUnixTimeUTC(day.AddHours(12)), "Helles");
+                Execute(file, insert, DBUtilities.ToUnixTimeUTC(day.AddDays(1).AddHours(12)), "Pils");
 
-                int rows = 0;
-                string article = null;
-                using (TransactionTableForm form = new TransactionTableForm())
+                using (FrmMain frmMain = new FrmMain())
                 {
+                    frmMain.Show();
+                    Ui.Click(frmMain, "mniTransaktionen");
+                    TransactionTableForm form = Application.OpenForms.OfType<TransactionTableForm>().Single();
                     DataGridView dgvLog = Ui.Field<DataGridView>(form, "dgvLog");
-                    WhenTrue(() => dgvLog.Rows.Count > 0, () =>
+                    for (DateTime limit = DateTime.Now.AddSeconds(20); dgvLog.Rows.Count == 0 && DateTime.Now < limit;)
                     {
-                        rows = dgvLog.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow);
-                        article = dgvLog.Rows[1].Cells[6].Value.ToString();
-                        form.Close();
-                    });
-                    form.ShowDialog();
+                        Application.DoEvents();
+                    }
+                    Assert.Equal(new[] { "Zwickl", "Helles", "Pils" }, dgvLog.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[6].Value?.ToString()));
+
+                    Ui.Field<DateTimePicker>(form, "dtpckStartDate").Value = day;
+                    Ui.Field<DateTimePicker>(form, "dtpckEndDate").Value = day;
+                    Assert.Equal(new[] { "Zwickl", "Helles" }, dgvLog.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[6].Value?.ToString()));
+                    form.Close();
                 }
-                Assert.Equal(2, rows);
-                Assert.Equal("Helles", article);
             }
         }
 
