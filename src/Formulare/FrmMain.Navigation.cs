@@ -64,14 +64,15 @@ namespace ObsaTra.Formulare
         }
 
         /// <summary>
-        /// Gives every entry with a button menu the findings of its records: the records its page
-        /// lists, each validated as its button is (the page replaces this menu when it opens).
+        /// Gives every entry with a button menu and a validator the findings of its records: the
+        /// records its page lists, each validated as its button is (the page replaces this menu
+        /// when it opens).
         /// </summary>
         private static void ValidateRecords(List<FormConnector> formConnectors)
         {
             foreach (FormConnector formConnector in formConnectors)
             {
-                if (UserControlFactory.RequiresButtonMenue(formConnector.FormConnectorEnum))
+                if (formConnector.SscValidator != null && UserControlFactory.RequiresButtonMenue(formConnector.FormConnectorEnum))
                 {
                     FillButtonMenue(formConnector, new SscButtonMenue(formConnector.FormConnectorEnum.ToString()), ShowTreeNodeState.ALL);
                 }
