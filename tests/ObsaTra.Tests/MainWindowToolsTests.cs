@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Data.SQLite;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ObsaTra.DataManager;
 using ObsaTra.Formulare;
@@ -121,6 +123,22 @@ namespace ObsaTra.Tests
             }
         }
 
+        /// <summary>The leaves the error filter of the quality menu leaves in the navigation (the filter is set back to all).</summary>
+        private static FormConnectorEnum[] ErrorFilterEntries(FrmMain frmMain)
+        {
+            ToolStripMenuItem mniQualityTools = Ui.Field<ToolStripMenuItem>(frmMain, "mniQualityTools");
+            mniQualityTools.DropDownItems[ShowTreeNodeState.ERROR.ToString()].PerformClick();
+            FormConnectorEnum[] entries = AllNodes(Ui.Field<TreeView>(frmMain, "trvConfig").Nodes)
+                .Where(n => n.Nodes.Count == 0).Select(n => ((FormConnector)n.Tag).FormConnectorEnum).ToArray();
+            mniQualityTools.DropDownItems[ShowTreeNodeState.ALL.ToString()].PerformClick();
+            return entries;
+        }
+
+        private static TreeNode Node(FrmMain frmMain, FormConnectorEnum entry)
+        {
+            return Ui.Field<TreeView>(frmMain, "trvConfig").Nodes.Find(entry.ToString(), true).Single();
+        }
+
         [Fact]
         public void TheQualityFilterHidesNavigationEntriesWithoutFindings()
         {
@@ -131,19 +149,82 @@ namespace ObsaTra.Tests
             Assert.True(DataLoaderFactory.Instance.GetDataLoader().GetScannerCtl().SaveWithSerialInterface(scanner, true));
             using (FrmMain frmMain = new FrmMain())
             {
+                frmMain.Show();
                 TreeView navigation = Ui.Field<TreeView>(frmMain, "trvConfig");
-                ((FormConnector)navigation.Nodes.Find(FormConnectorEnum.SCANNER.ToString(), true).Single().Tag).Update(scanner);
+                ToolStripItem errorFilter = Ui.Field<ToolStripMenuItem>(frmMain, "mniQualityTools").DropDownItems[ShowTreeNodeState.ERROR.ToString()];
                 int all = AllNodes(navigation.Nodes).Count();
-
-                ToolStripMenuItem mniQualityTools = Ui.Field<ToolStripMenuItem>(frmMain, "mniQualityTools");
-                mniQualityTools.DropDownItems[ShowTreeNodeState.ERROR.ToString()].PerformClick();
-
-                List<TreeNode> leaves = AllNodes(navigation.Nodes).Where(n => n.Nodes.Count == 0).ToList();
-                Assert.Equal(FormConnectorEnum.SCANNER, ((FormConnector)Assert.Single(leaves).Tag).FormConnectorEnum);
-                Assert.True(AllNodes(navigation.Nodes).Count() < all);
-
-                mniQualityTools.DropDownItems[ShowTreeNodeState.ALL.ToString()].PerformClick();
+                Assert.Equal(Color.Red, Node(frmMain, FormConnectorEnum.SCANNER).ForeColor);
+                Assert.True(errorFilter.Available);
+                Assert.Equal(new[] { FormConnectorEnum.SCANNER }, ErrorFilterEntries(frmMain));
                 Assert.Equal(all, AllNodes(navigation.Nodes).Count());
+
+                navigation.SelectedNode = Node(frmMain, FormConnectorEnum.SCANNER);
+                navigation.SelectedNode = Node(frmMain, FormConnectorEnum.PRINTER);
+                Assert.True(errorFilter.Available);
+                Assert.Equal(new[] { FormConnectorEnum.SCANNER }, ErrorFilterEntries(frmMain));
+
+                navigation.SelectedNode = Node(frmMain, FormConnectorEnum.SCANNER);
+                SmartUserControl page = Ui.Field<SmartUserControl>(frmMain, "actUserControl");
+                Ui.Field<TextBox>(page, "edtDescription").Text = "Theke";
+                Ui.Click(Ui.Field<object>(page, "ucSaveCancelDelete"), "btnSave");
+                Assert.NotEqual(Color.Red, Node(frmMain, FormConnectorEnum.SCANNER).ForeColor);
+                Assert.NotEqual(Color.Red, Node(frmMain, FormConnectorEnum.DEVICES).ForeColor);
+                Assert.Empty(ErrorFilterEntries(frmMain));
+            }
+        }
+
+        [Fact]
+        public void AFieldClickedOnThePageIsListedSavedAndExportedFromThePageFieldsWindow()
+        {
+            Configurations.CreateAndOpen();
+            ObsaTraConfig.Instance.LoadConfig();
+            ObsaTraConfig.Instance.SetLoginLevel(SscUserLevel.DEVELOPMENT);
+            string export = Path.Combine(Configurations.NewFolder(), "fields.txt");
+            try
+            {
+                using (FrmMain frmMain = new FrmMain())
+                {
+                    frmMain.Show();
+                    Ui.Field<TreeView>(frmMain, "trvConfig").SelectedNode = Node(frmMain, FormConnectorEnum.CURRENCY);
+                    SmartUserControl page = Ui.Field<SmartUserControl>(frmMain, "actUserControl");
+                    Ui.Field<ToolStripMenuItem>(frmMain, "mniTechnician").DropDownItems.Cast<ToolStripItem>()
+                        .Single(i => i.Text == Ausgabetexte.AdditionalParams).PerformClick();
+                    Form popup = Application.OpenForms.Cast<Form>().Single(f => f.Visible && f.Controls.OfType<Formulare.Auswahllisten_und_Forms.UcAdminFields>().Any());
+                    UcSaveCancelDelete bar = popup.Controls.OfType<UcSaveCancelDelete>().Single();
+                    foreach (Button button in new[] { bar.btnSave, bar.btnCancel, bar.btnSpecial })
+                    {
+                        Assert.Same(bar, popup.GetChildAtPoint(popup.PointToClient(button.PointToScreen(new Point(button.Width / 2, button.Height / 2)))));
+                    }
+
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(Ui.Field<TextBox>(page, "edtSymbol"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+                    DataGridView grid = popup.Controls.OfType<Formulare.Auswahllisten_und_Forms.UcAdminFields>().Single().Controls.Find("dtgrdFieldLevel", true).OfType<DataGridView>().Single();
+                    Assert.Equal(1, grid.RowCount);
+                    Assert.Equal("edtSymbol", grid.Rows[0].Cells[0].Value);
+
+                    bar.btnSave.PerformClick();
+                    Assert.Equal(new Dictionary<string, int> { { "edtSymbol", (int)SscUserLevel.DEVELOPMENT } }, ObsaTraConfig.Instance.GetFormLevelVisibleFields(FormConnectorEnum.CURRENCY));
+
+                    using (Timer answer = new Timer { Interval = 50 })
+                    {
+                        answer.Tick += (s, e) =>
+                        {
+                            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+                            if (dialog == null) return;
+                            answer.Stop();
+                            dialog.Controls.OfType<ComboBox>().Single(c => c.Text == "").Text = export;
+                            ((Button)dialog.AcceptButton).PerformClick();
+                        };
+                        answer.Start();
+                        bar.btnSpecial.PerformClick();
+                    }
+                    Assert.Contains(FormConnectorEnum.CURRENCY + ";edtSymbol;" + (int)SscUserLevel.DEVELOPMENT, File.ReadAllLines(export));
+                    popup.Close();
+                }
+            }
+            finally
+            {
+                ObsaTraConfig.Instance.ResetLoginLevel();
             }
         }
 
