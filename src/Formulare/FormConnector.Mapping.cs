@@ -67,7 +67,6 @@ namespace ObsaTra.Formulare
                 case FormConnectorEnum.SCANNER: return new ScannerValidator();
                 case FormConnectorEnum.SCALE_DOORS: return new ScaleDoorValidator();
                 case FormConnectorEnum.SYSTEM_IMAGES: return new SystemImageValidator();
-                case FormConnectorEnum.RCS_PRODUCT: return new RctProductKeyValidater();
                 default: return null;
             }
         }

@@ -84,6 +84,7 @@ namespace ObsaTra.Formulare
                 RcdArticle saved = rcdArticleCtl.GetReservoir().GetSmartProduct(cloneRcdArticle.DBKey, true);
                 if (saved != null && FormConnector.GetParent() != null)
                 {
+                    cloneRcdArticle = null;
                     SmartButton.SscButton sscButton = FormConnector.AddNewSscButton(FormConnector.GetParent(), saved);
                     FormConnector.SortAndDisplayButtonMenue();
                     FormConnector.SetFocusedButton(sscButton);

@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using ObsaTra.DataManager;
+using ObsaTra.Formulare;
+using ObsaTra.Model;
+using ObsaTra.Model.Data;
+using Xunit;
+
+namespace ObsaTra.Tests
+{
+    /// <summary>
+    /// Issue 16: pages that failed from the start on a new configuration (RCS products, code-cap
+    /// devices, composite settings) and the first set-up of a new module.
+    /// </summary>
+    public class PageFaultTests
+    {
+        private static DataLoader Loader => DataLoaderFactory.Instance.GetDataLoader();
+
+        private static FrmMain OpenMainWindowOnNewConfiguration()
+        {
+            Configurations.CreateAndOpen();
+            ObsaTraConfig.Instance.LoadConfig();
+            ObsaTraConfig.Instance.SetLoginLevel(SscUserLevel.DEVELOPMENT);
+            FrmMain frmMain = new FrmMain();
+            frmMain.Show();
+            Application.DoEvents();
+            return frmMain;
+        }
+
+        /// <summary>Selects the navigation entry (after another one, so its page is made anew) and returns its page.</summary>
+        private static SmartUserControl Open(FrmMain frmMain, FormConnectorEnum entry)
+        {
+            TreeView navigation = Ui.Field<TreeView>(frmMain, "trvConfig");
+            navigation.SelectedNode = navigation.Nodes.Find(FormConnectorEnum.USER.ToString(), true).Single();
+            navigation.SelectedNode = navigation.Nodes.Find(entry.ToString(), true).Single();
+            Application.DoEvents();
+            return Ui.Field<SmartUserControl>(frmMain, "actUserControl");
+        }
+
+        private static void Click(SmartUserControl page, string button)
+        {
+            Ui.Click(page.GetButtomControl(), button);
+            Application.DoEvents();
+        }
+
+        private static string HeaderInfo(SmartUserControl page) => ((UcHeader)page.GetTopControl()).GetToolTipText();
+
+        /// <summary>Answers every message box with the given answer (while the timer lives) and notes its text.</summary>
+        private static Timer AnswerMessageBoxes(DialogResult answer, List<string> shown)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    shown.Add(Ui.Field<object>(box, "msgbox_text")?.ToString() ?? box.Text);
+                    box.DialogResult = answer;
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        private static void NewRcsProduct(SmartUserControl page, string name, string plu)
+        {
+            Click(page, "btnNewEntry");
+            Ui.Field<TextBox>(page, "edtName").Text = name;
+            Ui.Field<TextBox>(page, "edtPlu").Text = plu;
+            Ui.Field<Button>(page, "btnAddRcdProduct").PerformClick();
+            Click(page, "btnSave");
+        }
+
+        [Fact]
+        public void RcsProductsAreMadeEditedAndDeletedAndADuplicatePluIsReported()
+        {
+            List<string> shown = new List<string>();
+            try
+            {
+                using (FrmMain frmMain = OpenMainWindowOnNewConfiguration())
+                {
+                    NewRcsProduct(Open(frmMain, FormConnectorEnum.RCS_PRODUCT), "900 Korn", "900");
+                    NewRcsProduct(Open(frmMain, FormConnectorEnum.RCS_PRODUCT), "901 Weizen", "901");
+
+                    SmartUserControl page = Open(frmMain, FormConnectorEnum.RCS_PRODUCT);
+                    Assert.Equal("900 Korn", Ui.Field<TextBox>(page, "edtName").Text);
+                    Ui.Field<TextBox>(page, "edtName").Text = "900 Korn hell";
+                    Click(page, "btnSave");
+
+                    page = Open(frmMain, FormConnectorEnum.RCS_PRODUCT);
+                    Assert.Equal("900 Korn hell", Ui.Field<TextBox>(page, "edtName").Text);
+                    using (AnswerMessageBoxes(DialogResult.Yes, shown))
+                    {
+                        Click(page, "btnDelete");
+                    }
+                    Assert.NotEmpty(shown);
+
+                    shown.Clear();
+                    using (AnswerMessageBoxes(DialogResult.No, shown))
+                    {
+                        NewRcsProduct(Open(frmMain, FormConnectorEnum.RCS_PRODUCT), "902 Doppel", "901");
+                        Assert.Contains(Ausgabetexte.Error_Plu_AlreadyExist, shown.Single());
+                        page = Open(frmMain, FormConnectorEnum.RCS_PRODUCT);
+                    }
+
+                    Assert.IsType<UcRcdProduct>(page);
+                    Assert.Equal("901 Weizen", Ui.Field<TextBox>(page, "edtName").Text);
+                    RcdArticle left = Assert.Single(Loader.GetRcdArticleCtl().LoadRcdArticles(DataLoaderFactory.Instance.GetActiveModuleNr()));
+                    Assert.Equal("901 Weizen", left.DrinkArticle.Name);
+                    Assert.Single(left.RcdProducts);
+                }
+            }
+            finally
+            {
+                ObsaTraConfig.Instance.ResetLoginLevel();
+            }
+        }
+    }
+}
