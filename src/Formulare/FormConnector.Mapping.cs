@@ -67,6 +67,7 @@ namespace ObsaTra.Formulare
                 case FormConnectorEnum.SCANNER: return new ScannerValidator();
                 case FormConnectorEnum.SCALE_DOORS: return new ScaleDoorValidator();
                 case FormConnectorEnum.SYSTEM_IMAGES: return new SystemImageValidator();
+                case FormConnectorEnum.CODE_CAP: return new CodeCapDeviceValidator();
                 default: return null;
             }
         }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ObsaTra.DataManager;
 using ObsaTra.Formulare;
+using ObsaTra.Formulare.Auswahllisten_und_Forms;
 using ObsaTra.Model;
 using ObsaTra.Model.Data;
 using Xunit;
@@ -109,6 +110,67 @@ namespace ObsaTra.Tests
                     RcdArticle left = Assert.Single(Loader.GetRcdArticleCtl().LoadRcdArticles(DataLoaderFactory.Instance.GetActiveModuleNr()));
                     Assert.Equal("901 Weizen", left.DrinkArticle.Name);
                     Assert.Single(left.RcdProducts);
+                }
+            }
+            finally
+            {
+                ObsaTraConfig.Instance.ResetLoginLevel();
+            }
+        }
+
+        /// <summary>Adds a scanner or a valve through the "+" button of the code-cap page and saves it in its popup.</summary>
+        private static void AddInPopup(SmartUserControl page, string button)
+        {
+            Ui.WhenShown<SscPopupForm>(popup =>
+            {
+                SmartUserControl part = popup.Controls.OfType<SmartUserControl>().Single();
+                Ui.Click(part.GetButtomControl(), "btnSave");
+            });
+            Ui.Field<Button>(page, button).PerformClick();
+        }
+
+        [Fact]
+        public void CodeCapDeviceWithoutScannerOrValveIsReportedAndTwoWithThemAreSaved()
+        {
+            List<string> shown = new List<string>();
+            try
+            {
+                using (FrmMain frmMain = OpenMainWindowOnNewConfiguration())
+                {
+                    CircuitBoard board = Loader.GetCircuitBoardCtl().NewCircuitBoard(CircuitBoardEnum.MULTI_KOMBI_12);
+                    board.CanNode.ModuleNr = DataLoaderFactory.Instance.GetActiveModuleNr();
+                    board.CanNode.BusId = 33;
+                    Assert.True(Loader.GetCircuitBoardCtl().Alter(board));
+
+                    SmartUserControl page = Open(frmMain, FormConnectorEnum.CODE_CAP);
+                    Click(page, "btnNewEntry");
+                    Ui.Field<TextBox>(page, "edtDescription").Text = "Kappe ohne";
+                    Click(page, "btnSave");
+                    Assert.Contains(Ausgabetexte.MissingThing_i.Replace("{0}", Ausgabetexte.Scanner), HeaderInfo(page));
+                    Assert.Contains(Ausgabetexte.MissingThing_i.Replace("{0}", Ausgabetexte.Valve), HeaderInfo(page));
+                    Assert.Contains(Ausgabetexte.MissingThing_i.Replace("{0}", Ausgabetexte.Assignment), HeaderInfo(page));
+                    Assert.Empty(Loader.GetCodeCapDeviceCtl().GetReservoir().GetSmartProducts());
+
+                    foreach (string description in new[] { "Kappe 1", "Kappe 2" })
+                    {
+                        using (AnswerMessageBoxes(DialogResult.No, shown))
+                        {
+                            page = Open(frmMain, FormConnectorEnum.CODE_CAP);
+                        }
+                        Click(page, "btnNewEntry");
+                        Ui.Field<TextBox>(page, "edtDescription").Text = description;
+                        AddInPopup(page, "cmdAddScanner");
+                        AddInPopup(page, "cmdAddVentil");
+                        ComboBox locks = Ui.Field<ComboBox>(page, "drpDisplaysAndMainLocks");
+                        locks.SelectedItem = locks.Items.Cast<LockDisplayLock>().First(l => l.IsMainLock());
+                        Click(page, "btnSave");
+                    }
+
+                    DataLoaderFactory.Instance.Reload();
+                    List<CodeCapDevice> stored = Loader.GetCodeCapDeviceCtl().GetReservoir().GetSmartProducts();
+                    Assert.Equal(new[] { "Kappe 1", "Kappe 2" }, stored.Select(x => x.Description).OrderBy(x => x));
+                    Assert.Equal(2, stored.Select(x => x.Scanner.Id).Distinct().Count());
+                    Assert.Equal(2, stored.Select(x => x.Valve.Id).Distinct().Count());
                 }
             }
             finally
