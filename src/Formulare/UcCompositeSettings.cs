@@ -14,6 +14,7 @@ namespace ObsaTra.Formulare
     public class UcCompositeSettings : SmartUserControl
     {
         private readonly KeyValueStoreCtl keyValueStoreCtl;
+        private readonly UcHeader ucHeader;
         private string compositeIp;
 
         private IContainer components;
@@ -32,7 +33,7 @@ namespace ObsaTra.Formulare
             ucSaveCancel.Dock = DockStyle.Bottom;
             SetButtomControl(ucSaveCancel);
 
-            UcHeader ucHeader = new UcHeader(formConnector);
+            ucHeader = new UcHeader(formConnector);
             ucHeader.SetHeaderText(formConnector.Text);
             ucHeader.Dock = DockStyle.Top;
             SetTopControl(ucHeader);
@@ -67,8 +68,13 @@ namespace ObsaTra.Formulare
 
         protected override bool DataValid()
         {
+            SscMessageContainer = new SscMessageContainer("Composite");
             string ip = edtCompositeIp.Text.Trim();
-            return string.IsNullOrEmpty(ip) || Util.IsIP(ip);
+            if (!string.IsNullOrEmpty(ip) && !Util.IsIP(ip))
+            {
+                SscMessageContainer.Add(MessageType.ERROR, Ausgabetexte.InvalidThing.Replace("{0}", Ausgabetexte.IpAdresse));
+            }
+            return DataValid(null, ucHeader, true, false, true);
         }
 
         public override bool SaveData()

@@ -178,5 +178,32 @@ namespace ObsaTra.Tests
                 ObsaTraConfig.Instance.ResetLoginLevel();
             }
         }
+
+        [Fact]
+        public void CompositeSettingsReportAnInvalidIpInTheHeaderAndStoreAValidOne()
+        {
+            try
+            {
+                using (FrmMain frmMain = OpenMainWindowOnNewConfiguration())
+                {
+                    string invalid = Ausgabetexte.InvalidThing.Replace("{0}", Ausgabetexte.IpAdresse);
+                    SmartUserControl page = Open(frmMain, FormConnectorEnum.COMPOSITE_SETTINGS);
+                    Ui.Field<TextBox>(page, "edtCompositeIp").Text = "300.1.1.1";
+                    Click(page, "btnSave");
+                    Assert.Contains(invalid, HeaderInfo(page));
+                    Assert.NotEqual("300.1.1.1", Loader.GetKeyValueStoreCtl().GetValue("CompositeIp"));
+
+                    Ui.Field<TextBox>(page, "edtCompositeIp").Text = "127.0.0.1";
+                    Click(page, "btnSave");
+                    Assert.DoesNotContain(invalid, HeaderInfo(page));
+                    Assert.Equal("127.0.0.1", Loader.GetKeyValueStoreCtl().GetValue("CompositeIp"));
+                    Assert.IsType<UcCompositeSettings>(Open(frmMain, FormConnectorEnum.COMPOSITE_SETTINGS));
+                }
+            }
+            finally
+            {
+                ObsaTraConfig.Instance.ResetLoginLevel();
+            }
+        }
     }
 }
