@@ -35,12 +35,34 @@ namespace ObsaTra.Basic
         {
             using (NewConfigurationForm newConfigurationForm = new NewConfigurationForm(GetNewestVersion()))
             {
-                if (newConfigurationForm.ShowDialog(owner) != DialogResult.OK)
+                if (newConfigurationForm.ShowDialog(owner) != DialogResult.OK || !OpenConfigurationFile(newConfigurationForm.FileName))
                 {
                     return false;
                 }
-                return OpenConfigurationFile(newConfigurationForm.FileName);
+                InitNewModule(DataLoaderFactory.Instance.GetActiveModuleNr());
+                return true;
             }
+        }
+
+        /// <summary>
+        /// First set-up of a module that has no main lock yet, before the user works on it: the
+        /// basic settings in their first call (UcBasicSettingsInit) store the module's defaults,
+        /// the main lock with the default user and the admin PIN. The active module stays.
+        /// </summary>
+        private static void InitNewModule(short moduleNr)
+        {
+            DataLoaderFactory dataLoaderFactory = DataLoaderFactory.Instance;
+            if (dataLoaderFactory.GetDataLoader().GetLockCtl().GetReservoir().GetSmartProducts(moduleNr).Any(l => l.IsMainLockOfModule()))
+            {
+                return;
+            }
+            short activeModuleNr = dataLoaderFactory.GetActiveModuleNr();
+            dataLoaderFactory.SetActiveModuleNr(moduleNr);
+            using (Form form = new Form())
+            {
+                new UcBasicSettingsInit(form, true);
+            }
+            dataLoaderFactory.SetActiveModuleNr(activeModuleNr);
         }
 
         /// <summary>
@@ -218,6 +240,7 @@ namespace ObsaTra.Basic
                     sourceFile = Path.Combine(ObsaTra.Model.ObsaTraConfig.Instance.GetEmptyDBFilePath(dataLoaderFactory.GetMajorVersion().ToString()), "ConfigModule.1.sqlite");
                 }
                 dataLoaderFactory.AddModule(sourceFile, newModuleForm.NewObsaTraModule.Number, newModuleForm.NewObsaTraModule.Description);
+                InitNewModule(newModuleForm.NewObsaTraModule.Number);
                 return true;
             }
         }

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using ObsaTra.DataManager;
 using ObsaTra.Formulare;
 using ObsaTra.Formulare.Auswahllisten_und_Forms;
+using ObsaTra.Formulare.Templates;
 using ObsaTra.Model;
 using ObsaTra.Model.Data;
 using Xunit;
@@ -203,6 +204,41 @@ namespace ObsaTra.Tests
             finally
             {
                 ObsaTraConfig.Instance.ResetLoginLevel();
+            }
+        }
+
+        /// <summary>The defaults the first-call set-up gives a module: a name, the main lock with user 63 as default user.</summary>
+        private static void AssertFirstSetUp(short moduleNr)
+        {
+            Assert.False(string.IsNullOrEmpty(Loader.GetModuleCtl().GetModule(moduleNr).Name));
+            Lock mainLock = Assert.Single(Loader.GetLockCtl().GetReservoir().GetSmartProducts(moduleNr).Where(l => l.IsMainLockOfModule()));
+            Assert.Equal(63, mainLock.DefaultUser.Id);
+        }
+
+        [Fact]
+        public void NewConfigurationAndNewModuleGetTheFirstSetUpOfTheirModule()
+        {
+            DataLoaderFactory.Instance.Close();
+            ObsaTraConfig.Instance.LoadConfig();
+            using (FrmMain frmMain = new FrmMain())
+            {
+                frmMain.Show();
+                string folder = Configurations.NewFolder();
+                Ui.WhenShown<NewConfigurationForm>(f => Configurations.FillNewConfigurationForm(f, folder, "erstes"));
+                Ui.Click(frmMain, "mniNewConfiguration");
+                short firstModule = DataLoaderFactory.Instance.GetActiveModuleNr();
+                AssertFirstSetUp(firstModule);
+                Assert.Equal(1000, Loader.GetUserCtl().GetReservoir().GetSmartProduct(new DBKey((short)0, 63), true).BillingGroup);
+
+                Ui.WhenShown<NewModuleForm>(f =>
+                {
+                    Ui.Field<ComboBox>(f, "drpModulTemplate").SelectedItem = null;
+                    f.BtnCreateModule.PerformClick();
+                });
+                Ui.Click(frmMain, "mniNewModule");
+                short newModule = DataLoaderFactory.Instance.GetModuls().Select(m => m.Number).Single(n => n != firstModule);
+                Assert.Equal(firstModule, DataLoaderFactory.Instance.GetActiveModuleNr());
+                AssertFirstSetUp(newModule);
             }
         }
     }
