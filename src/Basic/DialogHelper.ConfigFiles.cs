@@ -39,7 +39,7 @@ namespace ObsaTra.Basic
                 {
                     return false;
                 }
-                InitNewModule(DataLoaderFactory.Instance.GetActiveModuleNr());
+                InitNewModule(owner, DataLoaderFactory.Instance.GetActiveModuleNr());
                 return true;
             }
         }
@@ -47,9 +47,10 @@ namespace ObsaTra.Basic
         /// <summary>
         /// First set-up of a module that has no main lock yet, before the user works on it: the
         /// basic settings in their first call (UcBasicSettingsInit) store the module's defaults,
-        /// the main lock with the default user and the admin PIN. The active module stays.
+        /// the main lock with the default user and the admin PIN, then the user checks them and
+        /// saves. The active module stays.
         /// </summary>
-        private static void InitNewModule(short moduleNr)
+        private static void InitNewModule(IWin32Window owner, short moduleNr)
         {
             DataLoaderFactory dataLoaderFactory = DataLoaderFactory.Instance;
             if (dataLoaderFactory.GetDataLoader().GetLockCtl().GetReservoir().GetSmartProducts(moduleNr).Any(l => l.IsMainLockOfModule()))
@@ -58,9 +59,10 @@ namespace ObsaTra.Basic
             }
             short activeModuleNr = dataLoaderFactory.GetActiveModuleNr();
             dataLoaderFactory.SetActiveModuleNr(moduleNr);
-            using (Form form = new Form())
+            using (Form form = new Form { StartPosition = FormStartPosition.CenterParent })
             {
                 new UcBasicSettingsInit(form, true);
+                form.ShowDialog(owner);
             }
             dataLoaderFactory.SetActiveModuleNr(activeModuleNr);
         }
@@ -246,7 +248,7 @@ namespace ObsaTra.Basic
                     sourceFile = Path.Combine(ObsaTra.Model.ObsaTraConfig.Instance.GetEmptyDBFilePath(dataLoaderFactory.GetMajorVersion().ToString()), "ConfigModule.1.sqlite");
                 }
                 dataLoaderFactory.AddModule(sourceFile, newModuleForm.NewObsaTraModule.Number, newModuleForm.NewObsaTraModule.Description);
-                InitNewModule(newModuleForm.NewObsaTraModule.Number);
+                InitNewModule(owner, newModuleForm.NewObsaTraModule.Number);
                 return true;
             }
         }

@@ -187,6 +187,7 @@ namespace ObsaTra.Tests
                 Ui.Field<ComboBox>(f, "drpNewModulNr").SelectedIndex = 0;
                 f.BtnCreateModule.PerformClick();
             });
+            Ui.SaveFirstSetUpWhenShown();
             Assert.True(DialogHelper.NewModule(null));
             short otherModule = DataLoaderFactory.Instance.GetModuls().Select(x => x.Number).Single(x => x != Module);
             Valve own = AddValve(AddBoard(CircuitBoardEnum.MULTI_KOMBI_12, 26).CanNode, 1);

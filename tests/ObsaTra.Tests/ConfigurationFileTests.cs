@@ -165,6 +165,7 @@ namespace ObsaTra.Tests
                 f.BtnCreateModule.PerformClick();
             });
 
+            Ui.SaveFirstSetUpWhenShown();
             Assert.True(DialogHelper.NewModule(null));
 
             Assert.Equal(2, DataLoaderFactory.Instance.GetModuls().Count);

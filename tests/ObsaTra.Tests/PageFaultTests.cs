@@ -225,6 +225,7 @@ namespace ObsaTra.Tests
                 frmMain.Show();
                 string folder = Configurations.NewFolder();
                 Ui.WhenShown<NewConfigurationForm>(f => Configurations.FillNewConfigurationForm(f, folder, "erstes"));
+                Ui.SaveFirstSetUpWhenShown();
                 Ui.Click(frmMain, "mniNewConfiguration");
                 short firstModule = DataLoaderFactory.Instance.GetActiveModuleNr();
                 AssertFirstSetUp(firstModule);
@@ -235,6 +236,7 @@ namespace ObsaTra.Tests
                     Ui.Field<ComboBox>(f, "drpModulTemplate").SelectedItem = null;
                     f.BtnCreateModule.PerformClick();
                 });
+                Ui.SaveFirstSetUpWhenShown();
                 Ui.Click(frmMain, "mniNewModule");
                 short newModule = DataLoaderFactory.Instance.GetModuls().Select(m => m.Number).Single(n => n != firstModule);
                 Assert.Equal(firstModule, DataLoaderFactory.Instance.GetActiveModuleNr());

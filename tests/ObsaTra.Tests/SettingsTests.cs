@@ -102,6 +102,7 @@ namespace ObsaTra.Tests
                 Ui.Field<ComboBox>(f, "drpNewModulNr").SelectedIndex = 0;
                 f.BtnCreateModule.PerformClick();
             });
+            Ui.SaveFirstSetUpWhenShown();
             Assert.True(DialogHelper.NewModule(null));
         }
 

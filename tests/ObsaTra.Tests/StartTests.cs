@@ -22,6 +22,7 @@ namespace ObsaTra.Tests
 
                 string folder = Configurations.NewFolder();
                 Ui.WhenShown<NewConfigurationForm>(f => Configurations.FillNewConfigurationForm(f, folder, "start"));
+                Ui.SaveFirstSetUpWhenShown();
                 Ui.Click(frmMain, "mniNewConfiguration");
 
                 Assert.False(DataLoaderFactory.Instance.IsClosed());

@@ -18,12 +18,12 @@ namespace ObsaTra.Tests
     /// </summary>
     internal static class Ui
     {
-        internal static void WhenShown<T>(Action<T> handle) where T : Form
+        internal static void WhenShown<T>(Action<T> handle, Func<T, bool> which = null) where T : Form
         {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (which == null || which(f)));
                 if (form == null) return;
                 timer.Stop();
                 timer.Dispose();
@@ -47,6 +47,16 @@ namespace ObsaTra.Tests
             object control = Field<object>(owner, menuItemOrButton);
             if (control is ToolStripItem item) item.PerformClick();
             else ((Button)control).PerformClick();
+        }
+
+        /// <summary>Saves the first set-up of a new module (UcBasicSettingsInit) with a PIN of its own when it is shown.</summary>
+        internal static void SaveFirstSetUpWhenShown()
+        {
+            WhenShown<Form>(f =>
+            {
+                Field<TextBox>(f.Controls.OfType<UcBasicSettingsInit>().Single(), "edtPinSystemAdmin").Text = "4711";
+                f.Controls.OfType<UcSaveCancel>().Single().btnSave.PerformClick();
+            }, f => f.Controls.OfType<UcBasicSettingsInit>().Any());
         }
 
         /// <summary>Answers every message box shown until the returned timer is disposed (their titles go to shown).</summary>
