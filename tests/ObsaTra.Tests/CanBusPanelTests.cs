@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ObsaTra.DataManager;
@@ -100,6 +101,45 @@ namespace ObsaTra.Tests
             Assert.Equal(2, stored.Count);
             Assert.Equal(45, stored.Single(x => x.ObjectIndex == (int)ObjectIndexEnum.SAFETY_TIME_WATER).Value);
             Assert.Equal((int)LyeTypeEnum.AUTOMATIC_LYE_TANK, stored.Single(x => x.ObjectIndex == (int)ObjectIndexEnum.FUNCTION_LYE_CLEANING).Value);
+        }
+
+        [Fact]
+        public void AWallaBoardMadeOnItsPageShowsItsBarrelLinePanelSavesItsKegSwitchAndTakesItAlongWhenDeleted()
+        {
+            MainWindow.Run(frmMain =>
+            {
+                SmartUserControl page = MainWindow.Open(frmMain, FormConnectorEnum.CAN_NODE_NO_DISPLAY);
+                object footer = Ui.Field<object>(page, "ucSaveCancelDelete");
+                Ui.Click(footer, "btnNewEntry");
+                ComboBox kind = Ui.Field<ComboBox>(page, "drpCircuitBoard");
+                kind.SelectedItem = kind.Items.Cast<SelectorItem>().Single(x => x.Id == (int)CircuitBoardEnum.WALLA);
+                UcCanNodeFwLine fwLine = Ui.Field<UcCanNodeFwLine>(page, "ucCanNodeFwLine");
+                ComboBox kegType = Ui.Field<ComboBox>(fwLine, "cmbxKegSwitcherTypeChoice");
+                kegType.SelectedIndex = (int)KegSwitcherTypeChoice.Tank;
+                Ui.Click(footer, "btnSave");
+
+                Assert.True(fwLine.Visible);
+                Assert.Equal((int)KegSwitcherTypeChoice.Tank, kegType.SelectedIndex);
+                Ui.WhenShown<FrmSelect>(f =>
+                {
+                    Ui.Field<NumericUpDown>(f.Controls.OfType<UcKegSwitch>().Single(), "nmThreshold").Value = 7;
+                    f.Controls.OfType<UcSaveExit>().Single().btnSave.PerformClick();
+                });
+                Ui.Click(fwLine, "btnEdtKegSwitch");
+
+                DataLoaderFactory.Instance.Reload();
+                CanNode canNode = Loader.GetCanNodeCtl().GetReservoir().GetSmartProducts(DataLoaderFactory.Instance.GetActiveModuleNr()).Single(x => !x.IsMainModule());
+                KegSwitcher kegSwitcher = Loader.GetKegSwitcherCtl().GetKegSwitch(canNode);
+                Assert.Equal(new object[] { (int)CanNodeTypeEnum.BARREL_SWITCHER, KegSwitcherTypeChoice.Tank, 7 },
+                    new object[] { canNode.Type, kegSwitcher.TypeChoice, kegSwitcher.PressureSensorSwitchingThreshold });
+
+                using (Ui.AnswerMessageBoxes(DialogResult.Yes, new List<string>()))
+                {
+                    Ui.Click(footer, "btnDelete");
+                }
+                DataLoaderFactory.Instance.Reload();
+                Assert.Empty(Loader.GetKegSwitcherCtl().GetReservoir().GetSmartProducts());
+            });
         }
     }
 }

@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ObsaTra.DataManager;
 using ObsaTra.Formulare;
+using ObsaTra.Model;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -46,6 +48,57 @@ namespace ObsaTra.Tests
             object control = Field<object>(owner, menuItemOrButton);
             if (control is ToolStripItem item) item.PerformClick();
             else ((Button)control).PerformClick();
+        }
+
+        /// <summary>Answers every message box with the given answer while the timer lives and notes its caption.</summary>
+        internal static Timer AnswerMessageBoxes(DialogResult answer, List<string> shown)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    shown.Add(box.Text);
+                    box.DialogResult = answer;
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+    }
+
+    /// <summary>
+    /// The main window (FrmMain) on a new configuration, logged in as the developer; Open shows
+    /// the page of a navigation entry the way a click in the tree does.
+    /// </summary>
+    internal static class MainWindow
+    {
+        internal static void Run(Action<FrmMain> job)
+        {
+            Configurations.CreateAndOpen();
+            ObsaTraConfig.Instance.LoadConfig();
+            ObsaTraConfig.Instance.SetLoginLevel(SscUserLevel.DEVELOPMENT);
+            try
+            {
+                using (FrmMain frmMain = new FrmMain())
+                {
+                    frmMain.Show();
+                    Application.DoEvents();
+                    job(frmMain);
+                }
+            }
+            finally
+            {
+                ObsaTraConfig.Instance.ResetLoginLevel();
+            }
+        }
+
+        internal static SmartUserControl Open(FrmMain frmMain, FormConnectorEnum entry)
+        {
+            TreeView navigation = Ui.Field<TreeView>(frmMain, "trvConfig");
+            navigation.SelectedNode = navigation.Nodes.Find(entry.ToString(), true).Single();
+            Application.DoEvents();
+            return Ui.Field<SmartUserControl>(frmMain, "actUserControl");
         }
     }
 

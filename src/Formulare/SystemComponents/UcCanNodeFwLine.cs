@@ -141,7 +141,9 @@ namespace ObsaTra.Formulare.SystemComponents
             lblKegSwitcherTypeChoice.Visible = isBarrelSwitcherKeg;
             if (isBarrelSwitcherKeg)
             {
-                SetKegSwitcherTypeChoice(DetectKegSwitcherTypeChoice(circuitBoard.CanNode));
+                // A stored keg switcher shows its own type.
+                KegSwitcher kegSwitcher = GetKegSwitcher(circuitBoard.CanNode);
+                SetKegSwitcherTypeChoice(kegSwitcher != null ? kegSwitcher.TypeChoice : DetectKegSwitcherTypeChoice(circuitBoard.CanNode));
                 cmbxKegSwitcherTypeChoice.Enabled = newEntryMode;
                 InitChkEdtUmschaltdruck();
             }

@@ -118,8 +118,9 @@ namespace ObsaTra.Model.DataCtl
         }
 
         /// <summary>
-        /// Circuit boards are deleted as their node. Valves, flow counters, empty indicators and the
-        /// display settings on the node go with it.
+        /// Circuit boards are deleted as their node. Valves, flow counters, empty indicators, the
+        /// display settings and the setting rows of the node (keg switcher, base-load switcher,
+        /// cleaner, device objects) go with it.
         /// </summary>
         internal override bool Delete(SmartProduct smartProduct, ReportQueue preReporting = null)
         {
@@ -151,6 +152,29 @@ namespace ObsaTra.Model.DataCtl
             if (canDisplay != null && !canDisplayCtl.Delete(canDisplay, preReporting))
             {
                 return false;
+            }
+            KegSwitcherCtl kegSwitcherCtl = dataLoader.GetKegSwitcherCtl();
+            KegSwitcher kegSwitcher = kegSwitcherCtl.GetKegSwitch(canNode);
+            if (kegSwitcher != null && !kegSwitcherCtl.Delete(kegSwitcher, preReporting))
+            {
+                return false;
+            }
+            BaseLoadSwitcherCtl baseLoadSwitcherCtl = dataLoader.GetBaseLoadSwitcherCtl();
+            BaseLoadSwitcher baseLoadSwitcher = baseLoadSwitcherCtl.GetBaseLoadSwitcher(canNode);
+            if (baseLoadSwitcher != null && !baseLoadSwitcherCtl.Delete(baseLoadSwitcher, preReporting))
+            {
+                return false;
+            }
+            MaxCleanerCtl maxCleanerCtl = dataLoader.GetMaxCleanerCtl();
+            MaxCleaner maxCleaner = maxCleanerCtl.GetMaxCleaner(canNode);
+            if (maxCleaner != null && !maxCleanerCtl.Delete(maxCleaner, preReporting))
+            {
+                return false;
+            }
+            CanNodeObjectCtl canNodeObjectCtl = dataLoader.GetCanNodeObjectCtl();
+            foreach (CanNodeObject canNodeObject in canNodeObjectCtl.GetReservoir().GetSmartProducts(canNode.ModuleNr).FindAll(x => x.CanNodeId == canNode.Id))
+            {
+                if (!canNodeObjectCtl.Delete(canNodeObject, preReporting)) return false;
             }
             return base.Delete(canNode, preReporting);
         }

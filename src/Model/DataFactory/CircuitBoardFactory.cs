@@ -149,7 +149,7 @@ namespace ObsaTra.Model.DataFactory
                     circuitBoard = new CircuitBoard(canNode, circuitBoardEnum);
                     break;
             }
-            if (canNode.Id == Int32.MinValue && canNode.ProductCode == 0)
+            if (canNode.Id == Int32.MinValue)
             {
                 canNode.Type = (int)boardParam.CanNodeType;
             }
