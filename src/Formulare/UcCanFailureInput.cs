@@ -59,9 +59,14 @@ namespace ObsaTra.Formulare {
         /// </summary>
         public UcCanFailureInput(FormConnector formConnector) {
             this.InitializeComponent();
+
+            UcSaveCancel ucSaveCancel = new UcSaveCancel();
+            ucSaveCancel.btnSave.Click += SaveData;
+            ucSaveCancel.btnCancel.Click += Cancel;
+            SetButtomControl(ucSaveCancel);
+            ucSaveCancel.Dock = DockStyle.Bottom;
+
             this.canFailureInputCtl = GetDataLoader().GetCanFailureInputCtl();
-            CanFailureInput canFailureInput = this.canFailureInputCtl.GetReservoir().GetSmartProduct(formConnector.DBKey, false);
-            this.cloneCanFailureInput = canFailureInput == null ? null : CanFailureInput.Clone(canFailureInput);
             SetFormConnector(formConnector);
             ResetData();
         }
@@ -70,11 +75,12 @@ namespace ObsaTra.Formulare {
             return true;
         }
         public override bool SaveData() {
+            if (cloneCanFailureInput == null) return false;
             // The tree is read back into the clone before validation.
             UpdateData();
             if (MyForm is FrmMain) {
                 // As a page the input is stored here; as a popup the caller stores the clone.
-                if (cloneCanFailureInput == null || !DataValid() || !canFailureInputCtl.Update(cloneCanFailureInput, cloneCanFailureInput.DBKey)) return false;
+                if (!DataValid() || !canFailureInputCtl.Update(cloneCanFailureInput, cloneCanFailureInput.DBKey)) return false;
                 SmartProductCompare = cloneCanFailureInput;
                 FormConnector.Update(cloneCanFailureInput);
                 return true;
@@ -104,6 +110,11 @@ namespace ObsaTra.Formulare {
         }
 
         protected override SmartProduct LoadData() {
+            if (FormConnector.FormConnectorEnum == FormConnectorEnum.CAN_NODE_FAILURE_SENSOR) {
+                // As a page the input is the one the connector names (the button chosen in the menu).
+                CanFailureInput canFailureInput = this.canFailureInputCtl.GetReservoir().GetSmartProduct(FormConnector.DBKey, false);
+                this.cloneCanFailureInput = canFailureInput == null ? null : CanFailureInput.Clone(canFailureInput);
+            }
             if (cloneCanFailureInput == null) {
                 LogWriter.Instance.Log(MessageType.WARNING, "Keine CanFailureInput gefunden.");
                 return null;

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using ObsaTra.Basic;
 using ObsaTra.DataManager;
 using ObsaTra.Formulare;
+using ObsaTra.Formulare.SmartButton;
 using ObsaTra.Formulare.SystemComponents;
 using ObsaTra.Formulare.Templates;
 using ObsaTra.Model;
@@ -194,6 +195,27 @@ namespace ObsaTra.Tests
 
             Assert.True(new UcValves(own, false).Enabled);
             Assert.False(new UcValves(other, false).Enabled);
+        }
+
+        [Fact]
+        public void TheFailureInputPageSavesTheDisplaysOfTheInputChosenInItsMenu()
+        {
+            MainWindow.Run(frmMain =>
+            {
+                CanNode canNode = AddBoard(CircuitBoardEnum.MULTI_KOMBI_1212, 40).CanNode;
+                foreach (int number in new[] { 1, 2 })
+                {
+                    Assert.True(Loader.GetCanFailureInputCtl().Insert(new CanFailureInput(canNode, number) { ModuleNr = Module }));
+                }
+                SmartUserControl page = MainWindow.Open(frmMain, FormConnectorEnum.CAN_NODE_FAILURE_SENSOR);
+                SscButtonMenue menu = Ui.Field<Panel>(frmMain, "pnlSscButton").Controls.OfType<SscButtonMenue>().Single();
+                menu.SelectSscButton(menu.GetButtons().Single(b => ((CanFailureInput)b.SscButtonData.SmartProduct).Number == 2));
+                Ui.Field<TreeView>(page, "trvAnzeigedisplays").Nodes[0].Checked = true;
+                ((UcSaveCancel)page.GetButtomControl()).btnSave.PerformClick();
+
+                DataLoaderFactory.Instance.Reload();
+                Assert.Equal(new[] { "0", "-1" }, Loader.GetCanFailureInputCtl().GetCanFailureInputs(canNode).OrderBy(x => x.Number).Select(x => x.DisplayIds));
+            });
         }
     }
 }
