@@ -217,5 +217,33 @@ namespace ObsaTra.Tests
                 Assert.Equal(new[] { "0", "-1" }, Loader.GetCanFailureInputCtl().GetCanFailureInputs(canNode).OrderBy(x => x.Number).Select(x => x.DisplayIds));
             });
         }
+
+        [Fact]
+        public void TheCleanerConfigPageRefusesAConfigWithoutBoardAndStoresOneOnACleanerBoard()
+        {
+            MainWindow.Run(frmMain =>
+            {
+                List<string> shown = new List<string>();
+                using (Ui.AnswerMessageBoxes(DialogResult.No, shown))
+                {
+                    SmartUserControl page = MainWindow.Open(frmMain, FormConnectorEnum.AUTOCLEANING_CONFIG);
+                    Ui.Click(Ui.Field<object>(page, "ucSaveCancelDelete"), "btnNewEntry");
+                    Ui.Click(Ui.Field<object>(page, "ucSaveCancelDelete"), "btnSave");
+                    Assert.Equal(new[] { Ausgabetexte.Warning }, shown);
+                    Assert.Empty(Loader.GetAutoCleanerConfigCtl().GetReservoir().GetSmartProducts());
+
+                    MainWindow.Open(frmMain, FormConnectorEnum.CAN_NODE_NO_DISPLAY);
+                    AddBoard(CircuitBoardEnum.MAX_CLEANER, 41);
+                    page = MainWindow.Open(frmMain, FormConnectorEnum.AUTOCLEANING_CONFIG);
+                    Ui.Click(Ui.Field<object>(page, "ucSaveCancelDelete"), "btnNewEntry");
+                    Ui.Field<TextBox>(page, "edtAquastopAmountWaterL").Text = "30";
+                    Ui.Click(Ui.Field<object>(page, "ucSaveCancelDelete"), "btnSave");
+                }
+                Assert.Single(shown, Ausgabetexte.Warning);
+                DataLoaderFactory.Instance.Reload();
+                AutoCleanerConfig stored = Loader.GetAutoCleanerConfigCtl().GetCleaningConfig(Module);
+                Assert.Equal(new object[] { 41, 30 }, new object[] { stored.CanNode.BusId, stored.AquastopAmountWaterL });
+            });
+        }
     }
 }

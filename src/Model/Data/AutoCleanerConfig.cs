@@ -38,9 +38,17 @@ namespace ObsaTra.Model.Data
             ModuleNr = CanNode.ToModuleNr(moduleNr);
         }
 
+        /// <summary>
+        /// A config without key takes its board's id as key (its page refuses a config that never
+        /// got a board); storing it keys it by its row.
+        /// </summary>
         public void SetCanNode(CanNode canNode)
         {
             CanNode = canNode;
+            if (Id == Int32.MinValue && canNode != null)
+            {
+                Id = canNode.Id;
+            }
         }
 
         public void SetFlowCounter(FlowCounter flowCounter)
