@@ -224,7 +224,13 @@ namespace ObsaTra.Formulare
             {
                 return true;
             }
-            return DataValid(cloneCanDomainName, ucHeader);
+            // A new entry needs a bus domain number no stored domain uses.
+            SscMessageContainer = new("Domain");
+            if (NewEntryMode && canDomainNameCtl.GetReservoir().GetSmartProduct(cloneCanDomainName.DBKey, false) != null)
+            {
+                SscMessageContainer.Add(MessageType.ERROR, Ausgabetexte.CanDomain + " " + cloneCanDomainName.BusDomain + ": " + Ausgabetexte.IsAlreadyUsed);
+            }
+            return DataValid(cloneCanDomainName, ucHeader, keepPriorMessages: true);
         }
 
         protected override SmartProduct LoadData()

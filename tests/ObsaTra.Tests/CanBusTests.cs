@@ -245,5 +245,28 @@ namespace ObsaTra.Tests
                 Assert.Equal(new object[] { 41, 30 }, new object[] { stored.CanNode.BusId, stored.AquastopAmountWaterL });
             });
         }
+
+        [Fact]
+        public void TheDomainNamePageStoresNewDomainsAndReportsAUsedNumberInItsHeader()
+        {
+            MainWindow.Run(frmMain =>
+            {
+                SmartUserControl page = MainWindow.Open(frmMain, FormConnectorEnum.CAN_DOMAIN_NAME);
+                object footer = Ui.Field<object>(page, "ucSaveCancelDelete");
+                foreach (string name in new[] { "Keller", "Theke" })
+                {
+                    Ui.Click(footer, "btnNewEntry");
+                    Ui.Field<TextBox>(page, "edtName").Text = name;
+                    Ui.Click(footer, "btnSave");
+                }
+                Ui.Click(footer, "btnNewEntry");
+                Ui.Field<NumericUpDown>(page, "nmCanDomainNameId").Value = 1;
+                Ui.Click(footer, "btnSave");
+
+                Assert.Contains(Ausgabetexte.IsAlreadyUsed, Ui.Field<Label>(Ui.Field<UcHeader>(page, "ucHeader"), "lblMyToolTip").Text);
+                DataLoaderFactory.Instance.Reload();
+                Assert.Equal(new[] { "1 Keller", "2 Theke" }, Loader.GetCanDomainNameCtl().GetReservoir().GetSmartProducts().OrderBy(x => x.BusDomain).Select(x => x.DisplayMember));
+            });
+        }
     }
 }
