@@ -262,10 +262,10 @@ namespace ObsaTra.Formulare
 
 			foreach (SmartCanAddress smartCanAddress in smartCanAddresss)
 			{
-				// moduleNumber is never updated inside this loop, so this branch runs for every
-				// item and each item gets a fresh FormConnector bound to its column.
+				// Each module's items get one FormConnector bound to their column.
 				if(moduleNumber != smartCanAddress.ModuleNr)
 				{
+					moduleNumber = smartCanAddress.ModuleNr;
 					// The list is ordered by module, so the matching column is looked up only when
 					// the module number changes. If no column carries this number, the column from
 					// the previous module is reused.
@@ -330,7 +330,7 @@ namespace ObsaTra.Formulare
 						orderby x.ModuleNr, x.BusId
 						select x)
 					{
-						SmartCanAddress item = new CanNodeInfo();
+						SmartCanAddress item = new CanNodeInfo { ModuleNr = canNode.ModuleNr };
 						((CanNodeInfo)item).SetCanNode(canNode);
 						result.Add(item);
 					}

@@ -268,5 +268,25 @@ namespace ObsaTra.Tests
                 Assert.Equal(new[] { "1 Keller", "2 Theke" }, Loader.GetCanDomainNameCtl().GetReservoir().GetSmartProducts().OrderBy(x => x.BusDomain).Select(x => x.DisplayMember));
             });
         }
+
+        [Fact]
+        public void TheDomainOverviewShowsAButtonForEachBoardAndEachValve()
+        {
+            MainWindow.Run(frmMain =>
+            {
+                CanNode canNode = AddBoard(CircuitBoardEnum.MULTI_KOMBI_12, 42).CanNode;
+                AddBoard(CircuitBoardEnum.MULTI_KOMBI_12, 43);
+                AddValve(canNode, 1);
+                AddValve(canNode, 2);
+                SmartUserControl page = MainWindow.Open(frmMain, FormConnectorEnum.CAN_DOMAIN_ENTITYS);
+                ComboBox kind = Ui.Field<ComboBox>(page, "drpSelectType");
+                Func<int> buttons = () => Ui.Field<List<SscButtonMenue>>(page, "SscButtonMenues").Sum(x => x.GetButtons().Count);
+
+                kind.SelectedItem = kind.Items.Cast<SelectorItem>().Single(x => x.Id == (int)FormConnectorEnum.CAN_NODE_NO_DISPLAY);
+                Assert.Equal(3, buttons());
+                kind.SelectedItem = kind.Items.Cast<SelectorItem>().Single(x => x.Id == (int)FormConnectorEnum.VALVES_AND_TAPS);
+                Assert.Equal(2, buttons());
+            });
+        }
     }
 }
