@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using ObsaTra.Basic;
 using ObsaTra.DataManager;
 using ObsaTra.Formulare;
+using ObsaTra.Formulare.SmartButton;
 using ObsaTra.Formulare.SystemComponents;
 using ObsaTra.Formulare.Templates;
 using ObsaTra.Model;
@@ -195,6 +196,98 @@ namespace ObsaTra.Tests
 
             Assert.True(new UcValves(own, false).Enabled);
             Assert.False(new UcValves(other, false).Enabled);
+        }
+
+        [Fact]
+        public void TheFailureInputPageSavesTheDisplaysOfTheInputChosenInItsMenu()
+        {
+            MainWindow.Run(frmMain =>
+            {
+                CanNode canNode = AddBoard(CircuitBoardEnum.MULTI_KOMBI_1212, 40).CanNode;
+                foreach (int number in new[] { 1, 2 })
+                {
+                    Assert.True(Loader.GetCanFailureInputCtl().Insert(new CanFailureInput(canNode, number) { ModuleNr = Module }));
+                }
+                SmartUserControl page = MainWindow.Open(frmMain, FormConnectorEnum.CAN_NODE_FAILURE_SENSOR);
+                SscButtonMenue menu = Ui.Field<Panel>(frmMain, "pnlSscButton").Controls.OfType<SscButtonMenue>().Single();
+                menu.SelectSscButton(menu.GetButtons().Single(b => ((CanFailureInput)b.SscButtonData.SmartProduct).Number == 2));
+                Ui.Field<TreeView>(page, "trvAnzeigedisplays").Nodes[0].Checked = true;
+                ((UcSaveCancel)page.GetButtomControl()).btnSave.PerformClick();
+
+                DataLoaderFactory.Instance.Reload();
+                Assert.Equal(new[] { "0", "-1" }, Loader.GetCanFailureInputCtl().GetCanFailureInputs(canNode).OrderBy(x => x.Number).Select(x => x.DisplayIds));
+            });
+        }
+
+        [Fact]
+        public void TheCleanerConfigPageRefusesAConfigWithoutBoardAndStoresOneOnACleanerBoard()
+        {
+            MainWindow.Run(frmMain =>
+            {
+                List<string> shown = new List<string>();
+                using (Ui.AnswerMessageBoxes(DialogResult.No, shown))
+                {
+                    SmartUserControl page = MainWindow.Open(frmMain, FormConnectorEnum.AUTOCLEANING_CONFIG);
+                    Ui.Click(Ui.Field<object>(page, "ucSaveCancelDelete"), "btnNewEntry");
+                    Ui.Click(Ui.Field<object>(page, "ucSaveCancelDelete"), "btnSave");
+                    Assert.Equal(new[] { Ausgabetexte.Warning }, shown);
+                    Assert.Empty(Loader.GetAutoCleanerConfigCtl().GetReservoir().GetSmartProducts());
+
+                    MainWindow.Open(frmMain, FormConnectorEnum.CAN_NODE_NO_DISPLAY);
+                    AddBoard(CircuitBoardEnum.MAX_CLEANER, 41);
+                    page = MainWindow.Open(frmMain, FormConnectorEnum.AUTOCLEANING_CONFIG);
+                    Ui.Click(Ui.Field<object>(page, "ucSaveCancelDelete"), "btnNewEntry");
+                    Ui.Field<TextBox>(page, "edtAquastopAmountWaterL").Text = "30";
+                    Ui.Click(Ui.Field<object>(page, "ucSaveCancelDelete"), "btnSave");
+                }
+                Assert.Single(shown, Ausgabetexte.Warning);
+                DataLoaderFactory.Instance.Reload();
+                AutoCleanerConfig stored = Loader.GetAutoCleanerConfigCtl().GetCleaningConfig(Module);
+                Assert.Equal(new object[] { 41, 30 }, new object[] { stored.CanNode.BusId, stored.AquastopAmountWaterL });
+            });
+        }
+
+        [Fact]
+        public void TheDomainNamePageStoresNewDomainsAndReportsAUsedNumberInItsHeader()
+        {
+            MainWindow.Run(frmMain =>
+            {
+                SmartUserControl page = MainWindow.Open(frmMain, FormConnectorEnum.CAN_DOMAIN_NAME);
+                object footer = Ui.Field<object>(page, "ucSaveCancelDelete");
+                foreach (string name in new[] { "Keller", "Theke" })
+                {
+                    Ui.Click(footer, "btnNewEntry");
+                    Ui.Field<TextBox>(page, "edtName").Text = name;
+                    Ui.Click(footer, "btnSave");
+                }
+                Ui.Click(footer, "btnNewEntry");
+                Ui.Field<NumericUpDown>(page, "nmCanDomainNameId").Value = 1;
+                Ui.Click(footer, "btnSave");
+
+                Assert.Contains(Ausgabetexte.IsAlreadyUsed, Ui.Field<Label>(Ui.Field<UcHeader>(page, "ucHeader"), "lblMyToolTip").Text);
+                DataLoaderFactory.Instance.Reload();
+                Assert.Equal(new[] { "1 Keller", "2 Theke" }, Loader.GetCanDomainNameCtl().GetReservoir().GetSmartProducts().OrderBy(x => x.BusDomain).Select(x => x.DisplayMember));
+            });
+        }
+
+        [Fact]
+        public void TheDomainOverviewShowsAButtonForEachBoardAndEachValve()
+        {
+            MainWindow.Run(frmMain =>
+            {
+                CanNode canNode = AddBoard(CircuitBoardEnum.MULTI_KOMBI_12, 42).CanNode;
+                AddBoard(CircuitBoardEnum.MULTI_KOMBI_12, 43);
+                AddValve(canNode, 1);
+                AddValve(canNode, 2);
+                SmartUserControl page = MainWindow.Open(frmMain, FormConnectorEnum.CAN_DOMAIN_ENTITYS);
+                ComboBox kind = Ui.Field<ComboBox>(page, "drpSelectType");
+                Func<int> buttons = () => Ui.Field<List<SscButtonMenue>>(page, "SscButtonMenues").Sum(x => x.GetButtons().Count);
+
+                kind.SelectedItem = kind.Items.Cast<SelectorItem>().Single(x => x.Id == (int)FormConnectorEnum.CAN_NODE_NO_DISPLAY);
+                Assert.Equal(3, buttons());
+                kind.SelectedItem = kind.Items.Cast<SelectorItem>().Single(x => x.Id == (int)FormConnectorEnum.VALVES_AND_TAPS);
+                Assert.Equal(2, buttons());
+            });
         }
     }
 }

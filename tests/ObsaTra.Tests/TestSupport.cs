@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using ObsaTra.DataManager;
 using ObsaTra.Formulare;
+using ObsaTra.Model;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -90,6 +91,41 @@ namespace ObsaTra.Tests
                 Click(dialog, "openSaveButton");
             };
             timer.Start();
+        }
+    }
+
+    /// <summary>
+    /// The main window (FrmMain) on a new configuration, logged in as the developer; Open shows
+    /// the page of a navigation entry the way a click in the tree does.
+    /// </summary>
+    internal static class MainWindow
+    {
+        internal static void Run(Action<FrmMain> job)
+        {
+            Configurations.CreateAndOpen();
+            ObsaTraConfig.Instance.LoadConfig();
+            ObsaTraConfig.Instance.SetLoginLevel(SscUserLevel.DEVELOPMENT);
+            try
+            {
+                using (FrmMain frmMain = new FrmMain())
+                {
+                    frmMain.Show();
+                    Application.DoEvents();
+                    job(frmMain);
+                }
+            }
+            finally
+            {
+                ObsaTraConfig.Instance.ResetLoginLevel();
+            }
+        }
+
+        internal static SmartUserControl Open(FrmMain frmMain, FormConnectorEnum entry)
+        {
+            TreeView navigation = Ui.Field<TreeView>(frmMain, "trvConfig");
+            navigation.SelectedNode = navigation.Nodes.Find(entry.ToString(), true).Single();
+            Application.DoEvents();
+            return Ui.Field<SmartUserControl>(frmMain, "actUserControl");
         }
     }
 
