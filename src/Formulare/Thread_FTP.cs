@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Net;
 using System.Windows.Forms;
 using ObsaTra.DataManager;
@@ -36,9 +37,7 @@ namespace ObsaTra.Formulare
                 using (WebClient client = new WebClient())
                 {
                     client.Credentials = new NetworkCredential("sscftp", "<FTP_PASSWORD>");
-                    // DateTime.Now is formatted with the current culture, so the remote file name
-                    // depends on the locale.
-                    client.UploadFile(dalretiaFtp + "/" + DateTime.Now + "_" + LogWriter.Instance.GetLogFileName(),
+                    client.UploadFile(dalretiaFtp + "/" + DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss", CultureInfo.InvariantCulture) + "_" + LogWriter.Instance.GetLogFileName(),
                         "STOR",
                         LogWriter.Instance.GetLogFilePathAndName());
                 }

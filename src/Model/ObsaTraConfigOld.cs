@@ -36,6 +36,7 @@ namespace ObsaTra.Model
         /// The setter is private, so besides the constructor only Update and JSON deserialization
         /// assign this value.
         /// </summary>
+        [JsonProperty]
         public string DalretiaFtp { get; private set; }
         public string SscAPIKey { get; set; }
 
