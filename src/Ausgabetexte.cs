@@ -51,6 +51,7 @@ namespace ObsaTra
         public static string AutoCleanerConfigOnlyOnePerModule = "Auto cleaner config only one per module";
         public static string AutomaticBillingGroup = "Automatic billing group";
         public static string AutomaticObsaTraSearchRunning = "Automatic obsa tra search running";
+        public static string AutoUpdate = "Auto update";
         public static string AutoUpdateTransferred = "Auto update transferred: {0}";
         public static string AutoUpdateTransferredError = "Auto update transferred error";
         public static string AvailableArticles = "Available articles";

@@ -1,11 +1,17 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
+using ObsaTra.Basic;
 using ObsaTra.DataManager;
 using ObsaTra.Formulare.Auswahllisten_und_Forms;
 using ObsaTra.Formulare.Templates;
 using ObsaTra.Model;
+using ObsaTra.Model.Client;
 using ObsaTra.Model.Components;
+using ObsaTra.Model.Data;
 using ObsaTra.Model.PWA;
 using ObsaTra.Model.Update;
 
@@ -21,11 +27,14 @@ namespace ObsaTra.Formulare
         private void InitExchangeMenu()
         {
             mniObsatra = new ToolStripMenuItem("obsatra");
-            mniObsatra.DropDownItems.Add(Ausgabetexte.UploadData, null, (s, e) => { if (!DataLoaderFactory.Instance.IsClosed()) using (SynchronisationForm f = new SynchronisationForm()) f.ShowDialog(this); });
-            mniObsatra.DropDownItems.Add(Ausgabetexte.DownloadData.Replace("{0}", ""), null, MniSelectObsatra_Click);
+            mniObsatra.DropDownItems.Add(Ausgabetexte.UploadData, null, MniSynchronisation_Click);
+            mniObsatra.DropDownItems.Add(Ausgabetexte.Download, null, MniSelectObsatra_Click);
             mniObsatra.DropDownItems.Add(Ausgabetexte.SearchNetworks, null, MniSearchNetworks_Click);
             mniObsatra.DropDownItems.Add(Ausgabetexte.ReplaceSystemFiles, null, (s, e) => { using (Form f = new Form()) { new UcSscSystemFiles(f); f.ShowDialog(this); } });
-            mniObsatra.DropDownItems.Add(Ausgabetexte.SendAutoUpdateFile, null, (s, e) => UploadUpdate(PleaseWaitJob.UPLOAD_OBSATRA_UPDATE));
+            ToolStripMenuItem mniAutoUpdate = new ToolStripMenuItem(Ausgabetexte.AutoUpdate);
+            mniAutoUpdate.DropDownItems.Add(Ausgabetexte.OpenFile, null, (s, e) => UploadUpdate(PleaseWaitJob.UPLOAD_OBSATRA_UPDATE));
+            mniAutoUpdate.DropDownItems.Add(Ausgabetexte.Online, null, MniSsaUpdateServer_Click);
+            mniObsatra.DropDownItems.Add(mniAutoUpdate);
             mniObsatra.DropDownItems.Add("Firmware", null, (s, e) => UploadUpdate(PleaseWaitJob.UPLOAD_OBSATRA_FIRMWARE_UPDATE));
             mniObsatra.DropDownItems.Add(Ausgabetexte.UpdateFound, null, MniProgramUpdate_Click);
             mniObsatra.DropDownItems.Add(Ausgabetexte.UploadLog, null, MniUploadLog_Click);
@@ -33,6 +42,26 @@ namespace ObsaTra.Formulare
             mniObsatra.DropDownItems.Add("VNC", null, (s, e) => { FrmVnc frmVnc = new FrmVnc { ZielIp = DataLoaderFactory.Instance.IpAddress, Port = "5900" }; frmVnc.Show(this); frmVnc.RunVnc(); });
             mniObsatra.DropDownItems.Add(Ausgabetexte.WebInterface, null, async (s, e) => await new FrmWebInterface { Url = "http://" + DataLoaderFactory.Instance.IpAddress + "/" }.RunWebInterface());
             mnuMain.Items.Insert(mnuMain.Items.IndexOf(mniExtras) + 1, mniObsatra);
+        }
+
+        /// <summary>
+        /// Compares the device's database hashes (0 = ConfigGlobal, then the modules) with the ones
+        /// stored at the last synchronisation, so that a change on the device offers the download.
+        /// </summary>
+        private async void MniSynchronisation_Click(object sender, EventArgs e)
+        {
+            if (DataLoaderFactory.Instance.IsClosed()) return;
+            SscComposite sscComposite = DataLoaderFactory.Instance.SscComposite;
+            List<string> hashValues = await ObsaTraClientProzessor.GetHashModules(sscComposite.IpAddress,
+                new List<Model.Data.SscModule> { new Model.Data.SscModule(0) }.Concat(sscComposite.GetModules()).ToList(), false);
+            if (hashValues.Count > 0 && !sscComposite.IsHasValesEqual(hashValues))
+            {
+                sscComposite.SetObsatraChanged(true, DateTime.Now);
+            }
+            using (SynchronisationForm f = new SynchronisationForm())
+            {
+                if (f.ShowDialog(this) == DialogResult.OK) ShowConfiguration();
+            }
         }
 
         private void MniSelectObsatra_Click(object sender, EventArgs e)
@@ -70,18 +99,60 @@ namespace ObsaTra.Formulare
             using (OpenFileDialog openFileDialog = new OpenFileDialog())
             {
                 if (openFileDialog.ShowDialog(this) != DialogResult.OK) return;
-                bool firmware = pleaseWaitJob == PleaseWaitJob.UPLOAD_OBSATRA_FIRMWARE_UPDATE;
-                PleaseWaitForm pleaseWaitForm = new PleaseWaitForm(pleaseWaitJob);
-                pleaseWaitForm.SetAutoUpdateParm(firmware, openFileDialog.FileName, firmware ? null : openFileDialog.FileName + ".md5",
-                    DataLoaderFactory.Instance.IpAddress, DataLoaderFactory.Instance.GetActiveModuleNr(), true);
-                pleaseWaitForm.ShowDialog(this);
+                UploadUpdate(pleaseWaitJob, openFileDialog.FileName);
             }
+        }
+
+        private void UploadUpdate(PleaseWaitJob pleaseWaitJob, string fileName)
+        {
+            bool firmware = pleaseWaitJob == PleaseWaitJob.UPLOAD_OBSATRA_FIRMWARE_UPDATE;
+            PleaseWaitForm pleaseWaitForm = new PleaseWaitForm(pleaseWaitJob);
+            pleaseWaitForm.SetAutoUpdateParm(firmware, fileName, firmware ? null : fileName + ".md5",
+                DataLoaderFactory.Instance.IpAddress, DataLoaderFactory.Instance.GetActiveModuleNr(), true);
+            pleaseWaitForm.ShowDialog(this);
+        }
+
+        /// <summary>
+        /// A package of the device update server (SsaUpdateServer) is loaded with its MD5 file into
+        /// the temp folder and sent like a chosen file; "RC " marks a release candidate.
+        /// </summary>
+        private async void MniSsaUpdateServer_Click(object sender, EventArgs e)
+        {
+            ListBox lstUpdates = new ListBox { Dock = DockStyle.Fill };
+            lstUpdates.Items.AddRange(ObsaTraClientProzessor.GetUpdateList(new UpdateSsaData()).ToArray());
+            string updateFile = null;
+            if (DialogHost.ShowDialog(this, Ausgabetexte.PleaseSelect, () => { UserControl ucUpdates = new UserControl { MinimumSize = new Size(300, 200) }; ucUpdates.Controls.Add(lstUpdates); return ucUpdates; },
+                ucUpdates => updateFile = lstUpdates.SelectedItem as string) != DialogResult.OK || updateFile == null) return;
+            bool useRcPath = updateFile.StartsWith("RC ");
+            if (useRcPath) updateFile = updateFile.Substring(3);
+            string tempDirectory = ObsaTraConfig.Instance.GetConfigValueStr(ObsaTraConfigEnum.TEMP_DIRECTORY, null, true);
+            SscMessageContainer messages = await ObsaTraClientProzessor.DownloadSsaUpdateFile(updateFile, useRcPath, tempDirectory, new Progress<int>(), s => lblStatus.Text = s);
+            if (!messages.HasError())
+            {
+                messages = await ObsaTraClientProzessor.DownloadSsaUpdateFile(updateFile + ".md5", useRcPath, tempDirectory, new Progress<int>(), s => lblStatus.Text = s);
+            }
+            if (messages.HasError())
+            {
+                FormUtils.ShowError(messages.GetMessageErrorWarning(false));
+                return;
+            }
+            UploadUpdate(PleaseWaitJob.UPLOAD_OBSATRA_UPDATE, Path.Combine(tempDirectory, updateFile));
         }
 
         private async void MniProgramUpdate_Click(object sender, EventArgs e)
         {
             UpdateService updateService = new UpdateService(ObsaTraConfig.Instance.GetAutoUpdaterSource());
-            UpdateInfo updateInfo = await updateService.CheckForUpdateAsync();
+            UpdateInfo updateInfo;
+            try
+            {
+                updateInfo = await updateService.CheckForUpdateAsync();
+            }
+            catch (Exception ex)
+            {
+                LogWriter.Instance.Log(MessageType.ERROR, "Update: " + ex);
+                FormUtils.ShowError(Ausgabetexte.NoConnectionTo.Replace("{0}", ObsaTraConfig.Instance.GetAutoUpdaterSource()) + Environment.NewLine + ex.Message);
+                return;
+            }
             if (updateInfo == null) return;
             using (FrmUpdateDownload frmUpdateDownload = new FrmUpdateDownload(updateService, updateInfo, ObsaTraConfig.Instance.GetConfigValueStr(ObsaTraConfigEnum.TEMP_DIRECTORY, null, true)))
             {

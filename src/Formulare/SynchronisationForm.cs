@@ -220,6 +220,10 @@ namespace ObsaTra.Formulare {
             PleaseWaitForm form = new PleaseWaitForm(PleaseWaitJob.DOWNLOAD_DATA);
             form.SetDownloadDataParm(DataLoaderFactory.Instance.IpAddress);
             if (form.ShowDialog() == DialogResult.OK) {
+                // the downloaded files are read in again; the device address stays the one used
+                string ipAddress = DataLoaderFactory.Instance.IpAddress;
+                DataLoaderFactory.Instance.Reload();
+                DataLoaderFactory.Instance.IpAddress = ipAddress;
                 DataLoaderFactory.Instance.SscComposite.MarkSyncedAfterDownload();
             }
             DialogResult = DialogResult.OK;

@@ -45,7 +45,7 @@ namespace ObsaTra.Model.Client
                 catch (Exception e)
                 {
                     AddTextMessage(MessageType.ERROR, TextMessageType.ERROR, "Fehler beim Abrufen der Seite: " + e.Message);
-                    result.Add(Ausgabetexte.NoConnectionTo.Replace("0", ObsaTraConfig.Instance.GetSsaUpdateServer()));
+                    result.Add(Ausgabetexte.NoConnectionTo.Replace("{0}", ObsaTraConfig.Instance.GetSsaUpdateServer()));
                 }
             }
 
@@ -452,10 +452,10 @@ namespace ObsaTra.Model.Client
             return isDownloaded;
         }
 
-        public static async Task<List<string>> GetHashModules(string ip, List<SscModule> modules, bool logUpdate)
+        public static async Task<List<string>> GetHashModules(string ip, List<Data.SscModule> modules, bool logUpdate)
         {
             List<string> result = new List<string>();
-            foreach (SscModule sscModule in new List<SscModule>(modules))
+            foreach (Data.SscModule sscModule in new List<Data.SscModule>(modules))
             {
                 string hash = await ObsaTraClientProzessor.GetHash(ip, sscModule.ModuleId, logUpdate);
                 if (hash != String.Empty && !hash.Equals("-1"))
