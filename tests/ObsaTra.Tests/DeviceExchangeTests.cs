@@ -1,8 +1,12 @@
+using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
-using System.Threading;
+using System.Linq;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using ObsaTra.DataManager;
+using ObsaTra.Formulare;
+using ObsaTra.Model;
 using ObsaTra.Model.Client;
 using ObsaTra.Model.Data;
 using Xunit;
@@ -27,24 +31,51 @@ namespace ObsaTra.Tests
         }
 
         [Fact]
-        public void DownloadReplacesTheConfigurationByTheDevicesFiles()
+        public void AChangeOnTheDeviceEnablesTheDownloadWhichBringsItIntoTheConfiguration()
         {
             using (DeviceStandIn device = new DeviceStandIn())
             {
                 PutConfigurationOnDevice(device, 21, "Zwickl");
-                Configurations.CreateAndOpen();
-                bool? success = null;
-                ManualResetEvent done = new ManualResetEvent(false);
+                string settingsIp = ObsaTraConfig.Instance.ObsaTraIP;
+                ObsaTraConfig.Instance.ObsaTraIP = device.Ip;
+                try
+                {
+                    using (FrmMain frmMain = ExchangeJobTests.OpenMainWindow())
+                    {
+                        bool? offered = null;
+                        Ui.WhenShown<SynchronisationForm>(f => { offered = Ui.Field<Button>(f, "btnSendToPC").Enabled; Ui.Click(f, "BtnExit"); });
+                        ExchangeJobTests.ClickObsatraEntry(frmMain, Ausgabetexte.UploadData);
+                        Assert.True(ExchangeUi.WaitFor(() => offered != null), "first synchronisation");
+                        Assert.False(offered);
 
-                new Thread(new Thread_DOWNLOAD_DATA(false, device.Ip, ok => { success = ok; done.Set(); }).InstanceMethodAsync).Start();
+                        using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + Path.Combine(device.Root, "ConfigGlobal.sqlite") + ";Version=3"))
+                        using (SQLiteCommand command = new SQLiteCommand("UPDATE DrinkArticles SET name = 'Märzen' WHERE plu = 21", connection))
+                        {
+                            connection.Open();
+                            Assert.Equal(1, command.ExecuteNonQuery());
+                        }
+                        string changed = null, result = null;
+                        Ui.WhenShown<SynchronisationForm>(f =>
+                        {
+                            changed = Ui.Field<Label>(f, "lblObsatraChanged").Text;
+                            Ui.Click(f, Ui.Field<Button>(f, "btnSendToPC").Enabled ? "btnSendToPC" : "BtnExit");
+                        });
+                        ExchangeUi.WhenPleaseWaitDone(text => result = text);
+                        ExchangeJobTests.ClickObsatraEntry(frmMain, Ausgabetexte.UploadData);
 
-                Assert.True(done.WaitOne(30000));
-                Assert.True(success);
-                DataLoaderFactory.Instance.Reload();
-                Assert.Equal("Zwickl", DataLoaderFactory.Instance.GetDataLoader().GetDrinkArticleCtl().GetArticleByPlu(21).Name);
+                        Assert.True(ExchangeUi.WaitFor(() => result != null && !Application.OpenForms.OfType<SynchronisationForm>().Any(), 30000), "download");
+                        Assert.Equal(Ausgabetexte.ObsatraDataChanged, changed);
+                        Assert.Equal(Ausgabetexte.ConfigDataDownloadedFromObsatra.Replace("{0}", device.Ip), result);
+                        Assert.Equal("Märzen", DataLoaderFactory.Instance.GetDataLoader().GetDrinkArticleCtl().GetArticleByPlu(21).Name);
+                    }
+                }
+                finally
+                {
+                    ObsaTraConfig.Instance.ObsaTraIP = settingsIp;
+                }
             }
         }
-    
+
         [Fact]
         public void OnlyFilesWhoseHashDiffersFromTheDevicesAreUploaded()
         {

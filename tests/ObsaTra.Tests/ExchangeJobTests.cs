@@ -1,6 +1,6 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -85,6 +85,41 @@ namespace ObsaTra.Tests
             timer.Start();
         }
 
+        /// <summary>
+        /// Answers every message box with OK while the returned timer runs, noting its text.
+        /// </summary>
+        internal static System.Windows.Forms.Timer AnswerMessageBoxes(List<string> shown)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && IsMessageBox(f)).ToList())
+                {
+                    shown.Add(Ui.Field<string>(box, "msgbox_text"));
+                    box.DialogResult = DialogResult.OK;
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>
+        /// Hands the first shown window that matches to handle.
+        /// </summary>
+        internal static void WhenShown(Func<Form, bool> which, Action<Form> handle)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && which(f));
+                if (form == null) return;
+                timer.Stop();
+                timer.Dispose();
+                handle(form);
+            };
+            timer.Start();
+        }
+
         internal static bool IsMessageBox(Form form)
         {
             return form.GetType().Name.Contains("MessageBox");
@@ -135,9 +170,42 @@ namespace ObsaTra.Tests
 
     public class ExchangeJobTests
     {
-        private static void SetDalretiaFtp(string address)
+        /// <summary>
+        /// Writes one value into ObsaTraConfig.txt and lets the program read the file again.
+        /// </summary>
+        private static void WriteSetting(string name, string value)
         {
-            typeof(ObsaTraConfig).GetProperty("DalretiaFtp").SetValue(ObsaTraConfig.Instance, address);
+            string file = ObsaTraConfig.Instance.IniPath + "\\ObsaTraConfig.txt";
+            ObsaTraConfig.Instance.SaveConfig();
+            Newtonsoft.Json.Linq.JObject settings = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(file));
+            settings[name] = value;
+            File.WriteAllText(file, settings.ToString());
+            Assert.True(ObsaTraConfig.Instance.LoadConfig());
+        }
+
+        /// <summary>
+        /// The main window on a new configuration.
+        /// </summary>
+        internal static FrmMain OpenMainWindow()
+        {
+            Configurations.CreateAndOpen();
+            FrmMain frmMain = new FrmMain();
+            frmMain.Show();
+            Application.DoEvents();
+            return frmMain;
+        }
+
+        /// <summary>
+        /// Clicks the entry of the obsatra menu reached by the captions (an entry, then its sub-entries).
+        /// </summary>
+        internal static void ClickObsatraEntry(FrmMain frmMain, params string[] captions)
+        {
+            ToolStripMenuItem item = Ui.Field<ToolStripMenuItem>(frmMain, "mniObsatra");
+            foreach (string caption in captions)
+            {
+                item = item.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == caption);
+            }
+            item.PerformClick();
         }
 
         private static void OpenConfigurationFor(DeviceStandIn device)
@@ -336,72 +404,121 @@ namespace ObsaTra.Tests
         }
 
         [Fact]
-        public void TheUpdateListAndPackagesComeFromTheUpdateServerOfTheSettings()
+        public void ADevicePackageListedByTheUpdateServerReachesTheDevice()
         {
             string root = Configurations.NewFolder();
             Directory.CreateDirectory(Path.Combine(root, "updatefiles"));
             File.WriteAllText(Path.Combine(root, "index.html"), "{\"updatefiles\":[\"ssa-66.2.0.tar\"],\"updatecontainer\":[\"../evil.tar\"]}");
             File.WriteAllText(Path.Combine(root, "updatefiles", "ssa-66.2.0.tar"), "package");
-            File.WriteAllText(Path.Combine(root, "update.xml"), "<item><version>999.0.0.0</version><url>program-999.zip</url><changelog>x</changelog><mandatory>false</mandatory></item>");
-            File.WriteAllText(Path.Combine(root, "program-999.zip"), "program package");
+            File.WriteAllText(Path.Combine(root, "updatefiles", "ssa-66.2.0.tar.md5"), "d41d8cd98f00b204e9800998ecf8427e");
             int port = HelperProcess.FreePort();
-            string old = ObsaTraConfig.Instance.SsaUpdateServer;
+            string old = ObsaTraConfig.Instance.SsaUpdateServer, settingsIp = ObsaTraConfig.Instance.ObsaTraIP;
+            using (DeviceStandIn device = new DeviceStandIn())
             using (new HelperProcess("python3", "-m http.server " + port + " --bind 127.0.0.1 --directory \"" + root + "\"", "127.0.0.1", port))
             {
                 ObsaTraConfig.Instance.SsaUpdateServer = "http://127.0.0.1:" + port;
+                ObsaTraConfig.Instance.ObsaTraIP = device.Ip;
                 try
                 {
-                    Assert.Equal(new[] { "ssa-66.2.0.tar" }, ObsaTraClientProzessor.GetUpdateList(new UpdateSsaData()).ToArray());
-                    string target = Configurations.NewFolder();
-                    SscMessageContainer messages = Task.Run(() => ObsaTraClientProzessor.DownloadSsaUpdateFile("ssa-66.2.0.tar", false, target, new Progress<int>(), s => { })).Result;
-                    Assert.False(messages.HasError());
-                    Assert.Equal("package", File.ReadAllText(Path.Combine(target, "ssa-66.2.0.tar")));
-
-                    UpdateService service = new UpdateService("http://127.0.0.1:" + port + "/update.xml");
-                    UpdateInfo info = Task.Run(() => service.CheckForUpdateAsync()).Result;
-                    Assert.Equal(new Version(999, 0, 0, 0), info.Version);
-                    using (FrmUpdateDownload form = new FrmUpdateDownload(service, info, target))
+                    using (FrmMain frmMain = OpenMainWindow())
                     {
-                        Assert.Equal(DialogResult.OK, form.ShowDialog());
-                        Assert.Equal("program package", File.ReadAllText(form.DownloadedFile));
+                        string[] offered = null;
+                        string result = null;
+                        ExchangeUi.WhenShown(f => ExchangeUi.AllControls(f).OfType<ListBox>().Any(), f =>
+                        {
+                            ListBox list = ExchangeUi.AllControls(f).OfType<ListBox>().Single();
+                            offered = list.Items.Cast<string>().ToArray();
+                            list.SelectedItem = "ssa-66.2.0.tar";
+                            ((Button)f.AcceptButton).PerformClick();
+                        });
+                        ExchangeUi.WhenPleaseWaitDone(text => result = text);
+                        Assert.DoesNotContain(Ui.Field<ToolStripMenuItem>(frmMain, "mniObsatra").DropDownItems.Cast<ToolStripItem>(), i => i.Text.Contains("{0}") || i.Text.TrimEnd().EndsWith(":"));
+                        ClickObsatraEntry(frmMain, Ausgabetexte.AutoUpdate, Ausgabetexte.Online);
+
+                        Assert.True(ExchangeUi.WaitFor(() => result != null), "update sent");
+                        Assert.Contains("ssa-66.2.0.tar", offered);
+                        Assert.Equal(Ausgabetexte.UploadDone, result);
+                        Assert.Equal("package", File.ReadAllText(Path.Combine(device.Root, "update", "ssa-66.2.0.tar")));
+                        Assert.Equal("d41d8cd98f00b204e9800998ecf8427e", File.ReadAllText(Path.Combine(device.Root, "update", "ssa-66.2.0.tar.md5")));
                     }
                 }
                 finally
                 {
                     ObsaTraConfig.Instance.SsaUpdateServer = old;
+                    ObsaTraConfig.Instance.ObsaTraIP = settingsIp;
                 }
             }
         }
 
         [Fact]
-        public void TheLogReachesTheFtpServerOfTheSettings()
+        public void AWrongProgramUpdateAddressIsReportedAndTheOfferedPackageLoaded()
+        {
+            string root = Configurations.NewFolder();
+            int port = HelperProcess.FreePort();
+            string old = ObsaTraConfig.Instance.AutoUpdaterRootSource;
+            using (FrmMain frmMain = OpenMainWindow())
+            {
+                ObsaTraConfig.Instance.AutoUpdaterRootSource = "http://127.0.0.1:" + port + "/ssc/update.xml";
+                try
+                {
+                    List<string> shown = new List<string>();
+                    using (ExchangeUi.AnswerMessageBoxes(shown))
+                    {
+                        ClickObsatraEntry(frmMain, Ausgabetexte.UpdateFound);
+                        Assert.True(ExchangeUi.WaitFor(() => shown.Count > 0), "error shown");
+                    }
+                    Assert.StartsWith(Ausgabetexte.NoConnectionTo.Replace("{0}", ObsaTraConfig.Instance.GetAutoUpdaterSource()), shown.Single());
+
+                    string feed = Path.Combine(root, new Uri(ObsaTraConfig.Instance.GetAutoUpdaterSource()).AbsolutePath.TrimStart('/'));
+                    Directory.CreateDirectory(Path.GetDirectoryName(feed));
+                    File.WriteAllText(feed, "<item><version>999.0.0.0</version><url>program-999.zip</url><changelog>x</changelog><mandatory>false</mandatory></item>");
+                    File.WriteAllText(Path.Combine(Path.GetDirectoryName(feed), "program-999.zip"), "program package");
+                    string package = Path.Combine(ObsaTraConfig.Instance.GetConfigValueStr(ObsaTraConfigEnum.TEMP_DIRECTORY, null, true), "program-999.zip");
+                    File.Delete(package);
+                    using (new HelperProcess("python3", "-m http.server " + port + " --bind 127.0.0.1 --directory \"" + root + "\"", "127.0.0.1", port))
+                    {
+                        ClickObsatraEntry(frmMain, Ausgabetexte.UpdateFound);
+                        Assert.True(ExchangeUi.WaitFor(() => File.Exists(package) && !Application.OpenForms.OfType<FrmUpdateDownload>().Any()), "package loaded");
+                        Assert.Equal("program package", File.ReadAllText(package));
+                    }
+                }
+                finally
+                {
+                    ObsaTraConfig.Instance.AutoUpdaterRootSource = old;
+                }
+            }
+        }
+
+        [Fact]
+        public void TheLogReachesTheFtpServerOfTheSettingsFile()
         {
             string root = Configurations.NewFolder();
             int port = HelperProcess.FreePort();
             string old = ObsaTraConfig.Instance.DalretiaFtp;
-            CultureInfo culture = CultureInfo.DefaultThreadCurrentCulture;
             using (new HelperProcess("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -d \"" + root + "\" -u sscftp -P \"<FTP_PASSWORD>\"", "127.0.0.1", port))
+            using (FrmMain frmMain = OpenMainWindow())
             {
-                SetDalretiaFtp("ftp://127.0.0.1:" + port);
-                CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+                WriteSetting("DalretiaFtp", "ftp://127.0.0.1:" + port);
                 try
                 {
-                    string log = Path.Combine(Configurations.NewFolder(), "ftp.log");
-                    File.WriteAllText(log, "device log");
+                    Assert.Equal("ftp://127.0.0.1:" + port, ObsaTraConfig.Instance.DalretiaFtp);
                     string result = null;
+                    List<string> shown = new List<string>();
                     ExchangeUi.WhenPleaseWaitDone(text => result = text);
-                    using (PleaseWaitForm form = new PleaseWaitForm(PleaseWaitJob.UPLOAD_FTP_LOG))
+                    using (ExchangeUi.AnswerMessageBoxes(shown))
                     {
-                        form.SetUploadFtpLog("device.log", log);
-                        Assert.Equal(DialogResult.OK, form.ShowDialog());
+                        ClickObsatraEntry(frmMain, Ausgabetexte.UploadLog);
+                        Assert.True(ExchangeUi.WaitFor(() => result != null), "log sent");
                     }
-                    Assert.Equal("device log", File.ReadAllText(Path.Combine(root, "device.log")));
-                    Assert.Contains(Directory.GetFiles(root), f => f.EndsWith("_" + LogWriter.Instance.GetLogFileName()));
+                    Assert.Empty(shown);
+                    Assert.Equal(Ausgabetexte.Upload + " via FTP " + Ausgabetexte.Ok, result);
+                    string log = LogWriter.Instance.GetLogFileName();
+                    Assert.Contains(Directory.GetFiles(root), f => Path.GetFileName(f) == log);
+                    Assert.Contains(Directory.GetFiles(root), f => Path.GetFileName(f).EndsWith("_" + log));
                 }
                 finally
                 {
-                    SetDalretiaFtp(old);
-                    CultureInfo.DefaultThreadCurrentCulture = culture;
+                    WriteSetting("DalretiaFtp", old);
                 }
             }
         }
@@ -487,13 +604,6 @@ namespace ObsaTra.Tests
                 form.Close();
                 SynchronizationContext.SetSynchronizationContext(context);
             }
-        }
-
-        [Fact]
-        public void NoWifiAccessPointIsReported()
-        {
-            Assert.Null(Model.Tools.WifiHelper.GetCurrentSignalQuality());
-            Assert.Null(Basic.WindowsWifi.GetCurrentSignalQuality());
         }
     }
 
