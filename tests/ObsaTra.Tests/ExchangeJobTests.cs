@@ -103,23 +103,6 @@ namespace ObsaTra.Tests
             return timer;
         }
 
-        /// <summary>
-        /// Hands the first shown window that matches to handle.
-        /// </summary>
-        internal static void WhenShown(Func<Form, bool> which, Action<Form> handle)
-        {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && which(f));
-                if (form == null) return;
-                timer.Stop();
-                timer.Dispose();
-                handle(form);
-            };
-            timer.Start();
-        }
-
         internal static bool IsMessageBox(Form form)
         {
             return form.GetType().Name.Contains("MessageBox");
@@ -424,13 +407,13 @@ namespace ObsaTra.Tests
                     {
                         string[] offered = null;
                         string result = null;
-                        ExchangeUi.WhenShown(f => ExchangeUi.AllControls(f).OfType<ListBox>().Any(), f =>
+                        Ui.WhenShown<Form>(f =>
                         {
                             ListBox list = ExchangeUi.AllControls(f).OfType<ListBox>().Single();
                             offered = list.Items.Cast<string>().ToArray();
                             list.SelectedItem = "ssa-66.2.0.tar";
                             ((Button)f.AcceptButton).PerformClick();
-                        });
+                        }, f => ExchangeUi.AllControls(f).OfType<ListBox>().Any());
                         ExchangeUi.WhenPleaseWaitDone(text => result = text);
                         Assert.DoesNotContain(Ui.Field<ToolStripMenuItem>(frmMain, "mniObsatra").DropDownItems.Cast<ToolStripItem>(), i => i.Text.Contains("{0}") || i.Text.TrimEnd().EndsWith(":"));
                         ClickObsatraEntry(frmMain, Ausgabetexte.AutoUpdate, Ausgabetexte.Online);
