@@ -86,6 +86,7 @@ namespace ObsaTra
         public static string CanMember = "Can member";
         public static string CanNode = "Can node";
         public static string CanNodeDoNotTouchFixed = "Can node do not touch fixed";
+        public static string CanNodeObjects = "Can node objects";
         public static string CanNodeRemoved = "Can node removed";
         public static string CanReportInput = "Can report input";
         public static string CashArticleName = "Cash article name";

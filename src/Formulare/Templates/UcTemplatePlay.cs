@@ -141,6 +141,8 @@ namespace ObsaTra.Formulare.Templates
                 {
                     if (templateWorker.SaveData(templateSmartProduct))
                         NewSmartProducts.Add(templateSmartProduct);
+                    else
+                        FormUtils.ShowError(Ausgabetexte.NoValidThing.Replace("{0}", Ausgabetexte.CanNode));
                 }
             }
             // Closes even when no step was saved.
