@@ -167,8 +167,8 @@ namespace ObsaTra.DataManager
         }
 
         /// <summary>
-        /// Boards the other modules of the domain own (their nodes without DoNotTouch), as offered
-        /// to moduleNr for taking over.
+        /// Boards the other modules of the domain own (their nodes without DoNotTouch) on bus
+        /// addresses moduleNr has no node at, as offered to moduleNr for taking over.
         /// </summary>
         internal List<CircuitBoard> GetProvidetDomainCircuitBoards(short moduleNr)
         {
@@ -176,9 +176,60 @@ namespace ObsaTra.DataManager
             List<CircuitBoard> result = new List<CircuitBoard>();
             foreach (CanNode canNode in GetDomainCanNodes(moduleNr, false).Where(x => !x.DoNotTouch && !x.IsMainModule()).OrderBy(x => x.BusId))
             {
-                result.Add(circuitBoardFactory.CreateCircuitBoard(canNode));
+                if (GetDataLoader().GetCanNodeCtl().GetCanNodeByBus(moduleNr, canNode.BusId) == null)
+                {
+                    result.Add(circuitBoardFactory.CreateCircuitBoard(canNode));
+                }
             }
             return result;
+        }
+
+        /// <summary>
+        /// Takes a board another module of the domain provides into moduleNr: a copy of its node
+        /// that the providing module keeps leading (DoNotTouch), as SyncCanNodes makes them.
+        /// </summary>
+        internal CircuitBoard TakeOverDomainCircuitBoard(CircuitBoard circuitBoard, short moduleNr)
+        {
+            CircuitBoardCtl circuitBoardCtl = GetDataLoader().GetCircuitBoardCtl();
+            CanNode canNode = new CanNode(moduleNr);
+            canNode.Update(circuitBoard.CanNode);
+            canNode.DoNotTouch = true;
+            if (!circuitBoardCtl.Alter(((CircuitBoardFactory)circuitBoardCtl.GetFactory()).CreateCircuitBoard(circuitBoard.CircuitBoardEnum, canNode)))
+            {
+                return null;
+            }
+            return circuitBoardCtl.GetCircuitBoardByBusID(moduleNr, canNode.BusId);
+        }
+
+        /// <summary>
+        /// Empty indicators the other modules of the domain keep on boards moduleNr has too, at
+        /// bus addresses and numbers where moduleNr has none, as offered to moduleNr for taking
+        /// over.
+        /// </summary>
+        internal List<EmptyIndicator> GetProvidetDomainEmptyIndicators(short moduleNr)
+        {
+            List<EmptyIndicator> own = GetDataLoader().GetEmptyIndicatorCtl().GetReservoir().GetSmartProducts(moduleNr);
+            return GetDomainEmptyIndicators(moduleNr, false, true)
+                .Where(x => x.CanNode != null && GetDataLoader().GetCanNodeCtl().GetCanNodeByBus(moduleNr, x.BusId) != null
+                         && !own.Exists(y => y.BusId == x.BusId && y.Number == x.Number))
+                .OrderBy(x => x.BusId).ThenBy(x => x.Number).ToList();
+        }
+
+        /// <summary>
+        /// Tap start ventings of the other modules of the domain on empty indicators moduleNr has
+        /// too (same bus address and number) and has no venting on yet, as offered to moduleNr for
+        /// taking over.
+        /// </summary>
+        internal List<TapStartVenting> GetProvidetDomainTapStartVentings(short moduleNr)
+        {
+            List<short> moduleNumbers = GetActDomainModuleNumbers(moduleNr);
+            List<EmptyIndicator> own = GetDataLoader().GetEmptyIndicatorCtl().GetReservoir().GetSmartProducts(moduleNr);
+            TapStartVentingCtl tapStartVentingCtl = GetDataLoader().GetTapStartVentingCtl();
+            return tapStartVentingCtl.GetReservoir().GetSmartProducts()
+                .Where(x => x.ModuleNr != moduleNr && moduleNumbers.Contains(x.ModuleNr) && x.EmptyIndicator?.CanNode != null
+                         && own.Exists(y => y.BusId == x.EmptyIndicator.BusId && y.Number == x.EmptyIndicator.Number)
+                         && tapStartVentingCtl.GetTapStartVenting(moduleNr, x.EmptyIndicator.BusId, x.EmptyIndicator.Number) == null)
+                .ToList();
         }
     }
 }

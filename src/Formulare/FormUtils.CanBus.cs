@@ -58,6 +58,60 @@ namespace ObsaTra.Formulare
                 });
         }
 
+        /// <summary>
+        /// Before a new board of the given kinds is made in the active module: when its bus domain
+        /// provides such boards, asks whether one of them is taken over (Yes: circuitBoard is the
+        /// board taken over), a new one made (OK) or nothing (Cancel). Without such boards: OK.
+        /// </summary>
+        internal static DialogResult AskNewDomainCircuitBoard(IWin32Window owner, List<CircuitBoardEnum> circuitBoardEnums, out CircuitBoard circuitBoard)
+        {
+            short moduleNr = DataLoaderFactory.Instance.GetActiveModuleNr();
+            DomainManager domainManager = DataLoaderFactory.Instance.GetDataLoader().GetDomainManager();
+            DialogResult dialogResult = AskNewDomainElement(owner, domainManager.GetProvidetDomainCircuitBoards(moduleNr).FindAll(x => circuitBoardEnums.Contains(x.CircuitBoardEnum)),
+                x => new FrmAskNewDomainElement(x), x => x.SelectedCircuitBoard, out CircuitBoard selected);
+            circuitBoard = selected == null ? null : domainManager.TakeOverDomainCircuitBoard(selected, moduleNr);
+            return dialogResult;
+        }
+
+        /// <summary>
+        /// As AskNewDomainCircuitBoard for an empty indicator: emptyIndicator is the one picked
+        /// from another module of the domain.
+        /// </summary>
+        internal static DialogResult AskNewDomainEmptyIndicator(IWin32Window owner, out EmptyIndicator emptyIndicator)
+        {
+            return AskNewDomainElement(owner, DataLoaderFactory.Instance.GetDataLoader().GetDomainManager().GetProvidetDomainEmptyIndicators(DataLoaderFactory.Instance.GetActiveModuleNr()),
+                x => new FrmAskNewDomainElement(x), x => x.SelectedEmptyIndicator, out emptyIndicator);
+        }
+
+        /// <summary>
+        /// As AskNewDomainCircuitBoard for a tap start venting: tapStartVenting is the one picked
+        /// from another module of the domain.
+        /// </summary>
+        internal static DialogResult AskNewDomainTapStartVenting(IWin32Window owner, out TapStartVenting tapStartVenting)
+        {
+            return AskNewDomainElement(owner, DataLoaderFactory.Instance.GetDataLoader().GetDomainManager().GetProvidetDomainTapStartVentings(DataLoaderFactory.Instance.GetActiveModuleNr()),
+                x => new FrmAskNewDomainElement(x), x => x.SelectedTapStartVenting, out tapStartVenting);
+        }
+
+        private static DialogResult AskNewDomainElement<T>(IWin32Window owner, List<T> provided, Func<List<T>, FrmAskNewDomainElement> create,
+            Func<FrmAskNewDomainElement, T> selected, out T element) where T : class
+        {
+            element = null;
+            if (provided.Count == 0)
+            {
+                return DialogResult.OK;
+            }
+            using (FrmAskNewDomainElement frmAskNewDomainElement = create(provided))
+            {
+                DialogResult dialogResult = frmAskNewDomainElement.ShowDialog(owner);
+                if (dialogResult == DialogResult.Yes)
+                {
+                    element = selected(frmAskNewDomainElement);
+                }
+                return dialogResult;
+            }
+        }
+
         private static void OfferSubscriptions<T>(List<T> sources, short moduleNr, SmartProductCtl ctl, Func<T, string> text,
             Func<T, CanNode, bool> exists, Func<T, CanNode, T> subscribe) where T : SmartCanAddress
         {

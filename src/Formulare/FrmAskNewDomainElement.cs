@@ -113,6 +113,7 @@ namespace ObsaTra.Formulare
                 lblSelectElement.Text = Ausgabetexte.SelectEmptyIndicatorFromDomain;
             }
 
+            Text = Ausgabetexte.CanDomain;
             btnNewElement.Text = Ausgabetexte.New;
             // Text shows as a prompt because no item is selected yet.
             drpElement.Text = Ausgabetexte.PleaseSelect;

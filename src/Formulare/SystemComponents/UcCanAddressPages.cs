@@ -104,6 +104,27 @@ namespace ObsaTra.Formulare.SystemComponents
 
         protected override SmartCanAddress CreateRecord(short moduleNr) { return new EmptyIndicator(moduleNr) { Name = "New" }; }
 
+        /// <summary>
+        /// An empty indicator another module of the bus domain provides is taken over on the same
+        /// board and number when the user picks it.
+        /// </summary>
+        internal override void AddNewEntry(object sender, EventArgs e)
+        {
+            DialogResult dialogResult = FormUtils.AskNewDomainEmptyIndicator(this, out EmptyIndicator provided);
+            if (dialogResult != DialogResult.OK && dialogResult != DialogResult.Yes)
+            {
+                return;
+            }
+            base.AddNewEntry(sender, e);
+            if (provided != null)
+            {
+                ((EmptyIndicator)cloneSmartCanAddress).Update(provided);
+                cloneSmartCanAddress.SetCanNode(GetDataLoader().GetCanNodeCtl().GetCanNodeByBus(GetActModuleNr(), provided.BusId));
+                DisplayData();
+                SaveData();
+            }
+        }
+
         protected override IEnumerable<CircuitBoard> GetCircuitBoards(short moduleNr)
         {
             return GetDataLoader().GetCircuitBoardCtl().GetEmptyIndicatorsCircuitBoards().Where(x => x.ModuleNr == moduleNr);

@@ -153,6 +153,19 @@ namespace ObsaTra.Formulare.SystemComponents
 
         internal override void AddNewEntry(object sender, EventArgs e)
         {
+            DialogResult dialogResult = FormUtils.AskNewDomainCircuitBoard(this, circuitBoardEnums, out CircuitBoard takenOver);
+            if (takenOver != null)
+            {
+                FormConnector.DBKey = takenOver.CanNode.DBKey;
+                SscButton sscButton = FormConnector.AddNewSscButton(FormConnector.GetParent(), takenOver);
+                FormConnector.SortAndDisplayButtonMenue();
+                FormConnector.SetFocusedButton(sscButton);
+                ResetData();
+            }
+            if (dialogResult != DialogResult.OK)
+            {
+                return;
+            }
             SetNewEditMode(true);
             tlpGlobal.Visible = true;
             SetEditable(LoadData());

@@ -179,13 +179,32 @@ namespace ObsaTra.Formulare.SystemComponents
             ucSaveCancelDelete.SetButtonFooter(cloneTapStartVenting != null, NewEntryMode);
         }
 
+        /// <summary>
+        /// A venting another module of the bus domain provides is taken over on the same empty
+        /// indicator (and valve) when the user picks it.
+        /// </summary>
         internal override void AddNewEntry(object sender, EventArgs e)
         {
+            DialogResult dialogResult = FormUtils.AskNewDomainTapStartVenting(this, out TapStartVenting provided);
+            if (dialogResult != DialogResult.OK && dialogResult != DialogResult.Yes)
+            {
+                return;
+            }
             SetNewEditMode(true);
             tlpGlobal.Visible = true;
             SetEditable(LoadData());
+            if (provided != null)
+            {
+                cloneTapStartVenting.SetEmptyIndicator(GetDataLoader().GetEmptyIndicatorCtl().GetReservoir().GetSmartProducts(GetActModuleNr()).Find(x => x.BusId == provided.EmptyIndicator.BusId && x.Number == provided.EmptyIndicator.Number));
+                cloneTapStartVenting.SetValve(provided.Valve == null ? null : GetDataLoader().GetValveCtl().GetReservoir().GetSmartProducts(GetActModuleNr()).Find(x => x.BusId == provided.Valve.BusId && x.Number == provided.Valve.Number));
+                cloneTapStartVenting.VentingTimeMs = provided.VentingTimeMs;
+            }
             DisplayData();
             ucSaveCancelDelete.SetButtonFooter(true, true);
+            if (provided != null)
+            {
+                SaveData();
+            }
         }
 
         protected override SmartProduct LoadData()
@@ -269,6 +288,7 @@ namespace ObsaTra.Formulare.SystemComponents
             TapStartVenting stored = Ctl.GetReservoir().GetSmartProduct(cloneTapStartVenting.DBKey, true);
             if (NewEntryMode)
             {
+                cloneTapStartVenting = null;
                 FormConnector.DBKey = stored.DBKey;
                 SscButton sscButton = FormConnector.AddNewSscButton(FormConnector.GetParent(), stored);
                 FormConnector.SortAndDisplayButtonMenue();

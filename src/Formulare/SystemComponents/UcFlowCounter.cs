@@ -750,6 +750,17 @@ namespace ObsaTra.Formulare.SystemComponents {
             // Without a beverage line the node editor gets INVALD as its layout, so no layout is
             // preselected.
             TapLayoutTypeEnum preselectedLayout = BeverageLine?.TapLayoutType ?? TapLayoutTypeEnum.INVALD;
+            // A board another module of the bus domain provides may be taken over instead.
+            DialogResult dialogResult = FormUtils.AskNewDomainCircuitBoard(this, circuitBoardFactory.GetEnumsFlowCounterQuantity(preselectedLayout), out CircuitBoard takenOver);
+            if (takenOver != null)
+            {
+                cloneFlowCounter.SetCanNode(takenOver.CanNode);
+                FillDrpCircuitBoard();
+            }
+            if (dialogResult != DialogResult.OK)
+            {
+                return;
+            }
             using (SmartUserControl canNodeEditor = new UcCanNode(circuitBoardFactory.GetEnumsFlowCounterQuantity(preselectedLayout)))
             {
                 using (SscPopupForm form = new SscPopupForm(MyForm.Icon, Ausgabetexte.CanNode, canNodeEditor))
