@@ -46,6 +46,7 @@ namespace ObsaTra.Tests
                 Ui.Field<ComboBox>(f, "drpNewModulNr").SelectedIndex = 0;
                 f.BtnCreateModule.PerformClick();
             });
+            Ui.SaveFirstSetUpWhenShown();
             Assert.True(DialogHelper.NewModule(null));
             return DataLoaderFactory.Instance.GetModuls().Select(x => x.Number).Single(x => x != first);
         }
