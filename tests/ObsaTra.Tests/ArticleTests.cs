@@ -25,22 +25,6 @@ namespace ObsaTra.Tests
             owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
         }
 
-        /// <summary>Answers every message box shown until the returned timer is disposed.</summary>
-        private static Timer AnswerMessageBoxes(DialogResult answer, List<string> shown)
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    shown.Add(box.Text);
-                    box.DialogResult = answer;
-                }
-            };
-            timer.Start();
-            return timer;
-        }
-
         [Fact]
         public void ArticlePageCreatesAKnownArticleThatReadsBack()
         {
@@ -88,7 +72,7 @@ namespace ObsaTra.Tests
             Ui.Field<TextBox>(page, "edtName").Text = "Fanta";
 
             List<string> boxes = new List<string>();
-            using (AnswerMessageBoxes(DialogResult.OK, boxes))
+            using (Ui.AnswerMessageBoxes(DialogResult.OK, boxes))
             {
                 Assert.False(page.SaveData());
             }
@@ -171,7 +155,7 @@ namespace ObsaTra.Tests
                 questions.Start();
                 List<string> boxes = new List<string>();
                 using (questions)
-                using (AnswerMessageBoxes(DialogResult.OK, boxes))
+                using (Ui.AnswerMessageBoxes(DialogResult.OK, boxes))
                 {
                     Call(import, "BtnEImport_Click", null, EventArgs.Empty);
                 }
@@ -280,7 +264,7 @@ namespace ObsaTra.Tests
             Assert.True(Loader.GetDrinkArticleCtl().Insert(new DrinkArticle { Plu = 60, Name = "Pils", DrinkArticleGroup = group }));
 
             UcDrinkArticleGroup page = new UcDrinkArticleGroup(new FormConnector(FormConnectorEnum.DRINK_ARTICLE_BEVERAGE_GROUP, group.DBKey));
-            using (AnswerMessageBoxes(DialogResult.Yes, new List<string>()))
+            using (Ui.AnswerMessageBoxes(DialogResult.Yes, new List<string>()))
             {
                 page.DeleteData(null, EventArgs.Empty);
             }

@@ -35,22 +35,6 @@ namespace ObsaTra.Tests
             throw new MissingMethodException(owner.GetType().Name, method);
         }
 
-        /// <summary>Answers every message box shown until the returned timer is disposed.</summary>
-        private static Timer AnswerMessageBoxes(DialogResult answer, List<string> shown)
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    shown.Add(box.Text);
-                    box.DialogResult = answer;
-                }
-            };
-            timer.Start();
-            return timer;
-        }
-
         private static CanNode AddDisplay(int busId)
         {
             CanNode display = new CanNode(Module) { BusId = busId, Type = (int)CanNodeTypeEnum.DISPLAY_MODULE, Description = "Display " + busId };
@@ -120,7 +104,7 @@ namespace ObsaTra.Tests
             bool openAfterCancel = false;
             List<string> boxes = new List<string>();
             DialogResult result;
-            using (AnswerMessageBoxes(DialogResult.OK, boxes))
+            using (Ui.AnswerMessageBoxes(DialogResult.OK, boxes))
             using (FrmEditKeys form = new FrmEditKeys(keys, new KeyFilter()))
             {
                 Ui.WhenShown<FrmEditKeys>(f =>
@@ -184,7 +168,7 @@ namespace ObsaTra.Tests
                 Ui.WhenShown<ConfirmationForm>(c => c.DialogResult = DialogResult.OK);
                 SaveButton(f).PerformClick();
             });
-            using (AnswerMessageBoxes(DialogResult.OK, boxes))
+            using (Ui.AnswerMessageBoxes(DialogResult.OK, boxes))
             {
                 Ui.Click(page, "btnEdit");
             }
@@ -235,7 +219,7 @@ namespace ObsaTra.Tests
                 }
             };
             editorTimer.Start();
-            using (AnswerMessageBoxes(DialogResult.OK, boxes))
+            using (Ui.AnswerMessageBoxes(DialogResult.OK, boxes))
             {
                 Call(page, "UcUltraLightPanel_NewKeyRequested", panel, EventArgs.Empty);
             }
@@ -342,7 +326,7 @@ namespace ObsaTra.Tests
             };
             editorTimer.Start();
             List<string> boxes = new List<string>();
-            using (AnswerMessageBoxes(DialogResult.OK, boxes))
+            using (Ui.AnswerMessageBoxes(DialogResult.OK, boxes))
             {
                 Call(page, "UcUltraLightPanel_NewKeyRequested", panel, EventArgs.Empty);
             }

@@ -31,22 +31,6 @@ namespace ObsaTra.Tests
             owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
         }
 
-        /// <summary>Answers every message box shown until the returned timer is disposed.</summary>
-        private static Timer AnswerMessageBoxes(DialogResult answer, List<string> shown)
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    shown.Add(box.Text);
-                    box.DialogResult = answer;
-                }
-            };
-            timer.Start();
-            return timer;
-        }
-
         private static Exception failure;
 
         /// <summary>Runs the handler on the key editor once its popup is shown, then closes it.</summary>
@@ -119,7 +103,7 @@ namespace ObsaTra.Tests
             UcUltraLightPanel panel = Ui.Field<List<UcUltraLightPanel>>(page, "ucUltraLightPanels").Single(x => x.GetCanNode().BusId == busId);
             List<string> boxes = new List<string>();
             WhenEditorShown((popup, editor) => edit(editor));
-            using (AnswerMessageBoxes(DialogResult.OK, boxes))
+            using (Ui.AnswerMessageBoxes(DialogResult.OK, boxes))
             {
                 Call(page, "UcUltraLightPanel_NewKeyRequested", panel, EventArgs.Empty);
             }
@@ -161,7 +145,7 @@ namespace ObsaTra.Tests
                 Ui.Field<TextBox>(pieces, "edtPrice").Text = Util.CentToCurrencyString(350, false);
                 Assert.True(editor.SaveData());
             });
-            using (AnswerMessageBoxes(DialogResult.OK, boxes))
+            using (Ui.AnswerMessageBoxes(DialogResult.OK, boxes))
             {
                 Call(page, "UcUltraLightPanel_NewKeyRequested", panel, EventArgs.Empty);
             }
@@ -238,7 +222,7 @@ namespace ObsaTra.Tests
 
             List<string> boxes = new List<string>();
             WhenEditorShown((popup, editor) => editor.DeleteData(null, EventArgs.Empty));
-            using (AnswerMessageBoxes(DialogResult.Yes, boxes))
+            using (Ui.AnswerMessageBoxes(DialogResult.Yes, boxes))
             {
                 page.OpenKeyEditor(keyCtl.GetKey(gone.DBKey));
             }

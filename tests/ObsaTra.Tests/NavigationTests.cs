@@ -126,17 +126,6 @@ namespace ObsaTra.Tests
             return timer;
         }
 
-        private static FrmMain OpenMainWindowOnNewConfiguration()
-        {
-            Configurations.CreateAndOpen();
-            ObsaTraConfig.Instance.LoadConfig();
-            ObsaTraConfig.Instance.SetLoginLevel(SscUserLevel.DEVELOPMENT);
-            FrmMain frmMain = new FrmMain();
-            frmMain.Show();
-            Application.DoEvents();
-            return frmMain;
-        }
-
         [Fact]
         public void EveryNavigationEntryOpensTheFactoryPageInTheMainWindow()
         {
@@ -144,7 +133,7 @@ namespace ObsaTra.Tests
             List<string> shown = new List<string>();
             try
             {
-                using (FrmMain frmMain = OpenMainWindowOnNewConfiguration())
+                using (FrmMain frmMain = MainWindow.OpenOnNewConfiguration())
                 using (AnswerMessageBoxes(() => DialogResult.No, shown))
                 {
                     TreeView navigation = Ui.Field<TreeView>(frmMain, "trvConfig");
@@ -194,7 +183,7 @@ namespace ObsaTra.Tests
             List<string> shown = new List<string>();
             try
             {
-                using (FrmMain frmMain = OpenMainWindowOnNewConfiguration())
+                using (FrmMain frmMain = MainWindow.OpenOnNewConfiguration())
                 {
                     Ui.Field<TreeView>(frmMain, "trvConfig").SelectedNode = Node(frmMain, FormConnectorEnum.LOCK_GROUP);
                     Assert.Empty(LockGroupButtons(frmMain));
@@ -233,7 +222,7 @@ namespace ObsaTra.Tests
             List<string> shown = new List<string>();
             try
             {
-                using (FrmMain frmMain = OpenMainWindowOnNewConfiguration())
+                using (FrmMain frmMain = MainWindow.OpenOnNewConfiguration())
                 {
                     TreeView navigation = Ui.Field<TreeView>(frmMain, "trvConfig");
                     TreeNode lockGroups = Node(frmMain, FormConnectorEnum.LOCK_GROUP);

@@ -20,17 +20,6 @@ namespace ObsaTra.Tests
     {
         private static DataLoader Loader => DataLoaderFactory.Instance.GetDataLoader();
 
-        private static FrmMain OpenMainWindowOnNewConfiguration()
-        {
-            Configurations.CreateAndOpen();
-            ObsaTraConfig.Instance.LoadConfig();
-            ObsaTraConfig.Instance.SetLoginLevel(SscUserLevel.DEVELOPMENT);
-            FrmMain frmMain = new FrmMain();
-            frmMain.Show();
-            Application.DoEvents();
-            return frmMain;
-        }
-
         /// <summary>Selects the navigation entry (after another one, so its page is made anew) and returns its page.</summary>
         private static SmartUserControl Open(FrmMain frmMain, FormConnectorEnum entry)
         {
@@ -80,7 +69,7 @@ namespace ObsaTra.Tests
             List<string> shown = new List<string>();
             try
             {
-                using (FrmMain frmMain = OpenMainWindowOnNewConfiguration())
+                using (FrmMain frmMain = MainWindow.OpenOnNewConfiguration())
                 {
                     NewRcsProduct(Open(frmMain, FormConnectorEnum.RCS_PRODUCT), "900 Korn", "900");
                     NewRcsProduct(Open(frmMain, FormConnectorEnum.RCS_PRODUCT), "901 Weizen", "901");
@@ -136,7 +125,7 @@ namespace ObsaTra.Tests
             List<string> shown = new List<string>();
             try
             {
-                using (FrmMain frmMain = OpenMainWindowOnNewConfiguration())
+                using (FrmMain frmMain = MainWindow.OpenOnNewConfiguration())
                 {
                     CircuitBoard board = Loader.GetCircuitBoardCtl().NewCircuitBoard(CircuitBoardEnum.MULTI_KOMBI_12);
                     board.CanNode.ModuleNr = DataLoaderFactory.Instance.GetActiveModuleNr();
@@ -185,7 +174,7 @@ namespace ObsaTra.Tests
         {
             try
             {
-                using (FrmMain frmMain = OpenMainWindowOnNewConfiguration())
+                using (FrmMain frmMain = MainWindow.OpenOnNewConfiguration())
                 {
                     string invalid = Ausgabetexte.InvalidThing.Replace("{0}", Ausgabetexte.IpAdresse);
                     SmartUserControl page = Open(frmMain, FormConnectorEnum.COMPOSITE_SETTINGS);

@@ -100,17 +100,23 @@ namespace ObsaTra.Tests
     /// </summary>
     internal static class MainWindow
     {
-        internal static void Run(Action<FrmMain> job)
+        internal static FrmMain OpenOnNewConfiguration()
         {
             Configurations.CreateAndOpen();
             ObsaTraConfig.Instance.LoadConfig();
             ObsaTraConfig.Instance.SetLoginLevel(SscUserLevel.DEVELOPMENT);
+            FrmMain frmMain = new FrmMain();
+            frmMain.Show();
+            Application.DoEvents();
+            return frmMain;
+        }
+
+        internal static void Run(Action<FrmMain> job)
+        {
             try
             {
-                using (FrmMain frmMain = new FrmMain())
+                using (FrmMain frmMain = OpenOnNewConfiguration())
                 {
-                    frmMain.Show();
-                    Application.DoEvents();
                     job(frmMain);
                 }
             }
