@@ -99,14 +99,7 @@ namespace ObsaTra.Tests
         public void ImportantNotesListAConfigurationFaultAndTheirFixRepairsIt()
         {
             Configurations.CreateAndOpen();
-            string moduleDb = Path.Combine(DataLoaderFactory.Instance.GetTempFolder(), "ConfigModule.1.sqlite");
-            DataLoaderFactory.Instance.CloseKonfigConnections();
-            using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + moduleDb + ";Version=3"))
-            using (SQLiteCommand command = new SQLiteCommand("INSERT INTO ScaleDoors (id, description, lockType, lockIndex, valveId, doorSensorId, mode) VALUES (7, 'Tür', 0, 0, 999, NULL, 0)", connection))
-            {
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
+            string moduleDb = Configurations.AddScaleDoorWithMissingValve();
             int before = LogWriter.Instance.GetMessageSnap().Count;
             DataLoaderFactory.Instance.GetDataLoader().GetScaleDoorCtl(true);
             List<SscErrorAndSolution> snap = LogWriter.Instance.GetMessageSnap();

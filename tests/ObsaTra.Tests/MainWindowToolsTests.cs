@@ -232,14 +232,7 @@ namespace ObsaTra.Tests
         public void ExtrasInfoShowsTheVersionsAndACheckReportWithAFaultAndExportsIt()
         {
             Configurations.CreateAndOpen();
-            string moduleDb = Path.Combine(DataLoaderFactory.Instance.GetTempFolder(), "ConfigModule.1.sqlite");
-            DataLoaderFactory.Instance.CloseKonfigConnections();
-            using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + moduleDb + ";Version=3"))
-            using (SQLiteCommand command = new SQLiteCommand("INSERT INTO ScaleDoors (id, description, lockType, lockIndex, valveId, doorSensorId, mode) VALUES (7, 'Tür', 0, 0, 999, NULL, 0)", connection))
-            {
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
+            Configurations.AddScaleDoorWithMissingValve();
             DataLoaderFactory.Instance.Reload();
             string report = Path.Combine(Configurations.NewFolder(), "report.txt");
             List<string> boxes = new List<string>();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -153,6 +154,20 @@ namespace ObsaTra.Tests
             Ui.Field<Label>(form, "lblFilePathValue").Text = folder;
             Ui.Field<TextBox>(form, "edtSscFileName").Text = name;
             form.BtnCreateConfig.PerformClick();
+        }
+
+        /// <summary>A fault the program's pages can't make: a scale door of module 1 whose valve doesn't exist (in the returned file).</summary>
+        internal static string AddScaleDoorWithMissingValve()
+        {
+            string moduleDb = Path.Combine(DataLoaderFactory.Instance.GetTempFolder(), "ConfigModule.1.sqlite");
+            DataLoaderFactory.Instance.CloseKonfigConnections();
+            using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + moduleDb + ";Version=3"))
+            using (SQLiteCommand command = new SQLiteCommand("INSERT INTO ScaleDoors (id, description, lockType, lockIndex, valveId, doorSensorId, mode) VALUES (7, 'Tür', 0, 0, 999, NULL, 0)", connection))
+            {
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+            return moduleDb;
         }
 
         internal static string CreateAndOpen()
