@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using ObsaTra.Auswertung;
+using ObsaTra.DataManager;
 using ObsaTra.Formulare;
 
 namespace ObsaTra.Basic
@@ -14,11 +15,15 @@ namespace ObsaTra.Basic
             AssistenceCtl assistenceCtl = new AssistenceCtl(GetNewestVersion(), GetDefaultDirectory());
             using (FrmAssitence frmAssitence = new FrmAssitence(assistenceCtl))
             {
-                if (frmAssitence.ShowDialog(owner) != DialogResult.OK || assistenceCtl.CreatedFileName == null)
+                if (frmAssitence.ShowDialog(owner) != DialogResult.OK || assistenceCtl.CreatedFileName == null || !OpenConfigurationFile(assistenceCtl.CreatedFileName))
                 {
                     return false;
                 }
-                return OpenConfigurationFile(assistenceCtl.CreatedFileName);
+                foreach (ObsaTraModule obsaTraModule in DataLoaderFactory.Instance.GetModuls())
+                {
+                    InitNewModule(owner, obsaTraModule.Number);
+                }
+                return true;
             }
         }
     }

@@ -59,6 +59,8 @@ namespace ObsaTra.Tests
                 Answer(a, "en");
             });
 
+            Ui.SaveFirstSetUpWhenShown();
+            Ui.SaveFirstSetUpWhenShown();
             Assert.True(DialogHelper.NewConfigurationAssistant(null));
 
             string file = Path.Combine(folder, "Bar." + DialogHelper.GetNewestVersion() + ".ssc");
@@ -66,6 +68,7 @@ namespace ObsaTra.Tests
             Assert.Equal(file, DataLoaderFactory.Instance.FullPath);
             Assert.Equal(new[] { "3 Theke", "4 Terrasse" }, DataLoaderFactory.Instance.GetModuls().Select(m => m.Number + " " + m.Description));
             Assert.Equal("en", DataLoaderFactory.Instance.GetActModule().Language);
+            Assert.All(new short[] { 3, 4 }, n => Assert.Contains(DataLoaderFactory.Instance.GetDataLoader().GetLockCtl().GetReservoir().GetSmartProducts(n), l => l.IsMainLockOfModule()));
         }
 
         [Fact]

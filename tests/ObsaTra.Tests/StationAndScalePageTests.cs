@@ -159,6 +159,8 @@ namespace ObsaTra.Tests
                 Ui.Field<TextBox>(page, "nmPauseMs").Text = "300";
                 Ui.Field<TextBox>(page, "nmPouringDefault40").Text = "2500";
                 Ui.Field<CheckBox>(page, "chkAeration").Checked = true;
+                ComboBox locks = Ui.Field<ComboBox>(page, "drpDisplaysAndMainLocks");
+                locks.SelectedItem = locks.Items.Cast<LockDisplayLock>().First(l => l.IsMainLock());
                 page.SaveData(null, EventArgs.Empty);
             }
 

@@ -58,7 +58,7 @@ namespace ObsaTra.Tests
             {
                 Field<TextBox>(f.Controls.OfType<UcBasicSettingsInit>().Single(), "edtPinSystemAdmin").Text = "4711";
                 f.Controls.OfType<UcSaveCancel>().Single().btnSave.PerformClick();
-            }, f => f.Controls.OfType<UcBasicSettingsInit>().Any());
+            }, f => f.DialogResult == DialogResult.None && f.Controls.OfType<UcBasicSettingsInit>().Any());
         }
 
         /// <summary>Answers every message box shown until the returned timer is disposed (their titles go to shown).</summary>
