@@ -121,7 +121,7 @@ namespace ObsaTra.DataManager
             List<CanSensor> result = new List<CanSensor>(domainCanSensors);
             if (incActModule)
             {
-                result.AddRange(GetDataLoader().GetCanSensorCtl().GetReservoir().GetSmartProducts());
+                result.AddRange(GetDataLoader().GetCanSensorCtl().GetReservoir().GetSmartProducts(DataLoaderFactory.Instance.GetActiveModuleNr()));
             }
             return OfModule(result, moduleNr, incActModule);
         }

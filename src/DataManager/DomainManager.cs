@@ -245,11 +245,15 @@ namespace ObsaTra.DataManager
       bool changed = false;
       // Ownership rule: on each bus, exactly one node across all modules, the active one included,
       // has DoNotTouch false. For example, if bus 3 is editable both here and in module 2, the
-      // count is 2 and the active module takes it over.
+      // count is 2 and the active module takes it over. The main module's bus is left out: main
+      // modules belong to one module only (see UpdateCanNode), so each module keeps its own.
       foreach (int canBusId in canDomainCanNodesCtl.GetSupportetdBusIds()) {
         CanNode mainCanNode = DataLoaderFactory.Instance.GetDataLoader().GetCanNodeCtl().GetCanNodeByBus(canBusId);
 
         List<CanNode> canNodes = GetDataLoader().GetDomainManager().GetDomainCanNodes(true).Where(x => x.BusId.Equals(canBusId)).ToList();
+        if (canNodes.Exists(x => x.IsMainModule())) {
+          continue;
+        }
         int nodesWithoutTouch = 0;
         foreach (CanNode canNode in canNodes)
         {
@@ -273,7 +277,7 @@ namespace ObsaTra.DataManager
             {
               CanNodeFactory canNodeFactory = domainModulFactory.CrtCanNodeFactory(moduleConnection.Value, moduleConnection.Key);
               CanNode otherCanNode = canDomainCanNodesCtl.GetReservoir().GetSmartProducts().
-                Find(x => x.BusId.Equals(canBusId) && x.ModuleNr.Equals(moduleConnection.Key));
+                Find(x => x.BusId.Equals(canBusId) && x.ModuleNr == moduleConnection.Key);
               if (otherCanNode != null)
               {
                 otherCanNode.DoNotTouch = true;
@@ -598,7 +602,7 @@ namespace ObsaTra.DataManager
     {
       List<CanNode> list = canDomainCanNodesCtl.GetReservoir().GetSmartProducts();
       if (incActModule) {
-        list.AddRange(GetDataLoader().GetCanNodeCtl().GetReservoir().GetSmartProducts());
+        list.AddRange(GetDataLoader().GetCanNodeCtl().GetReservoir().GetSmartProducts(DataLoaderFactory.Instance.GetActiveModuleNr()));
       }
 
       List<CanNode> result = list.OrderBy(x => x.ModuleNr).ThenBy(x => x.BusId).ToList();
@@ -616,7 +620,7 @@ namespace ObsaTra.DataManager
     {
       List<CanTempSensor> list = this.canDomainTempSensorCtl.GetReservoir().GetSmartProducts();
       if (incActModule) {
-        list.AddRange(GetDataLoader().GetCanTempSensorCtl().GetReservoir().GetSmartProducts());
+        list.AddRange(GetDataLoader().GetCanTempSensorCtl().GetReservoir().GetSmartProducts(DataLoaderFactory.Instance.GetActiveModuleNr()));
       }
 
       List<CanTempSensor> result = list.OrderBy(x => x.ModuleNr).ThenBy(x => x.CanNode).ToList();
@@ -627,7 +631,7 @@ namespace ObsaTra.DataManager
     {
       List<CanFailureInput> list = this.canDomainFailureInputCtl.GetReservoir().GetSmartProducts();
       if (incActModule) {
-        list.AddRange(GetDataLoader().GetCanFailureInputCtl().GetReservoir().GetSmartProducts());
+        list.AddRange(GetDataLoader().GetCanFailureInputCtl().GetReservoir().GetSmartProducts(DataLoaderFactory.Instance.GetActiveModuleNr()));
       }
 
       return list.OrderBy(x => x.ModuleNr).ThenBy(x => x.CanNode).ToList<CanFailureInput>();
@@ -637,7 +641,7 @@ namespace ObsaTra.DataManager
     {
       List<Scale> list = canDomainScaleCtl.GetReservoir().GetSmartProducts();
       if (incActModule) {
-        list.AddRange(GetDataLoader().GetScaleCtl().GetReservoir().GetSmartProducts());
+        list.AddRange(GetDataLoader().GetScaleCtl().GetReservoir().GetSmartProducts(DataLoaderFactory.Instance.GetActiveModuleNr()));
       }
 
       List<Scale> result = list.OrderBy(x => x.ModuleNr).ThenBy(x => x.CanNode).ToList();
@@ -654,7 +658,7 @@ namespace ObsaTra.DataManager
     {
       List<ScaleDoorSensor> list = this.canDomainScaleDoorSensorCtl.GetReservoir().GetSmartProducts();
       if (incActModule) {
-        list.AddRange(GetDataLoader().GetScaleDoorSensorCtl().GetReservoir().GetSmartProducts());
+        list.AddRange(GetDataLoader().GetScaleDoorSensorCtl().GetReservoir().GetSmartProducts(DataLoaderFactory.Instance.GetActiveModuleNr()));
       }
 
       List<ScaleDoorSensor> result = list.OrderBy(x => x.ModuleNr).ThenBy(x => x.CanNode).ToList();
@@ -849,16 +853,18 @@ namespace ObsaTra.DataManager
           }
         }
       }
-      foreach (CanNode canNode in GetDataLoader().GetCanNodeCtl().GetReservoir().GetSmartProducts())
+      foreach (CanNode canNode in GetDataLoader().GetCanNodeCtl().GetReservoir().GetSmartProducts(DataLoaderFactory.Instance.GetActiveModuleNr()))
       {
         // Every local node is checked against its bus owner. When the owner is another module's
-        // node, the local DoNotTouch node is overwritten with the owner's data.
+        // node, the local DoNotTouch node is overwritten with the owner's data and stays
+        // DoNotTouch.
         CanNode canNode2 = this.GetDoTouchNode(canNode);
         if (canNode2 != null)
         {
           if (canNode.DoNotTouch)
           {
             canNode.Update(canNode2);
+            canNode.DoNotTouch = true;
             if (GetDataLoader().GetCanNodeCtl().GetCanNodeByBus(canNode.BusId) == null)
             {
               GetDataLoader().GetCanNodeCtl().Insert(canNode);
@@ -939,10 +945,11 @@ namespace ObsaTra.DataManager
         CanNodeFactory canNodeFactory = domainModulFactory.CrtCanNodeFactory(keyValuePair.Value, keyValuePair.Key);
         CanNodeCtl canNodeCtl = new CanNodeCtl(canNodeFactory, new CanNodeReservoir());
         canNodeFactory.LoadData(canNodeCtl);
-        CanNode canNode = canNodeCtl.GetCanNodeByBus(dontTouchNode.BusId);
+        CanNode canNode = canNodeCtl.GetCanNodeByBus((short)keyValuePair.Key, dontTouchNode.BusId);
         if (canNode != null && canNode.DoNotTouch)
         {
           canNode.Update(doTouchNode);
+          canNode.DoNotTouch = true;
           canNodeFactory.UpdateData(canNode, canNode.DBKey);
         }
       }
@@ -1002,7 +1009,7 @@ namespace ObsaTra.DataManager
     {
       List<Valve> list = canDomainValvesCtl.GetReservoir().GetSmartProducts();
       if (incActModule) {
-        list.AddRange(GetDataLoader().GetValveCtl().GetReservoir().GetSmartProducts());
+        list.AddRange(GetDataLoader().GetValveCtl().GetReservoir().GetSmartProducts(DataLoaderFactory.Instance.GetActiveModuleNr()));
       }
 
       List<Valve> result = list.OrderBy(x => x.ModuleNr).ThenBy(x => x.CanNode).ToList();
@@ -1013,7 +1020,7 @@ namespace ObsaTra.DataManager
     {
       List<TapLayout> list = canDomainTapLayoutCtl.GetReservoir().GetSmartProducts();
       if (incActModule) {
-        list.AddRange(GetDataLoader().GetTapLayoutCtl().GetReservoir().GetSmartProducts());
+        list.AddRange(GetDataLoader().GetTapLayoutCtl().GetReservoir().GetSmartProducts(DataLoaderFactory.Instance.GetActiveModuleNr()));
       }
 
       List<TapLayout> result = list.OrderBy(x => x.ModuleNr).ToList();
@@ -1030,7 +1037,7 @@ namespace ObsaTra.DataManager
     {
       List<FlowCounter> list = canDomainFlowCountersCtl.GetReservoir().GetSmartProducts();
       if (incActModule) {
-        list.AddRange(GetDataLoader().GetFlowCounterCtl().GetReservoir().GetSmartProducts());
+        list.AddRange(GetDataLoader().GetFlowCounterCtl().GetReservoir().GetSmartProducts(DataLoaderFactory.Instance.GetActiveModuleNr()));
       }
 
       List<FlowCounter> result = list.OrderBy(x => x.ModuleNr).ThenBy(x => x.CanNode).ToList();
@@ -1047,7 +1054,7 @@ namespace ObsaTra.DataManager
     {
       List<EmptyIndicator> list = canDomainEmptyIndicatorsCtl.GetReservoir().GetSmartProducts();
       if (incActModule) {
-        list.AddRange(GetDataLoader().GetEmptyIndicatorCtl().GetReservoir().GetSmartProducts());
+        list.AddRange(GetDataLoader().GetEmptyIndicatorCtl().GetReservoir().GetSmartProducts(DataLoaderFactory.Instance.GetActiveModuleNr()));
       }
 
       List<EmptyIndicator> result = list.OrderBy(x => x.ModuleNr).ThenBy(x => x.CanNode).ToList();

@@ -51,13 +51,13 @@ namespace ObsaTra.Tests
             return DataLoaderFactory.Instance.GetModuls().Select(x => x.Number).Single(x => x != first);
         }
 
-        private static CanNode AddBoard(CircuitBoardEnum kind, int busId)
+        private static CanNode AddBoard(CircuitBoardEnum kind, int busId, short? moduleNr = null)
         {
             CircuitBoard board = Loader.GetCircuitBoardCtl().NewCircuitBoard(kind);
-            board.CanNode.ModuleNr = Module;
+            board.CanNode.ModuleNr = moduleNr ?? Module;
             board.CanNode.BusId = busId;
             Assert.True(Loader.GetCircuitBoardCtl().Alter(board));
-            return Loader.GetCanNodeCtl().GetCanNodeByBus(Module, busId);
+            return Loader.GetCanNodeCtl().GetCanNodeByBus(board.CanNode.ModuleNr, busId);
         }
 
         /// <summary>Answers the windows other than message boxes in the order they open.</summary>
@@ -78,7 +78,7 @@ namespace ObsaTra.Tests
             return timer;
         }
 
-        /// <summary>Answers message boxes with the given answers in turn (then OK) and notes their titles.</summary>
+        /// <summary>Answers message boxes with the given answers in turn (then OK) and notes their titles (the text of one without title).</summary>
         private static Timer AnswerMessageBoxes(List<string> titles, params DialogResult[] answers)
         {
             Queue<DialogResult> queue = new Queue<DialogResult>(answers);
@@ -87,7 +87,7 @@ namespace ObsaTra.Tests
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm" && f.DialogResult == DialogResult.None).ToList())
                 {
-                    titles.Add(box.Text);
+                    titles.Add(box.Text != "" ? box.Text : Ui.Field<string>(box, "msgbox_text"));
                     box.DialogResult = queue.Count != 0 ? queue.Dequeue() : DialogResult.OK;
                 }
             };
@@ -324,6 +324,55 @@ namespace ObsaTra.Tests
             List<FlowCounter> played = Loader.GetFlowCounterCtl().GetReservoir().GetSmartProducts(second);
             Assert.Equal(new[] { 31, 31 }, played.Select(x => x.CanNode.BusId));
             Assert.All(played, x => Assert.Equal(new object[] { name, 4321 }, new object[] { x.Name, x.ImpulsesPerLiter }));
+        }
+
+        /// <summary>
+        /// Reading the other module of the domain shows no database error: each module's main node
+        /// stays its own, a board only the first module has is led by it, and a board both made is
+        /// taken over by the module read first (one box tells so).
+        /// </summary>
+        [Fact]
+        public void TwoModulesPutInOneDomainReadEachOtherWithoutADatabaseErrorAndKeepOneOwnerPerBoard()
+        {
+            Configurations.CreateAndOpen();
+            short first = Module;
+            short second = AddSecondModule();
+            AddBoard(CircuitBoardEnum.MULTI_KOMBI_12, 21);
+            AddBoard(CircuitBoardEnum.MULTI_KOMBI_12, 22);
+            AddBoard(CircuitBoardEnum.MULTI_KOMBI_12, 22, second);
+            List<string> boxes = new List<string>();
+            try
+            {
+                using (FrmMain frmMain = OpenMainWindow())
+                {
+                    Select(frmMain, FormConnectorEnum.MODULE_DOMAIN_RELATION);
+                    foreach (CanDomain canDomain in (BindingList<CanDomain>)Ui.Field<DataGridView>(Page(frmMain), "dtgrdDomains").DataSource)
+                    {
+                        canDomain.BusDomain = 1;
+                    }
+                    Ui.Click(Page(frmMain).GetButtomControl(), "btnSave");
+                    using (AnswerMessageBoxes(boxes))
+                    {
+                        foreach (short moduleNr in new[] { second, first })
+                        {
+                            SwitchModule(frmMain, moduleNr);
+                            Select(frmMain, FormConnectorEnum.CAN_DOMAIN_ENTITYS);
+                            ComboBox kind = Ui.Field<ComboBox>(Page(frmMain), "drpSelectType");
+                            kind.SelectedItem = kind.Items.Cast<SelectorItem>().Single(x => x.Id == (int)FormConnectorEnum.CAN_NODE_NO_DISPLAY);
+                            Assert.Equal(6, Ui.Field<List<SscButtonMenue>>(Page(frmMain), "SscButtonMenues").Sum(x => x.GetButtons().Count));
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                ObsaTraConfig.Instance.ResetLoginLevel();
+            }
+            Assert.Equal(new[] { Ausgabetexte.CanNodeDoNotTouchFixed }, boxes);
+            DataLoaderFactory.Instance.Reload();
+            Func<short, bool[]> doNotTouch = moduleNr => new[] { 0, 21, 22 }.Select(busId => Loader.GetCanNodeCtl().GetCanNodeByBus(moduleNr, busId).DoNotTouch).ToArray();
+            Assert.Equal(new[] { false, false, true }, doNotTouch(first));
+            Assert.Equal(new[] { false, true, false }, doNotTouch(second));
         }
 
         [Fact]
