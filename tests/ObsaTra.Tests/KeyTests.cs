@@ -270,6 +270,30 @@ namespace ObsaTra.Tests
         }
 
         [Fact]
+        public void TapPoolPopupReportsTheMissingArticle()
+        {
+            Configurations.CreateAndOpen();
+            AddArticle(7, "Weizen");
+            AddDisplay(35);
+
+            bool stillOpen = false;
+            List<string> boxes = NewKeyInEditor(35, editor =>
+            {
+                SelectKeyType(editor, KeyTypeEnum.PIECES);
+                Ui.WhenShown<SscPopupForm>(p =>
+                {
+                    p.Controls.OfType<UcSaveCancel>().Single().btnSave.PerformClick();
+                    stillOpen = p.Visible;
+                    p.Close();
+                });
+                Ui.Click(Ui.Field<UcListPoolAndFollow>(editor, "ucListPoolAndFollow"), "btnAddTapPool");
+            });
+            Assert.True(stillOpen);
+            Assert.Equal(new[] { Ausgabetexte.InvalidThing.Replace("{0}", typeof(TapPool).ToString()) }, boxes);
+            Assert.Empty(Loader.GetTapPoolCtl().GetReservoir().GetSmartProducts(Module));
+        }
+
+        [Fact]
         public void PoolsAndFollowLoansReopenAsTheyWereAttached()
         {
             Configurations.CreateAndOpen();

@@ -199,7 +199,7 @@ namespace ObsaTra.Formulare.SystemComponents
             {
                 SscMessageContainer.Add(MessageType.ERROR, Ausgabetexte.InvalidThing.Replace("{0}", Ausgabetexte.DrinkArticle));
             }
-            return DataValid(cloneTapPool, ucHeader, true, false, true);
+            return DataValid(cloneTapPool, ucHeader, true, PopupMode, true);
         }
 
         public override bool SaveData()
