@@ -118,9 +118,10 @@ namespace ObsaTra.Model.DataCtl
         }
 
         /// <summary>
-        /// Circuit boards are deleted as their node. Valves, flow counters, empty indicators, the
-        /// display settings and the setting rows of the node (keg switcher, base-load switcher,
-        /// cleaner, device objects) go with it.
+        /// Circuit boards are deleted as their node. Valves, flow counters, empty indicators, failure
+        /// inputs, sensors, temperature sensors, pressure controllers, scales, the cleaner
+        /// configuration, the display settings and the setting rows of the node (keg switcher,
+        /// base-load switcher, cleaner, device objects) go with it.
         /// </summary>
         internal override bool Delete(SmartProduct smartProduct, ReportQueue preReporting = null)
         {
@@ -146,6 +147,36 @@ namespace ObsaTra.Model.DataCtl
             foreach (EmptyIndicator emptyIndicator in emptyIndicatorCtl.GetEmptyIndicators(canNode))
             {
                 if (!emptyIndicatorCtl.Delete(emptyIndicator, preReporting)) return false;
+            }
+            CanFailureInputCtl canFailureInputCtl = dataLoader.GetCanFailureInputCtl();
+            foreach (CanFailureInput canFailureInput in canFailureInputCtl.GetCanFailureInputs(canNode))
+            {
+                if (!canFailureInputCtl.Delete(canFailureInput, preReporting)) return false;
+            }
+            CanSensorCtl canSensorCtl = dataLoader.GetCanSensorCtl();
+            foreach (CanSensor canSensor in canSensorCtl.GetCanSensor(canNode))
+            {
+                if (!canSensorCtl.Delete(canSensor, preReporting)) return false;
+            }
+            CanTempSensorCtl canTempSensorCtl = dataLoader.GetCanTempSensorCtl();
+            foreach (CanTempSensor canTempSensor in canTempSensorCtl.GetCanTempSensors(canNode))
+            {
+                if (!canTempSensorCtl.Delete(canTempSensor, preReporting)) return false;
+            }
+            PressureControllerCtl pressureControllerCtl = dataLoader.GetPressureControllerCtl();
+            foreach (PressureController pressureController in pressureControllerCtl.GetReservoir().GetSmartProducts(canNode.ModuleNr).FindAll(x => x.CanNode != null && x.CanNode.DBKey.Equals(canNode.DBKey)))
+            {
+                if (!pressureControllerCtl.Delete(pressureController, preReporting)) return false;
+            }
+            ScaleCtl scaleCtl = dataLoader.GetScaleCtl();
+            foreach (Scale scale in scaleCtl.GetScales(canNode))
+            {
+                if (!scaleCtl.Delete(scale, preReporting)) return false;
+            }
+            AutoCleanerConfigCtl autoCleanerConfigCtl = dataLoader.GetAutoCleanerConfigCtl();
+            foreach (AutoCleanerConfig autoCleanerConfig in autoCleanerConfigCtl.GetReservoir().GetSmartProducts(canNode.ModuleNr).FindAll(x => x.CanNode != null && x.CanNode.DBKey.Equals(canNode.DBKey)))
+            {
+                if (!autoCleanerConfigCtl.Delete(autoCleanerConfig, preReporting)) return false;
             }
             CanDisplayCtl canDisplayCtl = dataLoader.GetCanDisplayCtl();
             CanDisplay canDisplay = canDisplayCtl.GetCanDisplay(canNode);
