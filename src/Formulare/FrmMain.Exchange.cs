@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using ObsaTra.Basic;
 using ObsaTra.DataManager;
@@ -51,6 +52,17 @@ namespace ObsaTra.Formulare
         private async void MniSynchronisation_Click(object sender, EventArgs e)
         {
             if (DataLoaderFactory.Instance.IsClosed()) return;
+            await CompareHashValues();
+            using (SynchronisationForm f = new SynchronisationForm())
+            {
+                if (f.ShowDialog(this) == DialogResult.OK) ShowConfiguration();
+            }
+            // after an upload or a download the device's hashes are stored as the synchronised state at once
+            if (DataLoaderFactory.Instance.SscComposite.RefreshHashValues) await CompareHashValues();
+        }
+
+        private static async Task CompareHashValues()
+        {
             SscComposite sscComposite = DataLoaderFactory.Instance.SscComposite;
             List<string> hashValues = await ObsaTraClientProzessor.GetHashModules(sscComposite.IpAddress,
                 new List<Model.Data.SscModule> { new Model.Data.SscModule(0) }.Concat(sscComposite.GetModules()).ToList(), false);
@@ -58,25 +70,24 @@ namespace ObsaTra.Formulare
             {
                 sscComposite.SetObsatraChanged(true, DateTime.Now);
             }
-            using (SynchronisationForm f = new SynchronisationForm())
-            {
-                if (f.ShowDialog(this) == DialogResult.OK) ShowConfiguration();
-            }
         }
 
         private void MniSelectObsatra_Click(object sender, EventArgs e)
         {
             FrmSelectObsatra frmSelectObsatra = new FrmSelectObsatra();
-            frmSelectObsatra.ModuleDownloadRequested += (s, sscModule) =>
+            frmSelectObsatra.ModuleDownloadRequested += async (s, sscModule) =>
             {
                 DataLoaderFactory.Instance.IpAddress = sscModule.GetIpAddress();
                 PleaseWaitForm pleaseWaitForm = new PleaseWaitForm(PleaseWaitJob.DOWNLOAD_DATA);
                 pleaseWaitForm.SetDownloadDataParm(sscModule.GetIpAddress());
                 if (pleaseWaitForm.ShowDialog(this) == DialogResult.OK)
                 {
-                    DataLoaderFactory.Instance.SscComposite.MarkSyncedAfterDownload();
+                    // the downloaded files are read in again; the device address stays the picked one
                     DataLoaderFactory.Instance.Reload();
+                    DataLoaderFactory.Instance.IpAddress = sscModule.GetIpAddress();
+                    DataLoaderFactory.Instance.SscComposite.MarkSyncedAfterDownload();
                     ShowConfiguration();
+                    await CompareHashValues();
                 }
             };
             frmSelectObsatra.ShowDialog(this);

@@ -30,31 +30,49 @@ namespace ObsaTra.Tests
             DataLoaderFactory.Instance.Close();
         }
 
+        /// <summary>
+        /// Adds an article on the article page of the main window.
+        /// </summary>
+        private static void AddArticle(FrmMain frmMain, int plu, string name)
+        {
+            SmartUserControl page = MainWindow.Open(frmMain, FormConnectorEnum.ARTICLE_KNOWN);
+            Ui.Click(page.GetButtomControl(), "btnNewEntry");
+            Ui.Field<TextBox>(page, "edtPlu").Text = plu.ToString();
+            Ui.Field<TextBox>(page, "edtName").Text = name;
+            Ui.Click(page.GetButtomControl(), "btnSave");
+        }
+
         [Fact]
-        public void AChangeOnTheDeviceEnablesTheDownloadWhichBringsItIntoTheConfiguration()
+        public void AChangeOnTheDeviceAfterAnUploadEnablesTheDownloadWhichBringsItIntoTheConfiguration()
         {
             using (DeviceStandIn device = new DeviceStandIn())
             {
-                PutConfigurationOnDevice(device, 21, "Zwickl");
                 string settingsIp = ObsaTraConfig.Instance.ObsaTraIP;
                 ObsaTraConfig.Instance.ObsaTraIP = device.Ip;
                 try
                 {
                     using (FrmMain frmMain = ExchangeJobTests.OpenMainWindow())
                     {
+                        AddArticle(frmMain, 101, "Pils");
+                        AddArticle(frmMain, 102, "Weizen");
                         bool? offered = null;
-                        Ui.WhenShown<SynchronisationForm>(f => { offered = Ui.Field<Button>(f, "btnSendToPC").Enabled; Ui.Click(f, "BtnExit"); });
+                        string result = null;
+                        Ui.WhenShown<SynchronisationForm>(f => { offered = Ui.Field<Button>(f, "btnSendToPC").Enabled; Ui.Click(f, "btnSendToSSA"); });
+                        ExchangeUi.WhenPleaseWaitDone(text => result = text);
                         ExchangeJobTests.ClickObsatraEntry(frmMain, Ausgabetexte.UploadData);
-                        Assert.True(ExchangeUi.WaitFor(() => offered != null), "first synchronisation");
+                        Assert.True(ExchangeUi.WaitFor(() => result != null && !Application.OpenForms.OfType<SynchronisationForm>().Any(), 30000), "upload");
                         Assert.False(offered);
+                        Assert.Equal(Ausgabetexte.ConfigDataSendToObsatra.Replace("{0}", device.Ip), result);
+                        ExchangeUi.WaitFor(() => !DataLoaderFactory.Instance.SscComposite.RefreshHashValues, 5000); // the device's hashes taken after the upload
 
                         using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + Path.Combine(device.Root, "ConfigGlobal.sqlite") + ";Version=3"))
-                        using (SQLiteCommand command = new SQLiteCommand("UPDATE DrinkArticles SET name = 'Märzen' WHERE plu = 21", connection))
+                        using (SQLiteCommand command = new SQLiteCommand("UPDATE DrinkArticles SET name = 'Märzen' WHERE plu = 101", connection))
                         {
                             connection.Open();
                             Assert.Equal(1, command.ExecuteNonQuery());
                         }
-                        string changed = null, result = null;
+                        string changed = null;
+                        result = null;
                         Ui.WhenShown<SynchronisationForm>(f =>
                         {
                             changed = Ui.Field<Label>(f, "lblObsatraChanged").Text;
@@ -63,10 +81,57 @@ namespace ObsaTra.Tests
                         ExchangeUi.WhenPleaseWaitDone(text => result = text);
                         ExchangeJobTests.ClickObsatraEntry(frmMain, Ausgabetexte.UploadData);
 
-                        Assert.True(ExchangeUi.WaitFor(() => result != null && !Application.OpenForms.OfType<SynchronisationForm>().Any(), 30000), "download");
+                        Assert.True(ExchangeUi.WaitFor(() => !Application.OpenForms.OfType<SynchronisationForm>().Any() && (result != null || changed == ""), 30000), "download");
                         Assert.Equal(Ausgabetexte.ObsatraDataChanged, changed);
                         Assert.Equal(Ausgabetexte.ConfigDataDownloadedFromObsatra.Replace("{0}", device.Ip), result);
-                        Assert.Equal("Märzen", DataLoaderFactory.Instance.GetDataLoader().GetDrinkArticleCtl().GetArticleByPlu(21).Name);
+                        Assert.Equal("Märzen", DataLoaderFactory.Instance.GetDataLoader().GetDrinkArticleCtl().GetArticleByPlu(101).Name);
+                    }
+                }
+                finally
+                {
+                    ObsaTraConfig.Instance.ObsaTraIP = settingsIp;
+                }
+            }
+        }
+
+        [Fact]
+        public void ADownloadFromAPickedDeviceKeepsItsAddressForTheNextUpload()
+        {
+            using (DeviceStandIn deviceA = new DeviceStandIn())
+            using (DeviceStandIn deviceB = new DeviceStandIn())
+            {
+                PutConfigurationOnDevice(deviceB, 31, "Dunkel");
+                foreach (Model.Components.SscModule found in Task.Run(() => SearchTargets.SearchAsync(deviceB.Ip + "-" + deviceB.Ip.Split('.')[3])).Result)
+                {
+                    DataLoaderFactory.Instance.NetworkSSAs.AddOrReplace(found);
+                }
+                string settingsIp = ObsaTraConfig.Instance.ObsaTraIP;
+                ObsaTraConfig.Instance.ObsaTraIP = deviceA.Ip;
+                try
+                {
+                    using (FrmMain frmMain = ExchangeJobTests.OpenMainWindow())
+                    {
+                        string result = null;
+                        TreeView navigation = Ui.Field<TreeView>(frmMain, "trvConfig");
+                        TreeNode shown = navigation.Nodes[0];
+                        Ui.WhenShown<FrmSelectObsatra>(f => Ui.Field<MenuStrip>(f, "mnstrpDownload").Items.OfType<ToolStripMenuItem>()
+                            .First(i => (i.Tag as Model.Components.SscModule)?.GetIpAddress() == deviceB.Ip).PerformClick());
+                        ExchangeUi.WhenPleaseWaitDone(text => result = text);
+                        ExchangeJobTests.ClickObsatraEntry(frmMain, Ausgabetexte.Download);
+                        Assert.True(ExchangeUi.WaitFor(() => result != null && navigation.Nodes.Count > 0 && navigation.Nodes[0] != shown, 30000), "download");
+                        Assert.Equal("Dunkel", DataLoaderFactory.Instance.GetDataLoader().GetDrinkArticleCtl().GetArticleByPlu(31).Name);
+
+                        AddArticle(frmMain, 32, "Bock");
+                        string address = null;
+                        result = null;
+                        Ui.WhenShown<SynchronisationForm>(f => { address = Ui.Field<Label>(f, "lblIPAddress").Text; Ui.Click(f, "btnSendToSSA"); });
+                        ExchangeUi.WhenPleaseWaitDone(text => result = text);
+                        ExchangeJobTests.ClickObsatraEntry(frmMain, Ausgabetexte.UploadData);
+                        Assert.True(ExchangeUi.WaitFor(() => result != null && !Application.OpenForms.OfType<SynchronisationForm>().Any(), 30000), "upload");
+
+                        Assert.Equal(deviceB.Ip, address);
+                        Assert.Equal(Ausgabetexte.ConfigDataSendToObsatra.Replace("{0}", deviceB.Ip), result);
+                        Assert.False(File.Exists(Path.Combine(deviceA.Root, "ConfigGlobal.sqlite")));
                     }
                 }
                 finally
