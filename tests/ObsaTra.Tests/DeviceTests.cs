@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ObsaTra.DataManager;
@@ -132,6 +133,46 @@ namespace ObsaTra.Tests
             Assert.Null(Loader.GetDspiDeviceCtl().GetDspiDevice(device));
             SerialInterface left = Assert.Single(Loader.GetSerialInterfaceCtl().GetReservoir().GetSmartProducts(1));
             Assert.Equal((int)SerialInterfacePortEnum.COM1, left.Port);
+        }
+
+        /// <summary>Enters a new device on the devices page of the main window, on the lock the pick chooses (none: the preselected one).</summary>
+        private static void NewDeviceOnPage(FrmMain frmMain, string description, Func<LockDisplayLock, bool> pick)
+        {
+            SmartUserControl page = MainWindow.Open(frmMain, FormConnectorEnum.DEVICES);
+            Ui.Click(page.GetButtomControl(), "btnNewEntry");
+            Select(Ui.Field<ComboBox>(page, "drpProtocol"), (int)DeviceProtocolEnum.IPLC);
+            Ui.Field<TextBox>(page, "edtDescription").Text = description;
+            ComboBox locks = Ui.Field<ComboBox>(page, "drpDisplaysAndMainLocks");
+            if (pick != null) locks.SelectedItem = locks.Items.Cast<LockDisplayLock>().First(pick);
+            Ui.Click(page.GetButtomControl(), "btnSave");
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void NewDeviceOfANewConfigurationTakesItsMainLockNotTheLockOfTheLastConfigurationsDevice()
+        {
+            MainWindow.Run(frmMain =>
+            {
+                SmartUserControl page = MainWindow.Open(frmMain, FormConnectorEnum.WAITER_LOCKS);
+                Ui.Click(page.GetButtomControl(), "btnNewEntry");
+                Ui.Field<NumericUpDown>(page, "nmLockIndex").Value = 1;
+                Ui.Click(page.GetButtomControl(), "btnSave");
+                NewDeviceOnPage(frmMain, "Automat A", l => l.IsMainLock() && l.Index == 1);
+                Assert.Equal(1, Assert.Single(Loader.GetDeviceCtl().GetDevives(DataLoaderFactory.Instance.GetActiveModuleNr())).LockDisplayLock.Index);
+
+                string folder = Configurations.NewFolder();
+                Ui.WhenShown<NewConfigurationForm>(f => Configurations.FillNewConfigurationForm(f, folder, "B"));
+                Ui.SaveFirstSetUpWhenShown();
+                using (Ui.AnswerMessageBoxes(DialogResult.No, new List<string>()))
+                {
+                    Ui.Click(frmMain, "mniNewConfiguration");
+                }
+                NewDeviceOnPage(frmMain, "Automat B", null);
+                Device stored = Assert.Single(Loader.GetDeviceCtl().GetDevives(DataLoaderFactory.Instance.GetActiveModuleNr()));
+                Assert.Equal("Automat B", stored.Description);
+                Assert.True(stored.LockDisplayLock.IsMainLock());
+                Assert.Equal(0, stored.LockDisplayLock.Index);
+            });
         }
 
         private static Scanner NewScannerOnPort(int port)

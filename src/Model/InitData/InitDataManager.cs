@@ -30,6 +30,7 @@ namespace ObsaTra.Model.InitData
         {
             initializerFactories[type] = createInitializer;
             initializers.Remove(type);
+            initData.Remove(type);
         }
 
         private InitializerSmartProduct GetInitializer(Type type)
