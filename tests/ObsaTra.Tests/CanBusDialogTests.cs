@@ -146,6 +146,61 @@ namespace ObsaTra.Tests
             typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(drpElement, new object[] { EventArgs.Empty });
         }
 
+        /// <summary>Puts every module in bus domain 1 on the page of the domain relations.</summary>
+        private static void JoinOneDomain(FrmMain frmMain)
+        {
+            Select(frmMain, FormConnectorEnum.MODULE_DOMAIN_RELATION);
+            foreach (CanDomain canDomain in (BindingList<CanDomain>)Ui.Field<DataGridView>(Page(frmMain), "dtgrdDomains").DataSource)
+            {
+                canDomain.BusDomain = 1;
+            }
+            Ui.Click(Page(frmMain).GetButtomControl(), "btnSave");
+        }
+
+        /// <summary>A tap layout of the module with valve 1 and a flow counter on the given board.</summary>
+        private static void AddTap(short moduleNr, CanNode canNode, int impulsesPerLiter)
+        {
+            Valve valve = new Valve(moduleNr) { Name = "V1", Number = 1, Type = ValveTypeEnum.MIX };
+            valve.SetCanNode(canNode);
+            Assert.True(Loader.GetValveCtl().Insert(valve));
+            FlowCounter flowCounter = InitDataManager.Instance.InitFlowCounter(moduleNr, null);
+            flowCounter.ImpulsesPerLiter = impulsesPerLiter;
+            Assert.True(Loader.GetFlowCounterCtl().Insert(flowCounter));
+            TapLayout tapLayout = new TapLayout(moduleNr);
+            tapLayout.SetValve(valve);
+            tapLayout.SetFlowCounter(flowCounter);
+            Assert.True(Loader.GetTapLayoutCtl().Insert(tapLayout));
+        }
+
+        /// <summary>Makes a template of the flow counter shown on the flow-counter page.</summary>
+        private static void MakeTemplate(FrmMain frmMain, string name)
+        {
+            Select(frmMain, FormConnectorEnum.FLOW_COUNTER);
+            using (Answer(form =>
+            {
+                UcTemplateEdit ucTemplateEdit = Find<UcTemplateEdit>(form);
+                Ui.Field<TextBox>(ucTemplateEdit, "edtDescription").Text = name;
+                Ui.Click(ucTemplateEdit, "btnSaveNew");
+            }))
+            {
+                Ui.Click(Page(frmMain), "btnCrtTemplate");
+                for (int i = 0; i < 20 && !ObsaTraConfig.Instance.SscTemplateCtl.GetReservoir().GetSmartProducts().Any(x => x.Description == name); i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+            }
+        }
+
+        /// <summary>Answers the window of the technician menu's template play with the given template.</summary>
+        private static Action<Form> Play(string name) => popup =>
+        {
+            UcTemplatePlay ucTemplatePlay = Find<UcTemplatePlay>(popup);
+            ComboBox templates = Ui.Field<ComboBox>(ucTemplatePlay, "cmbxTemplates");
+            templates.SelectedItem = templates.Items.Cast<SscTemplate>().Single(x => x.Description == name);
+            Ui.Click(ucTemplatePlay, "btnExecuteTemplate");
+        };
+
         [Fact]
         public void CanNodeObjectsAreAddedOnTheBoardOfThePageAndDeletedPerModule()
         {
@@ -442,6 +497,48 @@ namespace ObsaTra.Tests
             Assert.Equal(new[] { "Leer 1", "Leer 2" }, Loader.GetEmptyIndicatorCtl().GetReservoir().GetSmartProducts(second).OrderBy(x => x.Number).Select(x => x.Name));
             TapStartVenting takenOver = Assert.Single(Loader.GetTapStartVentingCtl().GetReservoir().GetSmartProducts(second));
             Assert.Equal(new object[] { second, 21, 1, 1234 }, new object[] { takenOver.EmptyIndicator.ModuleNr, takenOver.EmptyIndicator.BusId, takenOver.EmptyIndicator.Number, takenOver.VentingTimeMs });
+        }
+
+        /// <summary>
+        /// Issue 25, point 2: in a bus domain a new and a played flow counter of the second module
+        /// land on its own board, not on its copy (DoNotTouch) of the first module's board.
+        /// </summary>
+        [Fact]
+        public void ANewAndAPlayedFlowCounterOfTheSecondModuleOfADomainLandOnItsOwnBoard()
+        {
+            Configurations.CreateAndOpen();
+            short first = Module;
+            short second = AddSecondModule();
+            AddTap(first, AddBoard(CircuitBoardEnum.MULTI_KOMBI_12, 3), 4321);
+            AddBoard(CircuitBoardEnum.MULTI_KOMBI_12, 31, second);
+            string name = "Hopf " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            List<string> boxes = new List<string>();
+            try
+            {
+                using (FrmMain frmMain = OpenMainWindow())
+                using (AnswerMessageBoxes(boxes))
+                {
+                    MakeTemplate(frmMain, name);
+                    JoinOneDomain(frmMain);
+                    SwitchModule(frmMain, second);
+                    // The domain's boards are looked at first, which reads module 1's board 3 into module 2.
+                    Select(frmMain, FormConnectorEnum.CAN_DOMAIN_ENTITYS);
+                    Select(frmMain, FormConnectorEnum.FLOW_COUNTER);
+                    NewEntry(frmMain);
+                    Ui.Click(Page(frmMain).GetButtomControl(), "btnSave");
+                    using (Answer(Play(name)))
+                    {
+                        Technician(frmMain, Ausgabetexte.PlayTemplate);
+                    }
+                    Assert.Equal(2, Buttons(frmMain).Count);
+                }
+            }
+            finally
+            {
+                ObsaTraConfig.Instance.ResetLoginLevel();
+            }
+            DataLoaderFactory.Instance.Reload();
+            Assert.Equal(new[] { 31, 31 }, Loader.GetFlowCounterCtl().GetReservoir().GetSmartProducts(second).Select(x => x.CanNode.BusId));
         }
     }
 }

@@ -14,7 +14,7 @@ namespace ObsaTra.Model.InitData
     {
         /// <summary>
         /// New flow counter of the module: values of init when given, else of the default template;
-        /// placed on the first flow counter board with a free number.
+        /// placed on the first flow counter board the module owns (not DoNotTouch) with a free number.
         /// </summary>
         public FlowCounter InitFlowCounter(short moduleNr, FlowCounter init)
         {
@@ -32,7 +32,7 @@ namespace ObsaTra.Model.InitData
             flowCounter.GetModuleDomainState().SetUsabilitySingle();
 
             CircuitBoardCtl circuitBoardCtl = DataLoaderFactory.Instance.GetDataLoader().GetCircuitBoardCtl();
-            foreach (CircuitBoard circuitBoard in circuitBoardCtl.GetFlowCounterCircuitBoards().Where(x => x.ModuleNr == moduleNr))
+            foreach (CircuitBoard circuitBoard in circuitBoardCtl.GetFlowCounterCircuitBoards().Where(x => x.ModuleNr == moduleNr && !x.CanNode.DoNotTouch))
             {
                 List<int> numbers = circuitBoard.GetFlowCounterAvailable(Int32.MinValue);
                 if (numbers.Count != 0)
@@ -47,7 +47,7 @@ namespace ObsaTra.Model.InitData
 
         /// <summary>
         /// New valve of the given type and name with the defaults of its type, placed on the first
-        /// board of the module that takes this valve and has a free number.
+        /// board the module owns (not DoNotTouch) that takes this valve and has a free number.
         /// </summary>
         public Valve InitNextValve(short moduleNr, ValveTypeEnum valveTypeEnum, string name)
         {
@@ -59,7 +59,7 @@ namespace ObsaTra.Model.InitData
             valve.GetModuleDomainState().SetUsabilitySingle();
 
             CircuitBoardCtl circuitBoardCtl = DataLoaderFactory.Instance.GetDataLoader().GetCircuitBoardCtl();
-            foreach (CircuitBoard circuitBoard in circuitBoardCtl.GetValveCircuitBoards(valve).Where(x => x.ModuleNr == moduleNr))
+            foreach (CircuitBoard circuitBoard in circuitBoardCtl.GetValveCircuitBoards(valve).Where(x => x.ModuleNr == moduleNr && !x.CanNode.DoNotTouch))
             {
                 if (SetFirstFreeValveNumber(valve, circuitBoard))
                 {
