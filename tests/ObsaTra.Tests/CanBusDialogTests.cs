@@ -311,47 +311,16 @@ namespace ObsaTra.Tests
             Configurations.CreateAndOpen();
             short first = Module;
             short second = AddSecondModule();
-            CanNode canNode = AddBoard(CircuitBoardEnum.MULTI_KOMBI_12, 30);
-            Valve valve = new Valve(first) { Name = "V1", Number = 1, Type = ValveTypeEnum.MIX };
-            valve.SetCanNode(canNode);
-            Assert.True(Loader.GetValveCtl().Insert(valve));
-            FlowCounter flowCounter = InitDataManager.Instance.InitFlowCounter(first, null);
-            flowCounter.ImpulsesPerLiter = 4321;
-            Assert.True(Loader.GetFlowCounterCtl().Insert(flowCounter));
-            TapLayout tapLayout = new TapLayout(first);
-            tapLayout.SetValve(valve);
-            tapLayout.SetFlowCounter(flowCounter);
-            Assert.True(Loader.GetTapLayoutCtl().Insert(tapLayout));
+            AddTap(first, AddBoard(CircuitBoardEnum.MULTI_KOMBI_12, 30), 4321);
             string name = "Hopf " + Guid.NewGuid().ToString("N").Substring(0, 6);
-            Action<Form> play = popup =>
-            {
-                UcTemplatePlay ucTemplatePlay = Find<UcTemplatePlay>(popup);
-                ComboBox templates = Ui.Field<ComboBox>(ucTemplatePlay, "cmbxTemplates");
-                templates.SelectedItem = templates.Items.Cast<SscTemplate>().Single(x => x.Description == name);
-                Ui.Click(ucTemplatePlay, "btnExecuteTemplate");
-            };
+            Action<Form> play = Play(name);
             List<string> boxes = new List<string>();
             try
             {
                 using (FrmMain frmMain = OpenMainWindow())
                 using (AnswerMessageBoxes(boxes))
                 {
-                    Select(frmMain, FormConnectorEnum.FLOW_COUNTER);
-                    using (Answer(form =>
-                    {
-                        UcTemplateEdit ucTemplateEdit = Find<UcTemplateEdit>(form);
-                        Ui.Field<TextBox>(ucTemplateEdit, "edtDescription").Text = name;
-                        Ui.Click(ucTemplateEdit, "btnSaveNew");
-                    }))
-                    {
-                        Ui.Click(Page(frmMain), "btnCrtTemplate");
-                        for (int i = 0; i < 20 && !ObsaTraConfig.Instance.SscTemplateCtl.GetReservoir().GetSmartProducts().Any(x => x.Description == name); i++)
-                        {
-                            Application.DoEvents();
-                            System.Threading.Thread.Sleep(50);
-                        }
-                    }
-
+                    MakeTemplate(frmMain, name);
                     SwitchModule(frmMain, second);
                     Select(frmMain, FormConnectorEnum.FLOW_COUNTER);
                     using (Answer(play))
@@ -400,12 +369,7 @@ namespace ObsaTra.Tests
             {
                 using (FrmMain frmMain = OpenMainWindow())
                 {
-                    Select(frmMain, FormConnectorEnum.MODULE_DOMAIN_RELATION);
-                    foreach (CanDomain canDomain in (BindingList<CanDomain>)Ui.Field<DataGridView>(Page(frmMain), "dtgrdDomains").DataSource)
-                    {
-                        canDomain.BusDomain = 1;
-                    }
-                    Ui.Click(Page(frmMain).GetButtomControl(), "btnSave");
+                    JoinOneDomain(frmMain);
                     using (AnswerMessageBoxes(boxes))
                     {
                         foreach (short moduleNr in new[] { second, first })
@@ -453,12 +417,7 @@ namespace ObsaTra.Tests
                 using (FrmMain frmMain = OpenMainWindow())
                 using (AnswerMessageBoxes(boxes))
                 {
-                    Select(frmMain, FormConnectorEnum.MODULE_DOMAIN_RELATION);
-                    foreach (CanDomain canDomain in (BindingList<CanDomain>)Ui.Field<DataGridView>(Page(frmMain), "dtgrdDomains").DataSource)
-                    {
-                        canDomain.BusDomain = 1;
-                    }
-                    Ui.Click(Page(frmMain).GetButtomControl(), "btnSave");
+                    JoinOneDomain(frmMain);
                     SwitchModule(frmMain, second);
 
                     Select(frmMain, FormConnectorEnum.CAN_NODE_ONLY_DISPLAY);
