@@ -122,6 +122,17 @@ namespace ObsaTra
         }
 
         /// <summary>
+        /// Vergisst die gemerkten Fehler, bevor die Datensätze neu gelesen werden.
+        /// </summary>
+        public void ClearMessageSnap()
+        {
+            lock (lockObject)
+            {
+                sscErrorAndSolutions.Clear();
+            }
+        }
+
+        /// <summary>
         /// Protokolliert die Meldung und zeigt sie dem Benutzer an.
         /// </summary>
         public void LogUserNotification(MessageType messageType, string text)

@@ -323,6 +323,7 @@ namespace ObsaTra.DataManager
             {
                 activeModuleNr = moduleNr;
                 ObsaTraConfig.Instance.ActiveModuleNr = moduleNr;
+                LogWriter.Instance.ClearMessageSnap();
                 dataLoader = new DataLoader();
             }
         }
@@ -361,6 +362,7 @@ namespace ObsaTra.DataManager
         public void Close()
         {
             CloseKonfigConnections();
+            LogWriter.Instance.ClearMessageSnap();
             dataLoader = null;
             tempFolder = null;
             FullPath = null;

@@ -127,5 +127,36 @@ namespace ObsaTra.Tests
             Assert.Equal(DBNull.Value, ScaleDoorValveId(moduleDb));
             Assert.True(snap[snap.Count - 1].Isfixed);
         }
+
+        [Fact]
+        public void InfoAndImportantNoteListOnlyTheOpenConfigurationsErrorsOnce()
+        {
+            string clean = Configurations.CreateAndOpen();
+            Configurations.CreateAndOpen();
+            Configurations.AddScaleDoorWithMissingValve();
+            string faulty = Path.Combine(DataLoaderFactory.Instance.GetTempFolder(), "ConfigGlobal.sqlite");
+            MainWindow.Run(frmMain =>
+            {
+                using (Ui.AnswerMessageBoxes(DialogResult.No, new List<string>()))
+                {
+                    Func<string, string[]> openAndList = file =>
+                    {
+                        Ui.FileDialogWhenShown(file);
+                        Ui.Click(frmMain, "mniOpenConfiguration");
+                        Ui.Click(frmMain, "mniInfo");
+                        string report = Ui.Field<TextBox>(Ui.Field<SmartUserControl>(frmMain, "actUserControl"), "tbInfoText").Text;
+                        string counter = null;
+                        Ui.WhenShown<ErrorAndFixesForm>(f => { counter = Ui.Field<Label>(f, "lblCounter").Text; Ui.Click(f, "btnExit"); });
+                        Ui.Click(frmMain, "mniImportantNote");
+                        return new[] { (report.Split(new[] { "ScaleDoorCtl.SetValve" }, StringSplitOptions.None).Length - 1).ToString(), counter };
+                    };
+
+                    Assert.Equal(new[] { "1", "1 / 1" }, openAndList(faulty));
+                    Ui.Click(frmMain, "mniCloseConfiguration");
+                    Assert.Equal(new[] { "0", "" }, openAndList(clean));
+                    Assert.Equal(new[] { "1", "1 / 1" }, openAndList(faulty));
+                }
+            });
+        }
     }
 }
