@@ -132,6 +132,7 @@ namespace ObsaTra.Tests
                 KegSwitcher kegSwitcher = Loader.GetKegSwitcherCtl().GetKegSwitch(canNode);
                 Assert.Equal(new object[] { (int)CanNodeTypeEnum.BARREL_SWITCHER, KegSwitcherTypeChoice.Tank, 7 },
                     new object[] { canNode.Type, kegSwitcher.TypeChoice, kegSwitcher.PressureSensorSwitchingThreshold });
+                Assert.Contains(1, Loader.GetCanFailureInputCtl().GetCanFailureInputs(canNode).Select(x => x.Number));
 
                 using (Ui.AnswerMessageBoxes(DialogResult.Yes, new List<string>()))
                 {
@@ -139,6 +140,7 @@ namespace ObsaTra.Tests
                 }
                 DataLoaderFactory.Instance.Reload();
                 Assert.Empty(Loader.GetKegSwitcherCtl().GetReservoir().GetSmartProducts());
+                Assert.Empty(Loader.GetCanFailureInputCtl().GetReservoir().GetSmartProducts());
             });
         }
     }

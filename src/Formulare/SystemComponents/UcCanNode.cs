@@ -314,6 +314,10 @@ namespace ObsaTra.Formulare.SystemComponents
             UpdateData();
             CircuitBoardFactory circuitBoardFactory = circuitBoardCtl.GetFactory() as CircuitBoardFactory;
             cloneCircuitBoard = circuitBoardFactory.CreateCircuitBoard((CircuitBoardEnum)item.Id, cloneCircuitBoard.CanNode);
+            if (cloneCircuitBoard.CircuitBoardEnum == CircuitBoardEnum.WALLA && NewEntryMode)
+            {
+                circuitBoardFactory.CreateWallaCanFailureInput(cloneCircuitBoard);
+            }
             edtProductCode.Text = cloneCircuitBoard.CanNode.ProductCode.ToString("X8");
             FillBusIds();
             DisplayBoardPanels();
