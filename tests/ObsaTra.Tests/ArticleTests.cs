@@ -264,7 +264,7 @@ namespace ObsaTra.Tests
             Assert.True(Loader.GetDrinkArticleCtl().Insert(new DrinkArticle { Plu = 60, Name = "Pils", DrinkArticleGroup = group }));
 
             UcDrinkArticleGroup page = new UcDrinkArticleGroup(new FormConnector(FormConnectorEnum.DRINK_ARTICLE_BEVERAGE_GROUP, group.DBKey));
-            using (Ui.AnswerMessageBoxes(DialogResult.Yes, new List<string>()))
+            using (Ui.AnswerMessageBoxes(DialogResult.Yes))
             {
                 page.DeleteData(null, EventArgs.Empty);
             }

@@ -137,7 +137,7 @@ namespace ObsaTra.Tests
             string faulty = Path.Combine(DataLoaderFactory.Instance.GetTempFolder(), "ConfigGlobal.sqlite");
             MainWindow.Run(frmMain =>
             {
-                using (Ui.AnswerMessageBoxes(DialogResult.No, new List<string>()))
+                using (Ui.AnswerMessageBoxes(DialogResult.No))
                 {
                     Func<string, string[]> openAndList = file =>
                     {

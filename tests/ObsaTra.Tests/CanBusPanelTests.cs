@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ObsaTra.DataManager;
 using ObsaTra.Formulare;
+using ObsaTra.Formulare.SmartButton;
 using ObsaTra.Formulare.SystemComponents;
 using ObsaTra.Model;
 using ObsaTra.Model.Data;
@@ -104,7 +105,7 @@ namespace ObsaTra.Tests
         }
 
         [Fact]
-        public void AWallaBoardMadeOnItsPageShowsItsBarrelLinePanelSavesItsKegSwitchAndTakesItAlongWhenDeleted()
+        public void AWallaBoardMadeOnItsPageShowsItsBarrelLinePanelSavesItsKegSwitchAndTakesItAndItsCleanerConfigAlongWhenDeleted()
         {
             MainWindow.Run(frmMain =>
             {
@@ -126,6 +127,10 @@ namespace ObsaTra.Tests
                     f.Controls.OfType<UcSaveExit>().Single().btnSave.PerformClick();
                 });
                 Ui.Click(fwLine, "btnEdtKegSwitch");
+                SmartUserControl cleanerPage = MainWindow.Open(frmMain, FormConnectorEnum.AUTOCLEANING_CONFIG);
+                Ui.Click(Ui.Field<object>(cleanerPage, "ucSaveCancelDelete"), "btnNewEntry");
+                Ui.Field<TextBox>(cleanerPage, "edtAquastopAmountWaterL").Text = "30";
+                Ui.Click(Ui.Field<object>(cleanerPage, "ucSaveCancelDelete"), "btnSave");
 
                 DataLoaderFactory.Instance.Reload();
                 CanNode canNode = Loader.GetCanNodeCtl().GetReservoir().GetSmartProducts(DataLoaderFactory.Instance.GetActiveModuleNr()).Single(x => !x.IsMainModule());
@@ -133,14 +138,22 @@ namespace ObsaTra.Tests
                 Assert.Equal(new object[] { (int)CanNodeTypeEnum.BARREL_SWITCHER, KegSwitcherTypeChoice.Tank, 7 },
                     new object[] { canNode.Type, kegSwitcher.TypeChoice, kegSwitcher.PressureSensorSwitchingThreshold });
                 Assert.Contains(1, Loader.GetCanFailureInputCtl().GetCanFailureInputs(canNode).Select(x => x.Number));
+                Assert.Single(Loader.GetCanSensorCtl().GetCanSensor(canNode));
+                Assert.Single(Loader.GetAutoCleanerConfigCtl().GetReservoir().GetSmartProducts());
 
-                using (Ui.AnswerMessageBoxes(DialogResult.Yes, new List<string>()))
+                page = MainWindow.Open(frmMain, FormConnectorEnum.CAN_NODE_NO_DISPLAY);
+                SscButtonMenue menu = Ui.Field<Panel>(frmMain, "pnlSscButton").Controls.OfType<SscButtonMenue>().Single();
+                menu.SelectSscButton(menu.GetButtons().Single(b => !((CircuitBoard)b.SscButtonData.SmartProduct).CanNode.IsMainModule()));
+                using (Ui.AnswerMessageBoxes(DialogResult.Yes))
                 {
-                    Ui.Click(footer, "btnDelete");
+                    Ui.Click(Ui.Field<object>(page, "ucSaveCancelDelete"), "btnDelete");
                 }
                 DataLoaderFactory.Instance.Reload();
                 Assert.Empty(Loader.GetKegSwitcherCtl().GetReservoir().GetSmartProducts());
-                Assert.Empty(Loader.GetCanFailureInputCtl().GetReservoir().GetSmartProducts());
+                Assert.Equal(new[] { 0, 0, 0 }, new[] { Loader.GetCanFailureInputCtl().GetReservoir().GetSmartProducts().Count,
+                    Loader.GetCanSensorCtl().GetReservoir().GetSmartProducts().Count, Loader.GetAutoCleanerConfigCtl().GetReservoir().GetSmartProducts().Count });
+                cleanerPage = MainWindow.Open(frmMain, FormConnectorEnum.AUTOCLEANING_CONFIG);
+                Assert.True(Ui.Field<UcSaveCancelDelete>(cleanerPage, "ucSaveCancelDelete").btnNewEntry.Visible);
             });
         }
     }

@@ -137,11 +137,8 @@ namespace ObsaTra.Tests
             Assert.True(Loader.GetEmptyIndicatorCtl().Insert(emptyIndicator));
 
             UcCanNode page = new UcCanNode(new FormConnector(FormConnectorEnum.CAN_NODE_NO_DISPLAY, board.CanNode.DBKey), null);
-            Timer answer = new Timer { Interval = 50 };
-            answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => f.DialogResult = DialogResult.Yes);
-            using (answer)
+            using (Ui.AnswerMessageBoxes(DialogResult.Yes))
             {
-                answer.Start();
                 page.DeleteData(null, EventArgs.Empty);
             }
 
@@ -149,41 +146,6 @@ namespace ObsaTra.Tests
             Assert.Null(Loader.GetCanNodeCtl().GetCanNodeByBus(23));
             Assert.Single(Loader.GetValveCtl().GetReservoir().GetSmartProducts(Module));
             Assert.Empty(Loader.GetEmptyIndicatorCtl().GetReservoir().GetSmartProducts(Module));
-        }
-
-        [Fact]
-        public void ABoardDeletedOnItsPageTakesItsFailureInputSensorAndCleanerConfigAlong()
-        {
-            MainWindow.Run(frmMain =>
-            {
-                SmartUserControl boardPage = MainWindow.Open(frmMain, FormConnectorEnum.CAN_NODE_NO_DISPLAY);
-                object boardFooter = Ui.Field<object>(boardPage, "ucSaveCancelDelete");
-                Ui.Click(boardFooter, "btnNewEntry");
-                ComboBox kind = Ui.Field<ComboBox>(boardPage, "drpCircuitBoard");
-                kind.SelectedItem = kind.Items.Cast<SelectorItem>().Single(x => x.Id == (int)CircuitBoardEnum.WALLA_SIGNAL_KOMBI);
-                Ui.Field<ComboBox>(Ui.Field<UcCanNodeFwLine>(boardPage, "ucCanNodeFwLine"), "cmbxKegSwitcherTypeChoice").SelectedIndex = (int)KegSwitcherTypeChoice.Tank;
-                Ui.Click(boardFooter, "btnSave");
-                SmartUserControl cleanerPage = MainWindow.Open(frmMain, FormConnectorEnum.AUTOCLEANING_CONFIG);
-                Ui.Click(Ui.Field<object>(cleanerPage, "ucSaveCancelDelete"), "btnNewEntry");
-                Ui.Field<TextBox>(cleanerPage, "edtAquastopAmountWaterL").Text = "30";
-                Ui.Click(Ui.Field<object>(cleanerPage, "ucSaveCancelDelete"), "btnSave");
-                Assert.Equal(new[] { 1, 1, 1 }, new[] { Loader.GetCanFailureInputCtl().GetReservoir().GetSmartProducts(Module).Count(),
-                    Loader.GetCanSensorCtl().GetReservoir().GetSmartProducts(Module).Count(), Loader.GetAutoCleanerConfigCtl().GetReservoir().GetSmartProducts().Count });
-
-                boardPage = MainWindow.Open(frmMain, FormConnectorEnum.CAN_NODE_NO_DISPLAY);
-                SscButtonMenue menu = Ui.Field<Panel>(frmMain, "pnlSscButton").Controls.OfType<SscButtonMenue>().Single();
-                menu.SelectSscButton(menu.GetButtons().Single(b => !((CircuitBoard)b.SscButtonData.SmartProduct).CanNode.IsMainModule()));
-                using (Ui.AnswerMessageBoxes(DialogResult.Yes, new List<string>()))
-                {
-                    Ui.Click(Ui.Field<object>(boardPage, "ucSaveCancelDelete"), "btnDelete");
-                }
-                DataLoaderFactory.Instance.Reload();
-                Assert.Empty(Loader.GetCanNodeCtl().GetReservoir().GetSmartProducts(Module).Where(x => !x.IsMainModule()));
-                Assert.Equal(new[] { 0, 0, 0 }, new[] { Loader.GetCanFailureInputCtl().GetReservoir().GetSmartProducts(Module).Count(),
-                    Loader.GetCanSensorCtl().GetReservoir().GetSmartProducts(Module).Count(), Loader.GetAutoCleanerConfigCtl().GetReservoir().GetSmartProducts().Count });
-                cleanerPage = MainWindow.Open(frmMain, FormConnectorEnum.AUTOCLEANING_CONFIG);
-                Assert.True(Ui.Field<UcSaveCancelDelete>(cleanerPage, "ucSaveCancelDelete").btnNewEntry.Visible);
-            });
         }
 
         [Fact]

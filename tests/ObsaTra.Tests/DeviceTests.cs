@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ObsaTra.DataManager;
@@ -163,7 +162,7 @@ namespace ObsaTra.Tests
                 string folder = Configurations.NewFolder();
                 Ui.WhenShown<NewConfigurationForm>(f => Configurations.FillNewConfigurationForm(f, folder, "B"));
                 Ui.SaveFirstSetUpWhenShown();
-                using (Ui.AnswerMessageBoxes(DialogResult.No, new List<string>()))
+                using (Ui.AnswerMessageBoxes(DialogResult.No))
                 {
                     Ui.Click(frmMain, "mniNewConfiguration");
                 }

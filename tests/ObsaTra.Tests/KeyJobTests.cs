@@ -62,11 +62,6 @@ namespace ObsaTra.Tests
             return Loader.GetKeyCtl().GetKey(key.DBKey);
         }
 
-        private static UcProductKeyList LayoutPage()
-        {
-            return new UcProductKeyList(new FormConnector(FormConnectorEnum.PRODUCT_KEY_LIST), new FrmMain(), ShowTreeNodeState.ALL, new KeyFilter());
-        }
-
         private static Button SaveButton(FrmEditKeys form)
         {
             return form.Controls.OfType<UcSaveExit>().Single().btnSave;
@@ -144,7 +139,7 @@ namespace ObsaTra.Tests
             Key match = AddKey(display, 1, KeyTypeEnum.PIECES, true, article);
             Key notStaff = AddKey(display, 2, KeyTypeEnum.PIECES, false, article);
             Key otherType = AddKey(display, 3, KeyTypeEnum.DEVICE, true);
-            UcProductKeyList page = LayoutPage();
+            UcProductKeyList page = KeyEditor.LayoutPage();
             Func<IEnumerable<int>> visible = () => ((List<Key>)Call(page, "GetKeys", false, false)).Select(k => k.Id).OrderBy(x => x);
             Assert.Equal(new[] { match.Id, notStaff.Id, otherType.Id }.OrderBy(x => x), visible());
 
@@ -187,43 +182,23 @@ namespace ObsaTra.Tests
             TapLayout main = AddTap(board, 1, TapLayoutTypeEnum.MIX_MAIN_INGEDIENT);
             TapLayout dosed = AddTap(board, 2, TapLayoutTypeEnum.MIX_ADDITION_DOSED);
             AddDisplay(42);
-            UcProductKeyList page = LayoutPage();
+            UcProductKeyList page = KeyEditor.LayoutPage();
             UcUltraLightPanel panel = Ui.Field<List<UcUltraLightPanel>>(page, "ucUltraLightPanels").Single(x => x.GetCanNode().BusId == 42);
 
-            Exception failure = null;
             List<string> boxes = new List<string>();
-            Timer editorTimer = new Timer { Interval = 50 };
-            editorTimer.Tick += (s, e) =>
+            KeyEditor.WhenShown((popup, editor) =>
             {
-                Form popup = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Controls.OfType<UcProductKey>().Any());
-                if (popup == null) return;
-                editorTimer.Stop();
-                editorTimer.Dispose();
-                try
-                {
-                    UcProductKey editor = popup.Controls.OfType<UcProductKey>().Single();
-                    ComboBox drpKeyType = Ui.Field<ComboBox>(editor, "drpKeyType");
-                    drpKeyType.SelectedItem = drpKeyType.Items.Cast<SelectorItem>().Single(x => x.Id == (int)KeyTypeEnum.TAP);
-                    List<TileHauptprodukt> tiles = Descendants(editor).OfType<TileHauptprodukt>().ToList();
-                    Call(tiles.Single(t => t.TapLayout.DBKey.Equals(main.DBKey)), "OnDoubleClick", EventArgs.Empty);
-                    Call(tiles.Single(t => t.TapLayout.DBKey.Equals(dosed.DBKey)), "OnDoubleClick", EventArgs.Empty);
-                    Assert.True(editor.SaveData());
-                }
-                catch (Exception ex)
-                {
-                    failure = ex;
-                }
-                finally
-                {
-                    popup.Close();
-                }
-            };
-            editorTimer.Start();
+                KeyEditor.SelectKeyType(editor, KeyTypeEnum.TAP);
+                List<TileHauptprodukt> tiles = Descendants(editor).OfType<TileHauptprodukt>().ToList();
+                Call(tiles.Single(t => t.TapLayout.DBKey.Equals(main.DBKey)), "OnDoubleClick", EventArgs.Empty);
+                Call(tiles.Single(t => t.TapLayout.DBKey.Equals(dosed.DBKey)), "OnDoubleClick", EventArgs.Empty);
+                Assert.True(editor.SaveData());
+            });
             using (Ui.AnswerMessageBoxes(DialogResult.OK, boxes))
             {
                 Call(page, "UcUltraLightPanel_NewKeyRequested", panel, EventArgs.Empty);
             }
-            Assert.Null(failure);
+            Assert.Null(KeyEditor.Failure);
             Assert.Empty(boxes);
 
             DataLoaderFactory.Instance.Reload();
@@ -286,51 +261,31 @@ namespace ObsaTra.Tests
             CanNode board = AddBoard(35);
             TapLayout main = AddTap(board, 1, TapLayoutTypeEnum.MIX_MAIN_INGEDIENT);
             AddDisplay(44);
-            UcProductKeyList page = LayoutPage();
+            UcProductKeyList page = KeyEditor.LayoutPage();
             UcUltraLightPanel panel = Ui.Field<List<UcUltraLightPanel>>(page, "ucUltraLightPanels").Single(x => x.GetCanNode().BusId == 44);
 
-            Exception failure = null;
             string recipeText = null;
-            Timer editorTimer = new Timer { Interval = 50 };
-            editorTimer.Tick += (s, e) =>
+            KeyEditor.WhenShown((popup, editor) =>
             {
-                Form popup = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Controls.OfType<UcProductKey>().Any());
-                if (popup == null) return;
-                editorTimer.Stop();
-                editorTimer.Dispose();
-                try
+                KeyEditor.SelectKeyType(editor, KeyTypeEnum.TAP);
+                Call(Descendants(editor).OfType<TileHauptprodukt>().Single(t => t.TapLayout.DBKey.Equals(main.DBKey)), "OnDoubleClick", EventArgs.Empty);
+                SscButtonRecipe step = Descendants(editor).OfType<SscButtonRecipe>().Single();
+                Call(step, "OnClick", EventArgs.Empty);
+                Ui.WhenShown<SscPopupForm>(p =>
                 {
-                    UcProductKey editor = popup.Controls.OfType<UcProductKey>().Single();
-                    ComboBox drpKeyType = Ui.Field<ComboBox>(editor, "drpKeyType");
-                    drpKeyType.SelectedItem = drpKeyType.Items.Cast<SelectorItem>().Single(x => x.Id == (int)KeyTypeEnum.TAP);
-                    Call(Descendants(editor).OfType<TileHauptprodukt>().Single(t => t.TapLayout.DBKey.Equals(main.DBKey)), "OnDoubleClick", EventArgs.Empty);
-                    SscButtonRecipe step = Descendants(editor).OfType<SscButtonRecipe>().Single();
-                    Call(step, "OnClick", EventArgs.Empty);
-                    Ui.WhenShown<SscPopupForm>(p =>
-                    {
-                        Ui.Field<TextBox>(p.Controls.OfType<UcValves>().Single(), "edtName").Text = "Weizenhahn";
-                        p.Controls.OfType<UcSaveCancel>().Single().btnSave.PerformClick();
-                        if (p.Visible) p.Close();
-                    });
-                    Ui.Click(Ui.Field<UcMixSequenceDetails>(editor, "ucMixSequenceDetails"), "btnEditValve");
-                    recipeText = step.SscButtonData.MainText1.Text;
-                }
-                catch (Exception ex)
-                {
-                    failure = ex;
-                }
-                finally
-                {
-                    popup.Close();
-                }
-            };
-            editorTimer.Start();
+                    Ui.Field<TextBox>(p.Controls.OfType<UcValves>().Single(), "edtName").Text = "Weizenhahn";
+                    p.Controls.OfType<UcSaveCancel>().Single().btnSave.PerformClick();
+                    if (p.Visible) p.Close();
+                });
+                Ui.Click(Ui.Field<UcMixSequenceDetails>(editor, "ucMixSequenceDetails"), "btnEditValve");
+                recipeText = step.SscButtonData.MainText1.Text;
+            });
             List<string> boxes = new List<string>();
             using (Ui.AnswerMessageBoxes(DialogResult.OK, boxes))
             {
                 Call(page, "UcUltraLightPanel_NewKeyRequested", panel, EventArgs.Empty);
             }
-            Assert.Null(failure);
+            Assert.Null(KeyEditor.Failure);
             Assert.Empty(boxes);
             Assert.Equal("Weizenhahn", Loader.GetValveCtl().GetReservoir().GetSmartProduct(main.Valve.DBKey, false).Name);
             Assert.Contains("Weizenhahn", recipeText);

@@ -31,40 +31,6 @@ namespace ObsaTra.Tests
             owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
         }
 
-        private static Exception failure;
-
-        /// <summary>Runs the handler on the key editor once its popup is shown, then closes it.</summary>
-        private static void WhenEditorShown(Action<Form, UcProductKey> handle)
-        {
-            failure = null;
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form popup = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Controls.OfType<UcProductKey>().Any());
-                if (popup == null) return;
-                timer.Stop();
-                timer.Dispose();
-                try
-                {
-                    handle(popup, popup.Controls.OfType<UcProductKey>().Single());
-                }
-                catch (Exception ex)
-                {
-                    failure = ex;
-                }
-                finally
-                {
-                    popup.Close();
-                }
-            };
-            timer.Start();
-        }
-
-        private static UcProductKeyList LayoutPage()
-        {
-            return new UcProductKeyList(new FormConnector(FormConnectorEnum.PRODUCT_KEY_LIST), new FrmMain(), ShowTreeNodeState.ALL, new KeyFilter());
-        }
-
         private static CanNode AddDisplay(int busId)
         {
             CanNode display = new CanNode(Module) { BusId = busId, Type = (int)CanNodeTypeEnum.DISPLAY_MODULE, Description = "Display " + busId };
@@ -77,12 +43,6 @@ namespace ObsaTra.Tests
             DrinkArticle article = new DrinkArticle { Plu = plu, Name = name };
             Assert.True(Loader.GetDrinkArticleCtl().Insert(article));
             return article;
-        }
-
-        private static void SelectKeyType(UcProductKey editor, KeyTypeEnum type)
-        {
-            ComboBox drpKeyType = Ui.Field<ComboBox>(editor, "drpKeyType");
-            drpKeyType.SelectedItem = drpKeyType.Items.Cast<SelectorItem>().Single(x => x.Id == (int)type);
         }
 
         /// <summary>Picks the named article in the article selection dialog once it is shown.</summary>
@@ -99,15 +59,15 @@ namespace ObsaTra.Tests
         /// <summary>Makes a new key on the display's panel of the layout page in the key editor.</summary>
         private static List<string> NewKeyInEditor(int busId, Action<UcProductKey> edit)
         {
-            UcProductKeyList page = LayoutPage();
+            UcProductKeyList page = KeyEditor.LayoutPage();
             UcUltraLightPanel panel = Ui.Field<List<UcUltraLightPanel>>(page, "ucUltraLightPanels").Single(x => x.GetCanNode().BusId == busId);
             List<string> boxes = new List<string>();
-            WhenEditorShown((popup, editor) => edit(editor));
+            KeyEditor.WhenShown((popup, editor) => edit(editor));
             using (Ui.AnswerMessageBoxes(DialogResult.OK, boxes))
             {
                 Call(page, "UcUltraLightPanel_NewKeyRequested", panel, EventArgs.Empty);
             }
-            Assert.Null(failure);
+            Assert.Null(KeyEditor.Failure);
             return boxes;
         }
 
@@ -115,14 +75,14 @@ namespace ObsaTra.Tests
         private static string[][] PoolsAndFollowLoansOnReopen(Key key)
         {
             string[][] lists = null;
-            WhenEditorShown((popup, editor) =>
+            KeyEditor.WhenShown((popup, editor) =>
             {
                 KeyComponentsAssembly assembly = Ui.Field<KeyComponentsAssembly>(editor, "keyComponentsAssembly");
                 lists = new[] { assembly.DedicateArtTapPools, assembly.DedicateArtFollowLoans }
                     .Select(l => l.Select(x => x.DrinkArticle.Name).OrderBy(x => x).ToArray()).ToArray();
             });
-            LayoutPage().OpenKeyEditor(Loader.GetKeyCtl().GetKey(key.DBKey));
-            Assert.Null(failure);
+            KeyEditor.LayoutPage().OpenKeyEditor(Loader.GetKeyCtl().GetKey(key.DBKey));
+            Assert.Null(KeyEditor.Failure);
             return lists;
         }
 
@@ -132,13 +92,13 @@ namespace ObsaTra.Tests
             Configurations.CreateAndOpen();
             AddArticle(7, "Weizen");
             CanNode display = AddDisplay(30);
-            UcProductKeyList page = LayoutPage();
+            UcProductKeyList page = KeyEditor.LayoutPage();
             UcUltraLightPanel panel = Ui.Field<List<UcUltraLightPanel>>(page, "ucUltraLightPanels").Single(x => x.GetCanNode().BusId == 30);
 
             List<string> boxes = new List<string>();
-            WhenEditorShown((popup, editor) =>
+            KeyEditor.WhenShown((popup, editor) =>
             {
-                SelectKeyType(editor, KeyTypeEnum.PIECES);
+                KeyEditor.SelectKeyType(editor, KeyTypeEnum.PIECES);
                 Control pieces = Ui.Field<Control>(editor, "typePage");
                 Ui.WhenShown<FrmSelectArticle>(f => Ui.Click(f, "btnOk"));
                 Ui.Click(pieces, "btnDrinkArticle");
@@ -149,7 +109,7 @@ namespace ObsaTra.Tests
             {
                 Call(page, "UcUltraLightPanel_NewKeyRequested", panel, EventArgs.Empty);
             }
-            Assert.Null(failure);
+            Assert.Null(KeyEditor.Failure);
             Assert.Empty(boxes);
 
             DataLoaderFactory.Instance.Reload();
@@ -218,15 +178,15 @@ namespace ObsaTra.Tests
             Key kept = keyCtl.CreateNewKey(2, display, KeyTypeEnum.DEVICE);
             Assert.True(keyCtl.Insert(gone));
             Assert.True(keyCtl.Insert(kept));
-            UcProductKeyList page = LayoutPage();
+            UcProductKeyList page = KeyEditor.LayoutPage();
 
             List<string> boxes = new List<string>();
-            WhenEditorShown((popup, editor) => editor.DeleteData(null, EventArgs.Empty));
+            KeyEditor.WhenShown((popup, editor) => editor.DeleteData(null, EventArgs.Empty));
             using (Ui.AnswerMessageBoxes(DialogResult.Yes, boxes))
             {
                 page.OpenKeyEditor(keyCtl.GetKey(gone.DBKey));
             }
-            Assert.Null(failure);
+            Assert.Null(KeyEditor.Failure);
             Assert.Single(boxes);
 
             DataLoaderFactory.Instance.Reload();
@@ -242,7 +202,7 @@ namespace ObsaTra.Tests
 
             List<string> boxes = NewKeyInEditor(33, editor =>
             {
-                SelectKeyType(editor, KeyTypeEnum.PIECES);
+                KeyEditor.SelectKeyType(editor, KeyTypeEnum.PIECES);
                 PickArticleWhenShown("Weizen");
                 Ui.Click(Ui.Field<Control>(editor, "typePage"), "btnDrinkArticle");
                 foreach (var pool in new[] { Tuple.Create("Weizen", 200), Tuple.Create("Cola", 300) })
@@ -279,7 +239,7 @@ namespace ObsaTra.Tests
             bool stillOpen = false;
             List<string> boxes = NewKeyInEditor(35, editor =>
             {
-                SelectKeyType(editor, KeyTypeEnum.PIECES);
+                KeyEditor.SelectKeyType(editor, KeyTypeEnum.PIECES);
                 Ui.WhenShown<SscPopupForm>(p =>
                 {
                     p.Controls.OfType<UcSaveCancel>().Single().btnSave.PerformClick();
@@ -308,7 +268,7 @@ namespace ObsaTra.Tests
 
             List<string> boxes = NewKeyInEditor(34, editor =>
             {
-                SelectKeyType(editor, KeyTypeEnum.PIECES);
+                KeyEditor.SelectKeyType(editor, KeyTypeEnum.PIECES);
                 PickArticleWhenShown("Weizen");
                 Ui.Click(Ui.Field<Control>(editor, "typePage"), "btnDrinkArticle");
                 UcListPoolAndFollow list = Ui.Field<UcListPoolAndFollow>(editor, "ucListPoolAndFollow");
@@ -319,7 +279,7 @@ namespace ObsaTra.Tests
             });
             boxes.AddRange(NewKeyInEditor(34, editor =>
             {
-                SelectKeyType(editor, KeyTypeEnum.POURER);
+                KeyEditor.SelectKeyType(editor, KeyTypeEnum.POURER);
                 Control pourer = Ui.Field<Control>(editor, "typePage");
                 PickArticleWhenShown("Cola");
                 Ui.Click(pourer, "btnDrinkArticle");
@@ -348,7 +308,7 @@ namespace ObsaTra.Tests
 
             List<string> boxes = NewKeyInEditor(35, editor =>
             {
-                SelectKeyType(editor, KeyTypeEnum.PIECES);
+                KeyEditor.SelectKeyType(editor, KeyTypeEnum.PIECES);
                 Control pieces = Ui.Field<Control>(editor, "typePage");
                 PickArticleWhenShown("Weizen");
                 Ui.Click(pieces, "btnDrinkArticle");

@@ -46,22 +46,6 @@ namespace ObsaTra.Tests
             Save(page);
         }
 
-        /// <summary>Answers every message box shown until the returned timer is disposed.</summary>
-        private static Timer AnswerMessageBoxes(DialogResult answer, List<string> shown = null)
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    shown?.Add(box.Text);
-                    box.DialogResult = answer;
-                }
-            };
-            timer.Start();
-            return timer;
-        }
-
         /// <summary>Shows the page in a window, as the main window hosts it (delete buttons count only when visible).</summary>
         private static Form Host(Control page)
         {
@@ -76,7 +60,7 @@ namespace ObsaTra.Tests
         private static void DeleteOnPage(SmartUserControl page)
         {
             using (Host(page))
-            using (AnswerMessageBoxes(DialogResult.Yes))
+            using (Ui.AnswerMessageBoxes(DialogResult.Yes))
             {
                 page.DeleteData(null, EventArgs.Empty);
             }
@@ -252,7 +236,7 @@ namespace ObsaTra.Tests
                 {
                     List<string> boxes = new List<string>();
                     Ui.Field<TextBox>(pinPage, "edtPinSystemAdmin").Text = code;
-                    using (AnswerMessageBoxes(DialogResult.OK, boxes))
+                    using (Ui.AnswerMessageBoxes(DialogResult.OK, boxes))
                     {
                         Assert.False(pinPage.SaveData(), code);
                     }
@@ -263,7 +247,7 @@ namespace ObsaTra.Tests
             {
                 UcBasicSettingsInit basicPage = new UcBasicSettingsInit(form, false);
                 Ui.Field<TextBox>(basicPage, "edtPinSystemAdmin").Text = "123";
-                using (AnswerMessageBoxes(DialogResult.OK))
+                using (Ui.AnswerMessageBoxes(DialogResult.OK))
                 {
                     Assert.False(basicPage.SaveData());
                 }
@@ -548,7 +532,7 @@ namespace ObsaTra.Tests
                 for (int i = 0; i < modules.Items.Count; i++) modules.SetItemChecked(i, true);
                 Ui.Field<Button>(form, "btnApply").PerformClick();
             });
-            using (AnswerMessageBoxes(DialogResult.Yes))
+            using (Ui.AnswerMessageBoxes(DialogResult.Yes))
             {
                 LeaveAndSave(page);
             }

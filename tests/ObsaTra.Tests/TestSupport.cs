@@ -7,6 +7,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using ObsaTra.DataManager;
 using ObsaTra.Formulare;
+using ObsaTra.Formulare.Stammdaten;
+using ObsaTra.Formulare.Stammdaten.ProductKey;
 using ObsaTra.Model;
 using Xunit;
 
@@ -62,14 +64,14 @@ namespace ObsaTra.Tests
         }
 
         /// <summary>Answers every message box shown until the returned timer is disposed (their titles go to shown).</summary>
-        internal static Timer AnswerMessageBoxes(DialogResult answer, List<string> shown)
+        internal static Timer AnswerMessageBoxes(DialogResult answer, List<string> shown = null)
         {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
                 {
-                    shown.Add(box.Text);
+                    shown?.Add(box.Text);
                     box.DialogResult = answer;
                 }
             };
@@ -180,6 +182,45 @@ namespace ObsaTra.Tests
                 DataLoaderFactory.Instance.Open(form.FileName);
                 return form.FileName;
             }
+        }
+    }
+
+    /// <summary>The key editor (UcProductKey) in the popup that the key layout page opens.</summary>
+    internal static class KeyEditor
+    {
+        /// <summary>What the last handler given to WhenShown threw, if anything.</summary>
+        internal static Exception Failure;
+
+        internal static UcProductKeyList LayoutPage()
+        {
+            return new UcProductKeyList(new FormConnector(FormConnectorEnum.PRODUCT_KEY_LIST), new FrmMain(), ShowTreeNodeState.ALL, new KeyFilter());
+        }
+
+        /// <summary>Runs the handler on the key editor once its popup is shown, then closes it.</summary>
+        internal static void WhenShown(Action<Form, UcProductKey> handle)
+        {
+            Failure = null;
+            Ui.WhenShown<Form>(popup =>
+            {
+                try
+                {
+                    handle(popup, popup.Controls.OfType<UcProductKey>().Single());
+                }
+                catch (Exception ex)
+                {
+                    Failure = ex;
+                }
+                finally
+                {
+                    popup.Close();
+                }
+            }, f => f.Controls.OfType<UcProductKey>().Any());
+        }
+
+        internal static void SelectKeyType(UcProductKey editor, KeyTypeEnum type)
+        {
+            ComboBox drpKeyType = Ui.Field<ComboBox>(editor, "drpKeyType");
+            drpKeyType.SelectedItem = drpKeyType.Items.Cast<SelectorItem>().Single(x => x.Id == (int)type);
         }
     }
 }
