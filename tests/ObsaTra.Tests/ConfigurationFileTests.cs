@@ -143,7 +143,8 @@ namespace ObsaTra.Tests
                 ComboBox configs = Ui.Field<ComboBox>(r, "cmbxConfigs");
                 configs.SelectedItem = Path.GetFileName(tempFolder);
                 ListBox times = Ui.Field<ListBox>(r, "lstbxDateTime");
-                times.SelectedIndex = 0;
+                // The new configuration's first folder and the one it was opened from may differ by a second.
+                times.SelectedItem = times.Items.Cast<object>().Single(i => (string)i.GetType().GetMethod("GetFilePath").Invoke(i, null) == tempFolder);
                 Ui.Click(r, "btnLoadConfig");
             });
 
