@@ -553,11 +553,11 @@ namespace ObsaTra.Tests
         [Fact]
         public void TheVncWindowShowsTheScreenOfAVncServer()
         {
-            int display = 90 + new Random().Next(200);
+            int display = Enumerable.Range(90, 200).First(d => !File.Exists("/tmp/.X" + d + "-lock"));
             int port = HelperProcess.FreePort();
             using (new HelperProcess("Xvfb", ":" + display + " -screen 0 320x200x24 -nolisten tcp"))
             {
-                Thread.Sleep(500);
+                Assert.True(ExchangeUi.WaitFor(() => File.Exists("/tmp/.X11-unix/X" + display)));
                 using (new HelperProcess("x11vnc", "-display :" + display + " -rfbport " + port + " -localhost -nopw -forever -shared -quiet", "127.0.0.1", port))
                 using (FrmVnc form = new FrmVnc { ZielIp = "127.0.0.1", Port = port.ToString() })
                 {
