@@ -28,16 +28,6 @@ namespace ObsaTra.Tests
 
         private static short Module => DataLoaderFactory.Instance.GetActiveModuleNr();
 
-        private static FrmMain OpenMainWindow()
-        {
-            ObsaTraConfig.Instance.LoadConfig();
-            ObsaTraConfig.Instance.SetLoginLevel(SscUserLevel.DEVELOPMENT);
-            FrmMain frmMain = new FrmMain();
-            frmMain.Show();
-            Application.DoEvents();
-            return frmMain;
-        }
-
         private static short AddSecondModule()
         {
             short first = Module;
@@ -208,7 +198,7 @@ namespace ObsaTra.Tests
             List<string> boxes = new List<string>();
             try
             {
-                using (FrmMain frmMain = OpenMainWindow())
+                using (FrmMain frmMain = MainWindow.OpenOnOpenConfiguration())
                 {
                     Select(frmMain, FormConnectorEnum.CAN_NODE_NO_DISPLAY);
                     NewEntry(frmMain);
@@ -268,7 +258,7 @@ namespace ObsaTra.Tests
             List<string> boxes = new List<string>();
             try
             {
-                using (FrmMain frmMain = OpenMainWindow())
+                using (FrmMain frmMain = MainWindow.OpenOnOpenConfiguration())
                 using (AnswerMessageBoxes(boxes, DialogResult.No, DialogResult.Yes))
                 using (Answer(
                     f =>
@@ -317,7 +307,7 @@ namespace ObsaTra.Tests
             List<string> boxes = new List<string>();
             try
             {
-                using (FrmMain frmMain = OpenMainWindow())
+                using (FrmMain frmMain = MainWindow.OpenOnOpenConfiguration())
                 using (AnswerMessageBoxes(boxes))
                 {
                     MakeTemplate(frmMain, name);
@@ -367,7 +357,7 @@ namespace ObsaTra.Tests
             List<string> boxes = new List<string>();
             try
             {
-                using (FrmMain frmMain = OpenMainWindow())
+                using (FrmMain frmMain = MainWindow.OpenOnOpenConfiguration())
                 {
                     JoinOneDomain(frmMain);
                     using (AnswerMessageBoxes(boxes))
@@ -414,7 +404,7 @@ namespace ObsaTra.Tests
             List<string> boxes = new List<string>();
             try
             {
-                using (FrmMain frmMain = OpenMainWindow())
+                using (FrmMain frmMain = MainWindow.OpenOnOpenConfiguration())
                 using (AnswerMessageBoxes(boxes))
                 {
                     JoinOneDomain(frmMain);
@@ -474,7 +464,7 @@ namespace ObsaTra.Tests
             List<string> boxes = new List<string>();
             try
             {
-                using (FrmMain frmMain = OpenMainWindow())
+                using (FrmMain frmMain = MainWindow.OpenOnOpenConfiguration())
                 using (AnswerMessageBoxes(boxes))
                 {
                     MakeTemplate(frmMain, name);

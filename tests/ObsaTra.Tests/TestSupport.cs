@@ -98,7 +98,7 @@ namespace ObsaTra.Tests
     }
 
     /// <summary>
-    /// The main window (FrmMain) on a new configuration, logged in as the developer; Open shows
+    /// The main window (FrmMain) on a new or the open configuration, logged in as the developer; Open shows
     /// the page of a navigation entry the way a click in the tree does.
     /// </summary>
     internal static class MainWindow
@@ -106,6 +106,11 @@ namespace ObsaTra.Tests
         internal static FrmMain OpenOnNewConfiguration()
         {
             Configurations.CreateAndOpen();
+            return OpenOnOpenConfiguration();
+        }
+
+        internal static FrmMain OpenOnOpenConfiguration()
+        {
             ObsaTraConfig.Instance.LoadConfig();
             ObsaTraConfig.Instance.SetLoginLevel(SscUserLevel.DEVELOPMENT);
             FrmMain frmMain = new FrmMain();
