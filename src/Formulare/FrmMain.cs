@@ -135,6 +135,7 @@ namespace ObsaTra.Formulare
             mniImportantNote.Enabled = true;
 
             ClearNavigation();
+            trvConfig.SelectedNode = null;
             trvConfig.Nodes.Clear();
             pnlContext.Controls.Clear();
             mniModule.DropDownItems.Clear();

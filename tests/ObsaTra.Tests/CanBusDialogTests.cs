@@ -489,5 +489,40 @@ namespace ObsaTra.Tests
             DataLoaderFactory.Instance.Reload();
             Assert.Equal(new[] { 31, 31 }, Loader.GetFlowCounterCtl().GetReservoir().GetSmartProducts(second).Select(x => x.CanNode.BusId));
         }
-    }
+    
+        /// <summary>
+        /// Issue 29, point 3: a new valve of the second module of a domain, which has no valve board of
+        /// its own, isn't preselected on its copy (DoNotTouch) of the first module's board.
+        /// </summary>
+        [Fact]
+        public void ANewValveOfTheSecondModuleOfADomainIsNotPlacedOnTheFirstModulesBoard()
+        {
+            Configurations.CreateAndOpen();
+            short first = Module;
+            short second = AddSecondModule();
+            AddTap(first, AddBoard(CircuitBoardEnum.MULTI_KOMBI_12, 3), 4321);
+            List<string> boxes = new List<string>();
+            try
+            {
+                using (FrmMain frmMain = MainWindow.OpenOnOpenConfiguration())
+                using (AnswerMessageBoxes(boxes))
+                {
+                    JoinOneDomain(frmMain);
+                    SwitchModule(frmMain, second);
+                    Select(frmMain, FormConnectorEnum.CAN_DOMAIN_ENTITYS);
+                    Select(frmMain, FormConnectorEnum.VALVES_AND_TAPS);
+                    NewEntry(frmMain);
+                    Ui.Field<TextBox>(Page(frmMain), "edtName").Text = "V M2";
+                    Assert.Null(Ui.Field<ComboBox>(Page(frmMain), "drpCircuitBoard").SelectedItem);
+                    Ui.Click(Page(frmMain).GetButtomControl(), "btnSave");
+                }
+            }
+            finally
+            {
+                ObsaTraConfig.Instance.ResetLoginLevel();
+            }
+            DataLoaderFactory.Instance.Reload();
+            Assert.Empty(Loader.GetValveCtl().GetReservoir().GetSmartProducts(second));
+        }
+}
 }

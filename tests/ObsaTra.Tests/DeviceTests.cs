@@ -174,6 +174,25 @@ namespace ObsaTra.Tests
             });
         }
 
+        /// <summary>Issue 29, point 2: each lock stands once in the device page's lock list, and a new device's lock, taken from the last one made, is the one selected.</summary>
+        [Fact]
+        public void EachLockStandsOnceInTheLockListWithTheDevicesLockSelected()
+        {
+            MainWindow.Run(frmMain =>
+            {
+                SmartUserControl page = MainWindow.Open(frmMain, FormConnectorEnum.WAITER_LOCKS);
+                Ui.Click(page.GetButtomControl(), "btnNewEntry");
+                Ui.Field<NumericUpDown>(page, "nmLockIndex").Value = 1;
+                Ui.Click(page.GetButtomControl(), "btnSave");
+                NewDeviceOnPage(frmMain, "Automat A", l => l.IsMainLock() && l.Index == 1);
+                page = MainWindow.Open(frmMain, FormConnectorEnum.DEVICES);
+                Ui.Click(page.GetButtomControl(), "btnNewEntry");
+                ComboBox locks = Ui.Field<ComboBox>(page, "drpDisplaysAndMainLocks");
+                Assert.Equal(new[] { Ausgabetexte.Lock + " 0", Ausgabetexte.Lock + " 1" }, locks.Items.Cast<LockDisplayLock>().Select(x => x.DisplayMember));
+                Assert.Same(locks.Items[1], locks.SelectedItem);
+            });
+        }
+
         private static Scanner NewScannerOnPort(int port)
         {
             Scanner scanner = new Scanner(1) { Description = "Scanner " + port };

@@ -177,6 +177,21 @@ namespace ObsaTra.Tests
             Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
         }
 
+        /// <summary>Issue 29, point 1: closing with the tree's group entry selected opens no page on the closed configuration.</summary>
+        [Fact]
+        public void ClosingWithTheGroupEntrySelectedLeavesAnEmptyTreeAndThePlainTitle()
+        {
+            MainWindow.Run(frmMain =>
+            {
+                TreeView navigation = Ui.Field<TreeView>(frmMain, "trvConfig");
+                navigation.SelectedNode = navigation.Nodes[0];
+                Application.DoEvents();
+                Ui.Click(frmMain, "mniCloseConfiguration");
+                Assert.Empty(navigation.Nodes);
+                Assert.Equal("ObsaTra", frmMain.Text);
+            });
+        }
+
         [Fact]
         public void TheButtonMenuOfAPageFollowsTheRecordsSavedAndDeletedOnIt()
         {

@@ -207,9 +207,9 @@ namespace ObsaTra.Formulare.SystemComponents
             {
                 drpCircuitBoard.SelectedItem = actual;
             }
-            else if (drpCircuitBoard.Items.Count != 0)
+            else
             {
-                drpCircuitBoard.SelectedIndex = 0;
+                drpCircuitBoard.SelectedItem = drpCircuitBoard.Items.Cast<CircuitBoard>().FirstOrDefault(x => !x.CanNode.DoNotTouch);
             }
             FillNumbers();
             edtName.Text = cloneSmartCanAddress.Name;

@@ -71,12 +71,12 @@ namespace ObsaTra.Model.Data
 
         public override bool Equals(object obj)
         {
-            return Equals(obj as Lock);
+            return obj is Lock other ? Equals(other) : base.Equals(obj);
         }
 
         public override int GetHashCode()
         {
-            return ((int)Type * 397) ^ Index ^ ModuleNr;
+            return base.GetHashCode();
         }
     }
 }
