@@ -342,11 +342,11 @@ namespace ObsaTra.Tests
                     Ui.Field<CheckBox>(page, "chkTapJournal").Checked = true;
                     ExchangeUi.AnswerWith(ExchangeUi.IsMessageBox, "Yes");
                     System.Windows.Forms.Timer folder = new System.Windows.Forms.Timer { Interval = 300 };
-                    folder.Tick += (s, e) => { if (Application.OpenForms.Cast<Form>().Any(f => f.Visible && ExchangeUi.IsMessageBox(f))) return; folder.Stop(); ExchangeUi.AnswerWith(f => f.Visible && f != form && !ExchangeUi.IsMessageBox(f), "OK"); };
+                    folder.Tick += (s, e) => { if (Application.OpenForms.Cast<Form>().Any(f => f.Visible && ExchangeUi.IsMessageBox(f))) return; folder.Stop(); ExchangeUi.AnswerWith(f => f.Visible && f != form && !ExchangeUi.IsMessageBox(f), "OK"); ExchangeUi.AnswerWith(ExchangeUi.IsMessageBox, "OK"); };
                     folder.Start();
                     Ui.Click(page, "btnReset");
+                    // The restart box can open while WaitFor pumps, so its answer waits from the folder's answer on.
                     Assert.True(ExchangeUi.WaitFor(() => File.ReadAllBytes(Path.Combine(device.Root, "TapJournal.sqlite")).SequenceEqual(File.ReadAllBytes(Path.Combine(device.Root, "default", "TapJournal.sqlite")))), "journal reset");
-                    ExchangeUi.AnswerWith(ExchangeUi.IsMessageBox, "OK");
                     Assert.True(ExchangeUi.WaitFor(() => device.Events.Contains("reboot")));
                 }
                 DataLoaderFactory.Instance.Close();
