@@ -489,7 +489,7 @@ namespace ObsaTra.Tests
             DataLoaderFactory.Instance.Reload();
             Assert.Equal(new[] { 31, 31 }, Loader.GetFlowCounterCtl().GetReservoir().GetSmartProducts(second).Select(x => x.CanNode.BusId));
         }
-    
+
         /// <summary>
         /// Issue 29, point 3: a new valve of the second module of a domain, which has no valve board of
         /// its own, isn't preselected on its copy (DoNotTouch) of the first module's board.
@@ -524,5 +524,5 @@ namespace ObsaTra.Tests
             DataLoaderFactory.Instance.Reload();
             Assert.Empty(Loader.GetValveCtl().GetReservoir().GetSmartProducts(second));
         }
-}
+    }
 }
