@@ -147,16 +147,22 @@ namespace ObsaTra.Tests
             Application.DoEvents();
         }
 
+        /// <summary>Makes waiter lock 1 on its page and the device "Automat A" on it.</summary>
+        private static void NewDeviceOnNewWaiterLock1(FrmMain frmMain)
+        {
+            SmartUserControl page = MainWindow.Open(frmMain, FormConnectorEnum.WAITER_LOCKS);
+            Ui.Click(page.GetButtomControl(), "btnNewEntry");
+            Ui.Field<NumericUpDown>(page, "nmLockIndex").Value = 1;
+            Ui.Click(page.GetButtomControl(), "btnSave");
+            NewDeviceOnPage(frmMain, "Automat A", l => l.IsMainLock() && l.Index == 1);
+        }
+
         [Fact]
         public void NewDeviceOfANewConfigurationTakesItsMainLockNotTheLockOfTheLastConfigurationsDevice()
         {
             MainWindow.Run(frmMain =>
             {
-                SmartUserControl page = MainWindow.Open(frmMain, FormConnectorEnum.WAITER_LOCKS);
-                Ui.Click(page.GetButtomControl(), "btnNewEntry");
-                Ui.Field<NumericUpDown>(page, "nmLockIndex").Value = 1;
-                Ui.Click(page.GetButtomControl(), "btnSave");
-                NewDeviceOnPage(frmMain, "Automat A", l => l.IsMainLock() && l.Index == 1);
+                NewDeviceOnNewWaiterLock1(frmMain);
                 Assert.Equal(1, Assert.Single(Loader.GetDeviceCtl().GetDevives(DataLoaderFactory.Instance.GetActiveModuleNr())).LockDisplayLock.Index);
 
                 string folder = Configurations.NewFolder();
@@ -180,12 +186,8 @@ namespace ObsaTra.Tests
         {
             MainWindow.Run(frmMain =>
             {
-                SmartUserControl page = MainWindow.Open(frmMain, FormConnectorEnum.WAITER_LOCKS);
-                Ui.Click(page.GetButtomControl(), "btnNewEntry");
-                Ui.Field<NumericUpDown>(page, "nmLockIndex").Value = 1;
-                Ui.Click(page.GetButtomControl(), "btnSave");
-                NewDeviceOnPage(frmMain, "Automat A", l => l.IsMainLock() && l.Index == 1);
-                page = MainWindow.Open(frmMain, FormConnectorEnum.DEVICES);
+                NewDeviceOnNewWaiterLock1(frmMain);
+                SmartUserControl page = MainWindow.Open(frmMain, FormConnectorEnum.DEVICES);
                 Ui.Click(page.GetButtomControl(), "btnNewEntry");
                 ComboBox locks = Ui.Field<ComboBox>(page, "drpDisplaysAndMainLocks");
                 Assert.Equal(new[] { Ausgabetexte.Lock + " 0", Ausgabetexte.Lock + " 1" }, locks.Items.Cast<LockDisplayLock>().Select(x => x.DisplayMember));
