@@ -276,16 +276,15 @@ namespace ObsaTra.DataManager
                 if (tapLayoutMaster.EmptyIndicator != null)
                 {
                     EmptyIndicator emptyIndicatorMaster = tapLayoutMaster.EmptyIndicator;
-                    // The empty indicator mirror is found by the valve's bus and number, not by
-                    // the indicator's own node and number. UpdateSlaveTapLayout looks it up by the
-                    // indicator's own values.
-                    EmptyIndicator emptyindicatorMirror = GetCanDomainEmptyIndicatorCtl().GetReservoir().GetEmptyIndicatorByModulAndBus(moduleConnection.Key, valveMaster.CanNode.BusId, valveMaster.Number);
+                    // The empty indicator mirror is found by the indicator's own node and number,
+                    // as in UpdateSlaveTapLayout.
+                    EmptyIndicator emptyindicatorMirror = GetCanDomainEmptyIndicatorCtl().GetReservoir().GetEmptyIndicatorByModulAndBus(moduleConnection.Key, emptyIndicatorMaster.CanNode.BusId, emptyIndicatorMaster.Number);
 
                     if (emptyindicatorMirror == null)
                     {
                         EmptyIndicatorFactory emptyCtr = domainModulFactory.CrtEmptyIndicatorFactory(moduleConnection.Value, moduleConnection.Key);
                         EmptyIndicator emptyUpdadted = CreateSlaveEmptyIndicator(emptyIndicatorMaster, emptyindicatorMirror);
-                        emptyUpdadted.SetCanNode(GetCanDomainCanNodesCtl().GetReservoir().GetCanNodeByModulAndBus(moduleConnection.Key, valveMaster.CanNode.BusId));
+                        emptyUpdadted.SetCanNode(GetCanDomainCanNodesCtl().GetReservoir().GetCanNodeByModulAndBus(moduleConnection.Key, emptyIndicatorMaster.CanNode.BusId));
                         emptyUpdadted.ModuleNr = moduleConnection.Key;
                         emptyCtr.AddData(emptyUpdadted);
                         GetCanDomainEmptyIndicatorCtl().AddSmartProductToListe(emptyUpdadted);
@@ -301,15 +300,15 @@ namespace ObsaTra.DataManager
                 if (tapLayoutMaster.FlowCounter != null)
                 {
                     FlowCounter flowCounterMaster = tapLayoutMaster.FlowCounter;
-                    // As with empty indicators, the flow counter mirror is found by the valve's
-                    // bus id and number.
-                    FlowCounter flowCounterMirror = GetCanDomainFlowCounterCtl().GetReservoir().GetFlowCounterByModulAndBus(moduleConnection.Key, valveMaster.CanNode.BusId, valveMaster.Number);
+                    // As with empty indicators, the flow counter mirror is found by the counter's
+                    // own bus id and number.
+                    FlowCounter flowCounterMirror = GetCanDomainFlowCounterCtl().GetReservoir().GetFlowCounterByModulAndBus(moduleConnection.Key, flowCounterMaster.CanNode.BusId, flowCounterMaster.Number);
 
                     if (flowCounterMirror == null)
                     {
                         FlowCounterFactory flowCounterCtl = domainModulFactory.CrtFlowCounterFactory(moduleConnection.Value, moduleConnection.Key);
                         FlowCounter flowCounterUpdadted = CreateSlaveFlowCounter(flowCounterMaster, flowCounterMirror);
-                        flowCounterUpdadted.SetCanNode(GetCanDomainCanNodesCtl().GetReservoir().GetCanNodeByModulAndBus(moduleConnection.Key, valveMaster.CanNode.BusId));
+                        flowCounterUpdadted.SetCanNode(GetCanDomainCanNodesCtl().GetReservoir().GetCanNodeByModulAndBus(moduleConnection.Key, flowCounterMaster.CanNode.BusId));
                         flowCounterUpdadted.ModuleNr = moduleConnection.Key;
                         flowCounterCtl.AddData(flowCounterUpdadted);
                         GetCanDomainFlowCounterCtl().AddSmartProductToListe(flowCounterUpdadted);
