@@ -491,14 +491,14 @@ namespace ObsaTra.DataManager
     }
 
     /// <summary>
-    /// Every local sensor gets the module number of every domain sensor, with no bus or number
-    /// filter. The module set is used like a set here, so duplicates are expected to collapse.
+    /// Every local sensor gets the module number of every domain sensor with the same bus and
+    /// number. The module set is used like a set here, so duplicates are expected to collapse.
     /// </summary>
     internal void SetModuleDomainStateNrScaleDoorSensor()
     {
       foreach (ScaleDoorSensor fharvestScaleDoorSensor in DataLoaderFactory.Instance.GetDataLoader().GetScaleDoorSensorCtl().GetReservoir().GetSmartProducts())
       {
-        foreach (ScaleDoorSensor scaleDoorSensor in canDomainScaleDoorSensorCtl.GetReservoir().GetSmartProducts()) {
+        foreach (ScaleDoorSensor scaleDoorSensor in canDomainScaleDoorSensorCtl.GetReservoir().GetSmartProducts().Where(x => x.CanNode != null && x.BusId == fharvestScaleDoorSensor.BusId && x.Number == fharvestScaleDoorSensor.Number)) {
           fharvestScaleDoorSensor.GetModuleDomainState().AddModule(scaleDoorSensor.ModuleNr);
         }
       }
