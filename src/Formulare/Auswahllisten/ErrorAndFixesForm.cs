@@ -118,7 +118,7 @@ namespace ObsaTra.Formulare.Auswahllisten
 
         private void BtnSolveProblem_Click(object sender, EventArgs e)
         {
-            if (ExecuteFix(actSscErrorAndSolution))
+            if (actSscErrorAndSolution != null && ExecuteFix(actSscErrorAndSolution))
             {
                 actSscErrorAndSolution.Isfixed = true;
                 InitScrollbar();
