@@ -135,6 +135,8 @@ namespace ObsaTra.Formulare.Auswahllisten
 
             // Every row is parsed into memory before anything is written, so a non-numeric field
             // makes Convert.ToInt32 throw before any user or code in the store is changed.
+            try
+            {
             foreach (string line in File.ReadLines(filename).Skip(1))
             {
                 string[] lineValues = Regex.Unescape(line).Split(splitter);
@@ -152,10 +154,10 @@ namespace ObsaTra.Formulare.Auswahllisten
 
                 newUsers.Add(user);
 
-                string codes = lineValues[indexAccessCodes];
+                string codes = string.Join(splitter.ToString(), lineValues.Skip(indexAccessCodes));
                 if (!string.IsNullOrEmpty(codes))
                 {
-                    foreach (string code in codes.Split(splitter))
+                    foreach (string code in codes.Split(new[] { splitter }, StringSplitOptions.RemoveEmptyEntries))
                     {
                         AccessCode accessCode = new AccessCode();
                         accessCode.Code = code;
@@ -165,6 +167,12 @@ namespace ObsaTra.Formulare.Auswahllisten
                         newAccessCodes.Add(accessCode);
                     }
                 }
+            }
+            }
+            catch (Exception)
+            {
+                MessageBox.Show(Ausgabetexte.Error + " " + Ausgabetexte.Import, Ausgabetexte.Import, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
 
             if (chkbxReplaceData.Checked)
