@@ -139,18 +139,21 @@ namespace ObsaTra.Formulare.Auswahllisten
             if (!DataLoaderFactory.Instance.GetMajorVersion().ToString().Equals(result))
             {
                 MessageBox.Show(Ausgabetexte.WrongVersion + " "+result, Ausgabetexte.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                BtnExit_Click(this, EventArgs.Empty);
                 return;
             }
 
             if (!File.Exists(autoUpdateFileMd5))
             {
                 MessageBox.Show(Ausgabetexte.MissingFile.Replace("{0}", autoUpdateFile), Ausgabetexte.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                BtnExit_Click(this, EventArgs.Empty);
                 return;
             }
 
             if (!Util.IsIP(autoUpdateIP[0]))
             {
                 MessageBox.Show(Ausgabetexte.InvalidThing.Replace("{0}", Ausgabetexte.IpAdresse), Ausgabetexte.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                BtnExit_Click(this, EventArgs.Empty);
                 return;
             }
 
@@ -186,12 +189,14 @@ namespace ObsaTra.Formulare.Auswahllisten
             if (!DataLoaderFactory.Instance.GetMajorVersion().ToString().Equals(myVersion))
             {
                 lblInfo.Text = Ausgabetexte.WrongVersion + " "+myVersion;
+                this.pnlInfo.Visible = true;
                 return;
             }
 
             if (!Util.IsIP(uploadToIp))
             {
                 lblInfo.Text = Ausgabetexte.InvalidThing.Replace("{0}", Ausgabetexte.IpAdresse);
+                this.pnlInfo.Visible = true;
                 return;
             }
 
@@ -247,6 +252,7 @@ namespace ObsaTra.Formulare.Auswahllisten
                 if (!DataLoaderFactory.Instance.GetMajorVersion().ToString().Equals(myVersion))
                 {
                     lblInfo.Text = Ausgabetexte.WrongVersion + " " + myVersion;
+                    this.pnlInfo.Visible = true;
                     return;
                 }
             }
@@ -313,8 +319,8 @@ namespace ObsaTra.Formulare.Auswahllisten
         }
 
         /// <summary>
-        /// btnDone sits in pnlInfo, which becomes visible only in TransferCheckTimer_Tick. By the
-        /// time it can be clicked, dialogResult normally holds OK or Cancel.
+        /// btnDone sits in pnlInfo, which becomes visible in TransferCheckTimer_Tick, where
+        /// dialogResult becomes OK or Cancel, or after a failed start check, where it stays Abort.
         /// </summary>
         private void BtnExit_Click(object sender, EventArgs e)
         {
