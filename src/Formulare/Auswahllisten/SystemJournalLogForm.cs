@@ -60,6 +60,8 @@ namespace ObsaTra.Formulare.Auswahllisten
       dtpckStartDate.MaxDate = GetSystemJournalLogCtl().MaxDateTime;
       dtpckEndDate.MinDate = GetSystemJournalLogCtl().MinDateTime;
       dtpckEndDate.MaxDate = GetSystemJournalLogCtl().MaxDateTime;
+      dtpckStartDate.Value = s;
+      dtpckEndDate.Value = e;
       
       // The start time is set to 00:00:00 and the end time to 23:59:59, so the first and last day
       // are covered in full.
