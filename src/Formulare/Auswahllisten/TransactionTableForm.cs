@@ -43,6 +43,8 @@ namespace ObsaTra.Formulare.Auswahllisten
             dtpckEndDate.MaxDate = GetTransactionTableCtl().MaxDateTime;
 
             // The time pickers span whole days, so a one-day range runs from 00:00:00 to 23:59:59.
+            dtpckStartDate.Value = start;
+            dtpckEndDate.Value = end;
             dtpckStartTime.Value = new DateTime(start.Year, start.Month, start.Day, 0, 0, 0);
             dtpckEndTime.Value = new DateTime(end.Year, end.Month, end.Day, 23, 59, 59);
             dataLoaded = true;
@@ -122,8 +124,15 @@ namespace ObsaTra.Formulare.Auswahllisten
                 // The journal is closed before its file is downloaded. LoadData then reopens it
                 // and resets the pickers to the new range.
                 DataLoaderFactory.Instance.GetDataLoader().CloseTransactionJournal();
-                Model.Client.SscmToken token = await Model.Client.ObsaTraClientProzessor.GetToken(actIp,false);
-                await Model.Client.ObsaTraClientProzessor.Download(actIp, token, DataLoaderFactory.Instance.GetTempFolder(), "TransactionJournal.sqlite");
+                try
+                {
+                    Model.Client.SscmToken token = await Model.Client.ObsaTraClientProzessor.GetToken(actIp,false);
+                    await Model.Client.ObsaTraClientProzessor.Download(actIp, token, DataLoaderFactory.Instance.GetTempFolder(), "TransactionJournal.sqlite");
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, Ausgabetexte.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
                 LoadData();
             }
         }
