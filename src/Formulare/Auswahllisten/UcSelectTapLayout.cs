@@ -237,6 +237,10 @@ namespace ObsaTra.Formulare.Auswahllisten
                 // The product is taken from the grid's current row at save time. This can differ
                 // from the one recorded by the last click or key press.
                 selectedSmartProduct = GetCurrentSmartProduct(DbgrdSelectionAvailable.CurrentRow);
+                if (selectedSmartProduct != null)
+                {
+                    SmartProductSelected(selectedSmartProduct);
+                }
             }
             else
             {
@@ -305,7 +309,7 @@ namespace ObsaTra.Formulare.Auswahllisten
 
         private void DbgrdSelectionAvailable_SelectSmartProduct(object sender, EventArgs e)
         {
-            // This handler is wired to both Click and KeyPress. Clicking the header or an empty
+            // This handler is wired to Click, KeyPress and SelectionChanged. Clicking the header or an empty
             // area leaves CurrentRow unchanged, or null when the grid is empty.
             selectedSmartProduct = GetCurrentSmartProduct(DbgrdSelectionAvailable.CurrentRow);
             if (selectedSmartProduct != null)
@@ -439,6 +443,7 @@ namespace ObsaTra.Formulare.Auswahllisten
             this.DbgrdSelectionAvailable.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.DbgrdSelectionAvailable_CellMouseEnter);
             this.DbgrdSelectionAvailable.Click += new System.EventHandler(this.DbgrdSelectionAvailable_SelectSmartProduct);
             this.DbgrdSelectionAvailable.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.DbgrdSelectionAvailable_SelectSmartProduct);
+            this.DbgrdSelectionAvailable.SelectionChanged += new System.EventHandler(this.DbgrdSelectionAvailable_SelectSmartProduct);
             // 
             // EdtFilter
             // 
