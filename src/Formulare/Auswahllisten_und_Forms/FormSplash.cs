@@ -8,6 +8,7 @@ namespace ObsaTra.Formulare.Auswahllisten_und_Forms
     public class FormSplash : Form
     {
         private Thread _splashThread;
+        private readonly ManualResetEvent _handleReady = new ManualResetEvent(false);
         private System.ComponentModel.IContainer components;
         private Label lblPlaseWait;
 
@@ -23,10 +24,15 @@ namespace ObsaTra.Formulare.Auswahllisten_und_Forms
             this._splashThread = new Thread(this.DoShowSplash);
             this._splashThread.IsBackground = true;
             this._splashThread.Start();
+            this._handleReady.WaitOne();
         }
 
         private void DoShowSplash()
         {
+            // The window handle is made on the splash thread before ShowSplash returns, so
+            // CloseSplash always finds it and marshals to this thread.
+            this.CreateHandle();
+            this._handleReady.Set();
             Application.Run(this);
         }
 
