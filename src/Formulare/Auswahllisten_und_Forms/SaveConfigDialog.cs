@@ -100,7 +100,8 @@ namespace ObsaTra.Formulare.Auswahllisten_und_Forms
                 txtDate.Text = DateTime.Now.ToString("yyyy-MM-dd");
                 txtNumber.Text = "1";
                 txtDescription.Text = "FileName";
-                fullPath = ObsaTraConfig.Instance.GetConfigValueStr(ObsaTraConfigEnum.DEFAULT_DATABASE_DIRECTORY, null, true);
+                txtFilePath.Text = ObsaTraConfig.Instance.GetConfigValueStr(ObsaTraConfigEnum.DEFAULT_DATABASE_DIRECTORY, null, true);
+                return;
             }
 
             txtFilePath.Text = Path.GetDirectoryName(fullPath);
