@@ -163,6 +163,12 @@ namespace ObsaTra.Formulare.Auswahllisten_und_Forms
 
         internal override void ResetData()
         {
+            // The listed controls get their own look back first, so the reload stores that look
+            // and not the marking.
+            foreach (var gridLevelField in this.dtgrdFieldLevel.DataSource as BindingList<GridLevelField>)
+            {
+                ResetFieldAttributes(gridLevelField);
+            }
             LoadData(actFormConnector, formConnectorUserControl);
             ucSaveCancelDelete.SetDataChangedControl(false);
         }
@@ -241,7 +247,7 @@ namespace ObsaTra.Formulare.Auswahllisten_und_Forms
 
         /// <summary>
         /// If the name occurs more than once, the last match is removed. If no row matches,
-        /// SetOrgAttributes returns early because the row is null.
+        /// ResetFieldAttributes returns early because the row is null.
         /// </summary>
         private void RemoveLevelVisibleFieldsGrid(BindingList<GridLevelField> gridList, String componandName)
         {
@@ -253,7 +259,7 @@ namespace ObsaTra.Formulare.Auswahllisten_und_Forms
                     gridLevelField = a;
                 }
             }
-            SetOrgAttributes(gridLevelField, componandName);
+            ResetFieldAttributes(gridLevelField);
 
             gridList.Remove(gridLevelField);
         }
@@ -269,8 +275,8 @@ namespace ObsaTra.Formulare.Auswahllisten_und_Forms
 
             foreach (Control control in controls)
             {
-                control.BackColor = gridLevelField.OrgBackColor;
-                control.Font = gridLevelField.OrgFont;
+                gridLevelField.OrgBackColor = control.BackColor;
+                gridLevelField.OrgFont = control.Font;
             }
         }
 
@@ -297,7 +303,7 @@ namespace ObsaTra.Formulare.Auswahllisten_und_Forms
         }
 
         /// <summary>
-        /// Dictionary.Add throws if two grid rows carry the same field name.
+        /// If two grid rows carry the same field name, the later row's level is kept.
         /// </summary>
         private Dictionary<string, int> GetGridLevelVisibleFields()
         {
@@ -310,7 +316,7 @@ namespace ObsaTra.Formulare.Auswahllisten_und_Forms
                 {
                     continue;
                 }
-                dic.Add(ele.Fieldname, ele.UserLevel);
+                dic[ele.Fieldname] = ele.UserLevel;
             }
             return dic;
         }
