@@ -326,7 +326,11 @@ namespace ObsaTra.Formulare
         {
             // Answers are stored before moving back, so nothing typed on the current button is
             // lost.
-            SaveQuestionOfButton(assitenceQuestionsPage!.AssistenceQuestionButtons[buttonIndex]);
+            if (assitenceQuestionsPage == null)
+            {
+                return;
+            }
+            SaveQuestionOfButton(assitenceQuestionsPage.AssistenceQuestionButtons[buttonIndex]);
             if (buttonIndex > 0)
             {
                 buttonIndex--;
@@ -417,6 +421,7 @@ namespace ObsaTra.Formulare
             {
                 if (e.KeyCode == Keys.S || e.KeyCode == Keys.N)
                 {
+                    e.Handled = true;
                     this.BtnNextButton_Click(sender, e);
                 }
             }
@@ -425,6 +430,7 @@ namespace ObsaTra.Formulare
             {
                 if (e.KeyCode == Keys.P)
                 {
+                    e.Handled = true;
                     this.BtPreviosButton_Click(sender, e);
                 }
             }
@@ -439,7 +445,11 @@ namespace ObsaTra.Formulare
         private void BtnSave_Click(object sender, EventArgs e)
         {
             // Save stores the current button and advances a tab without validating the answers.
-            SaveQuestionOfButton(assitenceQuestionsPage!.AssistenceQuestionButtons[buttonIndex]);
+            if (assitenceQuestionsPage == null)
+            {
+                return;
+            }
+            SaveQuestionOfButton(assitenceQuestionsPage.AssistenceQuestionButtons[buttonIndex]);
             SetNextTapPage();
         }
 
