@@ -24,6 +24,7 @@ namespace ObsaTra.Formulare
         /// BtnClose_Click calls Alter.
         /// </summary>
         private BindingList<CanNodeObject> myCanNodesObjects = new BindingList<CanNodeObject>();
+        private readonly Dictionary<short, BindingList<CanNodeObject>> moduleObjects = new Dictionary<short, BindingList<CanNodeObject>>();
 
         public FrmCanNodeObjects()
         {
@@ -43,7 +44,10 @@ namespace ObsaTra.Formulare
                 FillDrpModule();
                 // Setting the index fires DrpModule_SelectedIndexChanged, which fills the grid;
                 // this needs at least one module number in the list.
-                drpModule.SelectedIndex = 0;
+                if (drpModule.Items.Count > 0)
+                {
+                    drpModule.SelectedIndex = 0;
+                }
             }
         }
 
@@ -64,13 +68,17 @@ namespace ObsaTra.Formulare
             // the leading space.
             short modulenr = Convert.ToInt16(drpModule.SelectedItem.ToString().Replace(Ausgabetexte.Modul, ""));
 
-            // A fresh list on every module change, so the grid and the save loop only ever see the
-            // selected module's objects.
-            myCanNodesObjects = new BindingList<CanNodeObject>();
-            List<CanNodeObject> allObjects = DataLoaderFactory.Instance.GetDataLoader().GetCanNodeObjectCtl().GetReservoir().GetSmartProducts(modulenr);
-            foreach (CanNodeObject can in allObjects)
+            // One list per module, kept across module changes, so the grid sees the selected
+            // module's objects and the save loop sees the edits of every module.
+            if (!moduleObjects.TryGetValue(modulenr, out myCanNodesObjects))
             {
-                myCanNodesObjects.Add(CanNodeObject.Clone(can));
+                myCanNodesObjects = new BindingList<CanNodeObject>();
+                List<CanNodeObject> allObjects = DataLoaderFactory.Instance.GetDataLoader().GetCanNodeObjectCtl().GetReservoir().GetSmartProducts(modulenr);
+                foreach (CanNodeObject can in allObjects)
+                {
+                    myCanNodesObjects.Add(CanNodeObject.Clone(can));
+                }
+                moduleObjects[modulenr] = myCanNodesObjects;
             }
             FillCanNodeObjectsGrid(myCanNodesObjects);
         }
@@ -182,9 +190,12 @@ namespace ObsaTra.Formulare
                     CanNodeObjectValidator v = new CanNodeObjectValidator();
                     SscMessageContainer con = new SscMessageContainer(nameof(CanNodeObjectValidator));
                     // Every object is validated before any is altered, so one error saves nothing.
-                    foreach (CanNodeObject c in myCanNodesObjects)
+                    foreach (BindingList<CanNodeObject> list in moduleObjects.Values)
                     {
-                        v.Validate(c, con);
+                        foreach (CanNodeObject c in list)
+                        {
+                            v.Validate(c, con);
+                        }
                     }
                     if (con.HasError())
                     {
@@ -193,9 +204,12 @@ namespace ObsaTra.Formulare
                         return;
                     }
 
-                    foreach (CanNodeObject c in myCanNodesObjects)
+                    foreach (BindingList<CanNodeObject> list in moduleObjects.Values)
                     {
-                        DataLoaderFactory.Instance.GetDataLoader().GetCanNodeObjectCtl().Alter(c);
+                        foreach (CanNodeObject c in list)
+                        {
+                            DataLoaderFactory.Instance.GetDataLoader().GetCanNodeObjectCtl().Alter(c);
+                        }
                     }
                 }
             }
