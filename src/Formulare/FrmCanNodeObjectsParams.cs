@@ -399,6 +399,10 @@ namespace ObsaTra.Formulare
             {
                 this.UpdateDrpReference(control as ComboBox);
             }
+            else if (control is TextBox)
+            {
+                (control.Tag as CanNodeObject).Value = rangeCanNodeObjectsParams.SetValue(control.Text);
+            }
         }
 
         /// <summary>
