@@ -64,6 +64,10 @@ namespace ObsaTra.Formulare
             foreach (SscNode sibling in node.SiblingNodes)
             {
                 var product = sibling.GetProduct();
+                if (product == null)
+                {
+                    continue;
+                }
                 Type t = product.GetType();
                 // Label format is "TypeName: top, middle, button" from the product's three info
                 // texts.
