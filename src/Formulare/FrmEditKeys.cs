@@ -906,7 +906,7 @@ namespace ObsaTra.Formulare
                 if (fkey.Type == KeyTypeEnum.DEVICE)
                 {
                     Device device = GetDataLoader().GetDeviceCtl().GetDevice(fkey);
-                    if (device != null && MuxDevice.IsKeylessMode(device.Mode))
+                    if (chkKreditPermanent.Checked && device != null && MuxDevice.IsKeylessMode(device.Mode))
                     {
                         fkey.CreditAutomode = (CreditAutomodeEnum)FormUtils.GetDrpValue(drpKreditPermanent, (int)fkey.CreditAutomode);
                     } // else: keine Anpassung erlaubt
