@@ -261,7 +261,7 @@ namespace ObsaTra.Formulare
 
             if (this.InputBoxNumericMaster("Modulnummer", "Modulnummer", ref modulNr) == DialogResult.OK)
             {
-                // Only reached with an OK result, so modulNr has already passed int.TryParse.
+                // Only reached with an OK result, so modulNr has already passed short.TryParse.
                 this.IoPwaTask.TunnelModuleNr = Convert.ToInt16(modulNr);
                 this.DialogResult = DialogResult.OK;
                 this.Close();
@@ -319,9 +319,9 @@ namespace ObsaTra.Formulare
                     // "Master" is mapped to -1, the same module number the other tunnel buttons
                     // use when no module is chosen.
                     if ("Master".Equals(ioValue)) ioValue = "-1";
-                    // The prompt repeats until the text parses as an int, so ioValue is numeric
+                    // The prompt repeats until the text parses as a 16-bit number, so ioValue is numeric
                     // whenever OK is returned.
-                    check = int.TryParse(ioValue, out int itry);
+                    check = short.TryParse(ioValue, out short itry);
                     if (!check) MessageBox.Show(Ausgabetexte.InvalidThing.Replace("{0}", ioValue));
                 }
 
