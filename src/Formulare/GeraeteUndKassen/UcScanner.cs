@@ -211,6 +211,8 @@ namespace ObsaTra.Formulare.GeraeteUndKassen
 
       if(this.DataValid())
       {
+        Scanner savedScanner = this.cloneScanner;
+
         // Only a successful insert takes this branch. Every other case, including an insert
         // returning false, runs the update path below.
         if(this.NewEntryMode && this.scannerCtl.SaveWithSerialInterface(this.cloneScanner, true))
@@ -239,7 +241,7 @@ namespace ObsaTra.Formulare.GeraeteUndKassen
           this.FormConnector.SortAndDisplayButtonMenue();
         }
 
-        this.CheckKeyNodeNr(this.cloneScanner);
+        this.CheckKeyNodeNr(savedScanner);
 
         if(this.PopupMode)
         {
