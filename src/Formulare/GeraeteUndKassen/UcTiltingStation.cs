@@ -131,6 +131,8 @@ namespace ObsaTra.Formulare.GeraeteUndKassen
             FormConnector formConnector = new FormConnector(FormConnectorEnum.TILTING_STATION, (DBKey)null, (SmartProductCtl)null);
             TiltingStation struktur = new TiltingStation(this.GetActModuleNr(), int.MinValue);
             formConnector.DBKey = struktur.DBKey;
+            this.NoDescentValve = new Model.Data.Valve(DataLoaderFactory.Instance.GetActiveModuleNr());
+            this.NoDescentValve.Name = Ausgabetexte.NotAssigned;
             this.InitForm(formConnector);
         }
 
@@ -412,7 +414,7 @@ namespace ObsaTra.Formulare.GeraeteUndKassen
 
                 // These are applied again after the fallback, because setting drpValve can change
                 // the index the descent list shows.
-                this.SetDrpValve(this.cloneTiltingStation.Valve);
+                this.SetDrpValve(this.drpValve.SelectedItem as Model.Data.Valve);
                 this.SetDrpDescentValve(this.cloneTiltingStation.DescentValve);
             }
             finally
