@@ -109,9 +109,12 @@ namespace ObsaTra.Formulare
 
             dataGridView.Columns[4].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 
-            // Moves the selection to the newest entry at the bottom. With no rows this asks for
-            // row -1.
-            dataGridView.CurrentCell = dataGridView[2, dataGridView.RowCount - 1];
+            // Moves the selection to the newest entry at the bottom. With no rows the selection
+            // is left as it is.
+            if (dataGridView.RowCount > 0)
+            {
+                dataGridView.CurrentCell = dataGridView[2, dataGridView.RowCount - 1];
+            }
 
             foreach (DataGridViewRow row in dataGridView.Rows)
             {
