@@ -127,7 +127,8 @@ namespace ObsaTra.Formulare.SmartButton
         /// </summary>
         public void SetFilteredList(List<SmartProduct> list)
         {
-            // Appends, so repeated calls add up.
+            // Replaces the previous list, so only the latest call counts.
+            this.filteredList.Clear();
             this.filteredList.AddRange(list);
         }
 
@@ -479,7 +480,7 @@ namespace ObsaTra.Formulare.SmartButton
                     if (smartProductFilter != null)
                     {
                         // A button stays shown only when its product is in the filtered list; the
-                        // list is only ever added to here, never cleared.
+                        // list is replaced on each call of SetFilteredList.
                         if (this.filteredList.Contains(smartProductFilter))
                         {
                             button00.Location = new Point(leftPos, ((y - 1) * button00.Height) + startHeight);
