@@ -156,8 +156,8 @@ namespace ObsaTra.Formulare.SmartButton
                                 )
                             {
                                 // nur ein Hauptstoff
-                                this.SscButtonData.MainText1 = new SscButtonText(this.GetValveDescription(mixSequence1), FormFonts.CaptionFontBold);
-                                this.SscButtonData.LeftText2 = new SscButtonText(this.GetValveFlowCounterDescription(mixSequence1), FormFonts.SmallCaptionFont);
+                                this.SscButtonData.MainText1 = new SscButtonText(this.GetValveDescription(mixSequence1 ?? mixSequence), FormFonts.CaptionFontBold);
+                                this.SscButtonData.LeftText2 = new SscButtonText(this.GetValveFlowCounterDescription(mixSequence1 ?? mixSequence), FormFonts.SmallCaptionFont);
                                 this.SscButtonData.MainText2 = new SscButtonText(Ausgabetexte.Amount + " " + Util.MlToAmountString(mixRecipeStep.GetMainProductSumAmount(), " ml", " l"), FormFonts.SmallCaptionFont);
                                 this.SscButtonData.MainText3 = new SscButtonText(Ausgabetexte.MixSequenceTypeEnum_MAIN_PRODUCT, FormFonts.SmallCaptionFont);
                             }
