@@ -458,6 +458,12 @@ namespace ObsaTra.Formulare.SmartButton
     /// </summary>
     protected override void DrawTwoRowText(Graphics g, SscButton sscButton, SscButtonText sscButtonText1, SscButtonText sscButtonText2)
     {
+      if (sscButtonText1 == null || sscButtonText2 == null)
+      {
+        SscButtonText single = sscButtonText1 ?? sscButtonText2;
+        if (single != null) DrawOneRowText(g, sscButton, single);
+        return;
+      }
       PointF pointM1 = GetPoint_M1(g, sscButton, sscButtonText1, ButtonMiddleFont);
       PointF pointM3 = GetPoint_M3(g, sscButton, sscButtonText2, ButtonMiddleFont);
       var deltaY = (pointM3.Y - pointM1.Y) * 0.15f;
