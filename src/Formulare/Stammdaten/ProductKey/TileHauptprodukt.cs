@@ -431,7 +431,7 @@ namespace ObsaTra.Formulare.Stammdaten.ProductKey
             this.textHost.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 20F));
             this.textHost.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             this.textHost.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 20F));
-            this.textHost.Controls.Add(this.pictureBox2, 3, 0);
+            this.textHost.Controls.Add(this.pictureBox2, 2, 0);
             this.textHost.Controls.Add(this.pictureBox1, 0, 0);
             this.textHost.Controls.Add(this.lblAddress, 1, 0);
             this.textHost.Controls.Add(this.lblName, 0, 1);
