@@ -122,6 +122,7 @@ namespace ObsaTra.Formulare.Stammdaten.ProductKey
 
             ClearMultiSelection();
             trvKeyList.Nodes.Clear();
+            actTreeNode = null;
             List<CanNode> modules = new List<CanNode>
             {
                 canNodeCtl.GetMainModule(actModuleNr)
