@@ -39,10 +39,11 @@ namespace ObsaTra.Formulare.Stammdaten.ProductKey
             SetData(productKeyHelperUc);
             TranslateComponent();
 
-            // Unsubscribing first keeps a single handler on the form if the same form builds this
-            // panel more than once, so one keypress never adds a tap pool twice.
+            // The form keeps one handler of this panel, released when the panel is disposed, so a
+            // form that rebuilds this panel never adds a tap pool twice for one keypress.
             myForm.KeyDown -= Form_KeyDown;
             myForm.KeyDown += Form_KeyDown;
+            Disposed += (s, e) => MyForm.KeyDown -= Form_KeyDown;
         }
 
         /// <summary>
