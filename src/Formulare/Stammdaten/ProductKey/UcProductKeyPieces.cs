@@ -179,7 +179,8 @@ namespace ObsaTra.Formulare.Stammdaten.ProductKey
 
     private void DtgrdAdditionalValidArticles_CellClick(object sender, DataGridViewCellEventArgs e)
     {
-      if (dtgrdAdditionalValidArticles.CurrentRow != null &&
+      if (e.RowIndex >= 0 &&
+        dtgrdAdditionalValidArticles.CurrentRow != null &&
         dtgrdAdditionalValidArticles.CurrentCell != null)
       {
         // Button Löschfunktion
