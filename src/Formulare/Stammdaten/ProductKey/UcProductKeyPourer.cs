@@ -47,8 +47,11 @@ namespace ObsaTra.Formulare.Stammdaten.ProductKey
         {
             // Unhooks the helper's handlers before wiring a new one, so calling SetData again
             // never leaves a control raising events into two helpers. It runs before InitData, so
-            // it detaches from the helper passed in, not from the one stored earlier.
-            DetachEventHandlers(productKeyHelperUc);
+            // it detaches from the helper stored earlier, not from the one passed in.
+            if (this.productKeyHelperUc != null)
+            {
+                DetachEventHandlers(this.productKeyHelperUc);
+            }
             InitData(productKeyHelperUc);
             InitUc(productKeyHelperUc);
             productKeyHelperUc.FillDrpPriceGroup(drpPriceGroup);
