@@ -48,7 +48,10 @@ namespace ObsaTra.Formulare.Stammdaten.ProductKey
 
         public void SetData(ProductKeyHelperUc productKeyHelperUc)
         {
-            DetachEventHandlers(productKeyHelperUc);
+            if (this.productKeyHelperUc != null)
+            {
+                DetachEventHandlers(this.productKeyHelperUc);
+            }
 
             InitData(productKeyHelperUc);
             InitUc(productKeyHelperUc);
