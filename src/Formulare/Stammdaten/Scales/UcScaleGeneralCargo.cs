@@ -418,12 +418,13 @@ namespace ObsaTra.Formulare.Stammdaten.Scales
         }
 
         /// <summary>
-        /// Keyboard deletion of rows is allowed. The row then leaves the bound list without setting
-        /// additionalArticleChanged.
+        /// Keyboard deletion of rows is allowed. The row then leaves the bound list and
+        /// additionalArticleChanged is set.
         /// </summary>
         private void DgvAdditionalArticle_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
         {
             e.Cancel = false;
+            additionalArticleChanged = true;
         }
 
         /// <summary>
@@ -526,7 +527,7 @@ namespace ObsaTra.Formulare.Stammdaten.Scales
 
         private void SetVisible()
         {
-            tlpGlobal.Visible = true;
+            tlpGlobal.Visible = cloneScale != null && cloneKey != null;
             // Called directly so that the time fields' enabled state matches the checkbox even
             // when no CheckedChanged event has fired.
             ChkZeitbegrenzung_CheckedChanged(null, null); //Update Edittetxtbox Time
@@ -684,7 +685,7 @@ namespace ObsaTra.Formulare.Stammdaten.Scales
         {
             if (dgvAdditionalArticle.CurrentRow != null)
             {
-                if (dgvAdditionalArticle.CurrentCell != null)
+                if (dgvAdditionalArticle.CurrentCell != null && e.RowIndex >= 0 && e.ColumnIndex == indexAdditionalArticleDelete)
                 {
                     if (dgvAdditionalArticle.CurrentCell.ColumnIndex == indexAdditionalArticleDelete)
                     {
