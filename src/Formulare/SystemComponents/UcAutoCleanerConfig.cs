@@ -213,6 +213,12 @@ namespace ObsaTra.Formulare.SystemComponents
                     success = autoCleanerConfigCtl.Update(cloneConfig, cloneConfig.DBKey);
                 }
 
+                if (!success)
+                {
+                    MessageBox.Show(Ausgabetexte.ErrorInDbFound, Ausgabetexte.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return false;
+                }
+
                 // The stored product is read back by DBKey after the write, so the button menu and
                 // the preset reflect what was persisted rather than the edited clone.
                 var reservoirData = autoCleanerConfigCtl.GetReservoir().GetSmartProduct(cloneConfig.DBKey, true);
