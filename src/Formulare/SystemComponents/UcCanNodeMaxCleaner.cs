@@ -49,8 +49,9 @@ namespace ObsaTra.Formulare.SystemComponents
         internal void DisplayData(CircuitBoard circuitBoard)
         {
             this.circuitBoard = circuitBoard;
-            this.Visible = IsMaxCleanerWithCtl(circuitBoard);
-            if (this.Visible == false) return;
+            bool visible = IsMaxCleanerWithCtl(circuitBoard);
+            this.Visible = visible;
+            if (visible == false) return;
 
             MaxCleaner maxCleaner = GetMaxCleanerCtl().GetMaxCleaner(circuitBoard.CanNode);
             // There is no entry to edit until a save has created one.
@@ -147,7 +148,8 @@ namespace ObsaTra.Formulare.SystemComponents
 
             // Rounded to the edit's decimal places so the shown value matches what the spinner can
             // step to.
-            return Math.Round((decimal)liters, edtFillContainerLiters.DecimalPlaces);
+            return Math.Min(Math.Round((decimal)liters, edtFillContainerLiters.DecimalPlaces),
+                edtFillContainerLiters.Maximum);
         }
 
         private void EdtFillContainerLiters_ValueChanged(object sender, EventArgs e)
