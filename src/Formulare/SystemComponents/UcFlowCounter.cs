@@ -183,6 +183,7 @@ namespace ObsaTra.Formulare.SystemComponents {
                 else
                 {
                     isSaved = DoSaveData(cloneFlowCounter);
+                    if (!isSaved) return false;
 
                     // The preset and the clone are read back from the reservoir after saving, so
                     // they carry the stored state including a DBKey assigned on insert.
