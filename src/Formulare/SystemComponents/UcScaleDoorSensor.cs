@@ -131,18 +131,21 @@ namespace ObsaTra.Formulare.SystemComponents
             if (this.DataValid())
             {
                 saveComplete = this.DoSaveData(this.cloneScaleDoorSensor);
-                this.FormConnector.Update(this.cloneScaleDoorSensor);
-                // Reloads from the data store after saving, so the form shows the stored state and
-                // leaves new-entry mode.
-                this.ResetData();
+                if (saveComplete)
+                {
+                    this.FormConnector.Update(this.cloneScaleDoorSensor);
+                    // Reloads from the data store after saving, so the form shows the stored state and
+                    // leaves new-entry mode.
+                    this.ResetData();
+                }
             }
 
             return saveComplete;
         }
 
         /// <summary>
-        /// Inserts or updates depending on NewEntryMode. It then refreshes the GUI, and that
-        /// refresh depends on whether the control runs as a popup.
+        /// Inserts or updates depending on NewEntryMode. After a successful write it refreshes the
+        /// GUI, and that refresh depends on whether the control runs as a popup.
         /// </summary>
         private bool DoSaveData(ScaleDoorSensor cloneScaleDoorSensor)
         {
@@ -157,6 +160,7 @@ namespace ObsaTra.Formulare.SystemComponents
             {
                 saveComplete = this.scaleDoorSensorCtl.Update(cloneScaleDoorSensor, cloneScaleDoorSensor.DBKey);
             }
+            if (!saveComplete) return false;
             this.FormConnector.SetSmartProductPreset(
                 scaleDoorSensorCtl.GetReservoir().GetSmartProduct(cloneScaleDoorSensor.DBKey, true));
 
