@@ -200,7 +200,7 @@ namespace ObsaTra.Formulare.SystemComponents
         {
             bool dataChanged = false;
             UpdateData();
-            if (DataValid())
+            if (cloneScale != null && DataValid())
             {
                 if (NewEntryMode)
                 {
