@@ -184,7 +184,15 @@ namespace ObsaTra.Formulare.SystemComponents
                 {
                     // An insert goes through scaleCtl.Insert, and the result below is read back
                     // from the reservoir by the clone's DBKey.
-                    scaleCtl.Insert(cloneScale);
+                    if (scaleCtl.Insert(cloneScale))
+                    {
+                        saved = true;
+                    }
+                    else
+                    {
+                        SetStateSaveData(saved);
+                        return saved;
+                    }
                 }
                 else
                 {
