@@ -146,6 +146,7 @@ namespace ObsaTra.Formulare.Templates {
       // The first line is the header already checked by ImportPossible, so it is skipped. Every
       // later line must hold at least seven fields, or the index lookups throw and nothing is
       // saved.
+      try {
       foreach (string line in File.ReadLines(filename).Skip(1)) {
         // Regex.Unescape runs before the split, so an escaped separator in a name becomes a real
         // ';' and shifts every later column.
@@ -180,6 +181,10 @@ namespace ObsaTra.Formulare.Templates {
             }
           }
         }
+      }
+      } catch (Exception ex) {
+        MessageBox.Show(ex.Message, Ausgabetexte.Import, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        return;
       }
 
       // Replacing ignores the add-codes box; its handler disables that box while replace is
