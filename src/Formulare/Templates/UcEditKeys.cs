@@ -460,7 +460,7 @@ namespace ObsaTra.Formulare.Templates
 
                 // Device keys take the credit automode only when their device runs in one of the
                 // two no-key modes.
-                if (item.Type == KeyTypeEnum.DEVICE)
+                if (item.Type == KeyTypeEnum.DEVICE && chkbxEditKreditPermanent.Checked)
                 {
                     Device device = GetDataLoader().GetDeviceCtl().GetDevice(item);
                     if (device != null)
@@ -495,8 +495,8 @@ namespace ObsaTra.Formulare.Templates
                     if (chkbxEditDebitPermanent.Checked)
                     {
                         int value = FormUtils.GetDrpValue(drpDebitPermanent);
-                        // 0 clears both flags. 1 sets only active and 2 sets only allowed, leaving
-                        // the other flag as it was.
+                        // 0 clears both flags. 1 sets active and clears allowed. 2 sets only allowed,
+                        // leaving active as it was.
                         if (value == 0)
                         {
                             item.PermanentDebitActive = false;
@@ -505,6 +505,7 @@ namespace ObsaTra.Formulare.Templates
                         if (value == 1)
                         {
                             item.PermanentDebitActive = true;
+                            item.PermanentDebitAllowed = false;
                         }
                         if (value == 2)
                         {
