@@ -143,7 +143,7 @@ namespace ObsaTra.Formulare.Templates
                     {
                         // A group is hidden when any used pool not flagged DeleteMeFlag has a
                         // drink article with the same Id. Flagged pools do not block.
-                        if (usedTapPools.Find(x => (x.DrinkArticle.Id == tapPool.DrinkArticle.Id) && (!x.DeleteMeFlag)) == null)
+                        if (usedTapPools.Find(x => (x.DrinkArticle != null) && (x.DrinkArticle.Id == tapPool.DrinkArticle.Id) && (!x.DeleteMeFlag)) == null)
                         {
                             AddToList(result, item, searchString, tapPool);
                         }
