@@ -439,7 +439,10 @@ namespace ObsaTra.Formulare.Templates
             cmbxMixPartner.Items.Clear();
             // The partner list depends on the dispenser and on this entry's Id, so it needs the
             // clone from LoadData.
-            cmbxMixPartner.Items.AddRange(templateDispencerDataCtl.GetMixPartnersAvailableToUse(actTemplateDispencer.Id, cloneTemplateDispencerData.Id).ToArray());
+            if (cloneTemplateDispencerData != null)
+            {
+                cmbxMixPartner.Items.AddRange(templateDispencerDataCtl.GetMixPartnersAvailableToUse(actTemplateDispencer.Id, cloneTemplateDispencerData.Id).ToArray());
+            }
             cmbxMixPartner.DisplayMember = nameof(TemplateDispencerData.Description);
         }
 
@@ -589,6 +592,11 @@ namespace ObsaTra.Formulare.Templates
         /// </summary>
         private void InitFormComponendTracker()
         {
+            if (cloneTemplateDispencerData == null)
+            {
+                return;
+            }
+
             formComponentTracker = new FormComponentTracker();
 
             formComponentTracker.InitComponentString(edtlDescription, lblDescription, cloneTemplateDispencerData.Description);
