@@ -132,6 +132,14 @@ namespace ObsaTra.Formulare.Templates
                         FillDrpTemplates();
                         if (cmbxTemplates.Items.Count > 0)
                             cmbxTemplates.SelectedIndex = 0;
+                        else
+                        {
+                            // No template left to append to: fall back to new-template mode.
+                            rdbtnNewTemplate.Checked = true;
+                            SetNewTemplateMode(true);
+                            NewEntryMode = true;
+                        }
+                        rdbtnAddStep.Enabled = (cmbxTemplates.Items.Count > 0);
                     }
                 }
             }
