@@ -142,8 +142,13 @@ namespace ObsaTra.Formulare.Templates
         {
             CanDisplay item = this.templateDisplay.GetAct() as CanDisplay;
             // Writes the address chosen in the dropdown into the current module. With no selection
-            // it writes -1.
-            item.CanNode.BusId = FormUtils.GetDrpValue(drpAddress, -1);
+            // nothing is written and the step is refused.
+            var busId = FormUtils.GetDrpValue(drpAddress, -1);
+            if (busId == -1)
+            {
+                return false;
+            }
+            item.CanNode.BusId = busId;
             return true;
         }
 
