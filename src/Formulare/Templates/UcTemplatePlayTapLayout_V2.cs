@@ -110,6 +110,8 @@ namespace ObsaTra.Formulare.Templates
                 selectedTemplate = SscTemplate.Clone(sscTemplate);
                 SetFormConnector(new FormConnector(FormConnectorEnum.TEMPLATES, selectedTemplate.DBKey));
 
+                actBeverageLineToEdit = null;
+                actSmartProductToEdit = null;
                 actBeverageLines = CreateBeverageLines(sscTemplate);
                 FillTree(actBeverageLines);
                 ShowBeverageStep(null);
@@ -320,7 +322,7 @@ namespace ObsaTra.Formulare.Templates
         /// <summary>
         /// This is reached only with an item node selected, since BtnNext_Click checks
         /// UpdateActItemStep first. After the last item of a line it moves to the first item of the
-        /// next line; after the last line it falls back to the first child of TopNode.
+        /// next line; after the last line it falls back to the first child of the first root node.
         /// </summary>
         private void ShowNextItemStep()
         {
@@ -339,7 +341,7 @@ namespace ObsaTra.Formulare.Templates
                 }
 
                 if (next == null)
-                    next = treeView1.TopNode.FirstNode;
+                    next = treeView1.Nodes[0].FirstNode;
 
                 treeView1.SelectedNode = next;
             }
@@ -364,7 +366,8 @@ namespace ObsaTra.Formulare.Templates
                 valve.Name = edtDescription.Text;
                 valve.SetCanNode(circuitBoard.CanNode);
                 valve.Number = FormUtils.GetDrpValue(drpCanNodeNumber, valve.Number);
-                beverageLine.MixValveGroupId = (int)edtValveGroup.Value;
+                if (edtValveGroup.Visible)
+                    beverageLine.MixValveGroupId = (int)edtValveGroup.Value;
             }
 
             if (smartProduct is FlowCounter && circuitBoard != null)
@@ -695,6 +698,7 @@ namespace ObsaTra.Formulare.Templates
             // Only errors block; warnings and infos pass. The first line with an error is selected
             // and nothing is saved. With no lines at all, nothing is saved and the form still
             // closes with OK.
+            UpdateActItemStep(actBeverageLineToEdit, actSmartProductToEdit);
             foreach (BeverageLine beverageLine in actBeverageLines)
             {
                 beverageLine.Validate(beverageLineValidator);
@@ -717,12 +721,12 @@ namespace ObsaTra.Formulare.Templates
         }
 
         /// <summary>
-        /// This walks the root nodes from TopNode and stops at the first one without a Tag. When no
+        /// This walks the root nodes from the first one and stops at the first one without a Tag. When no
         /// node matches, the selection is left as is.
         /// </summary>
         private void SelectBeverageStep(BeverageLine item)
         {
-            TreeNode treeNode = treeView1.TopNode;
+            TreeNode treeNode = treeView1.Nodes.Count > 0 ? treeView1.Nodes[0] : null;
 
             while (treeNode != null && treeNode.Tag != null)
             {
