@@ -30,6 +30,8 @@ namespace ObsaTra.Formulare
         public async void InstanceMethodAsync()
         {
             bool success = true;
+            try
+            {
             DataLoaderFactory.Instance.CloseConnections();
 
 
@@ -59,6 +61,12 @@ namespace ObsaTra.Formulare
                     // fails, and any failure makes the whole result false.
                     success = success & fileDownloaded;
                 }
+            }
+
+            }
+            catch (Exception)
+            {
+                success = false;
             }
 
             this.callback?.Invoke(success);
