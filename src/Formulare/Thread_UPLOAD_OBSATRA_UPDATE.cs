@@ -63,13 +63,13 @@ namespace ObsaTra.Formulare
             // has its own token.
             SscmToken tokenUpdateFile = await ObsaTraClientProzessor.GetSecureToken(this.autoUpdateIP);
 
-            ObsaTraClientProzessor.UploadViaWebClient(this.autoUpdateIP,
+            bool allUploaded = ObsaTraClientProzessor.UploadViaWebClient(this.autoUpdateIP,
                 tokenUpdateFile, Path.GetDirectoryName(this.updateFile),
                 Path.GetFileName(this.updateFile));
 
             SscmToken tokenUpdateFileMd5 = await ObsaTraClientProzessor.GetSecureToken(this.autoUpdateIP);
 
-            ObsaTraClientProzessor.UploadViaWebClient(this.autoUpdateIP,
+            allUploaded &= ObsaTraClientProzessor.UploadViaWebClient(this.autoUpdateIP,
                 tokenUpdateFileMd5, Path.GetDirectoryName(this.updateFileMd5),
                 Path.GetFileName(this.updateFileMd5));
 
@@ -91,20 +91,23 @@ namespace ObsaTra.Formulare
             {
                 SscmToken tokenConfig = await ObsaTraClientProzessor.GetSecureToken(this.autoUpdateIP);
 
-                ObsaTraClientProzessor.UploadViaWebClient(this.autoUpdateIP, tokenConfig,
+                allUploaded &= ObsaTraClientProzessor.UploadViaWebClient(this.autoUpdateIP, tokenConfig,
                     DataLoaderFactory.Instance.GetTempFolder(),
                     configModule);
             }
 
-            SscmToken tokenGlobalFile = await ObsaTraClientProzessor.GetSecureToken(this.autoUpdateIP);
-
             // The controller reboots only after the update file, its MD5 file and all config files
-            // have been sent. Upload results are not checked on this path.
-            ObsaTraClientProzessor.Reboot(this.autoUpdateIP, tokenGlobalFile);
+            // have been sent successfully.
+            if (allUploaded)
+            {
+                SscmToken tokenGlobalFile = await ObsaTraClientProzessor.GetSecureToken(this.autoUpdateIP);
+
+                ObsaTraClientProzessor.Reboot(this.autoUpdateIP, tokenGlobalFile);
+            }
 
             DataLoaderFactory.Instance.GetDataLoader().OpenConnections();
 
-            this.callback?.Invoke(true);
+            this.callback?.Invoke(allUploaded);
         }
 
         /// <summary>
