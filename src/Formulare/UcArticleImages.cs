@@ -127,7 +127,10 @@ namespace ObsaTra.Formulare
                 Image? picture = ImageUtils.GetImage(smartImageCtl, image.Id);
                 string key = image.Id.ToString();
                 //Add the image to the ImageList.
-                imglstsmartImages.Images.Add(key, picture);
+                if (picture != null)
+                {
+                    imglstsmartImages.Images.Add(key, picture);
+                }
             }
 
             lstvArticle.Items.Clear();
