@@ -340,7 +340,9 @@ namespace ObsaTra.Formulare
             }
             // Rebinding creates new rows whose status images are empty, so the icons are set again
             // here, without showing a message.
+            bool changedBeforeSort = this.myDataChanged;
             this.CheckData(this.editDrinkArtikles, false);
+            this.myDataChanged |= changedBeforeSort;
         }
 
         protected override void UpdateData()
@@ -365,8 +367,8 @@ namespace ObsaTra.Formulare
         }
 
         /// <summary>
-        /// Any cell edit marks the page as changed; the next CheckData call replaces this with
-        /// whether any row is faulty.
+        /// Any cell edit marks the page as changed; the next CheckData call from save or
+        /// validation replaces this with whether any row is faulty.
         /// </summary>
         private void DtgrdGlobal_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
