@@ -279,11 +279,11 @@ namespace ObsaTra.Formulare
 
             foreach (DataGridViewRow dr in dgvShiftDayTimes.Rows)
             {
-                // Reading stops at the first row whose time cell is empty, such as the grid's
-                // trailing new row. Any rows after an empty one are not collected.
-                if (dr.Cells[0].Value == null)
+                // Rows whose time cell is empty, such as the grid's trailing new row or a cell the
+                // user cleared, are skipped. Rows after an empty one are still collected.
+                if (dr.Cells[0].Value == null || string.IsNullOrEmpty(dr.Cells[0].Value.ToString()))
                 {
-                    return result;
+                    continue;
                 }
                 result.Add(Util.TimeStampToSeconds(dr.Cells[0].Value.ToString()));
             };
@@ -405,7 +405,7 @@ namespace ObsaTra.Formulare
             {
                 var value = e.FormattedValue.ToString();
                 {
-                    // An empty cell is accepted. GetShiftDayTimeSecondsFromGrid ends reading at
+                    // An empty cell is accepted. GetShiftDayTimeSecondsFromGrid skips
                     // such a row.
                     if (!String.IsNullOrEmpty(value))
                     {
