@@ -112,9 +112,11 @@ namespace ObsaTra.Formulare
             if (DataValid())
             {
                 // The save with the true flag runs only in new-entry mode. If that save returns
-                // false, control falls to the else branch.
-                if (NewEntryMode && devicesCtl.SaveWithSerialInterfaceAndDspi(cloneDevice, cloneDspiDevice, true))
+                // false, the method returns false and the new entry stays open.
+                if (NewEntryMode)
                 {  // Save New
+                    if (!devicesCtl.SaveWithSerialInterfaceAndDspi(cloneDevice, cloneDspiDevice, true))
+                        return false;
 
                     Model.Data.Device savedDevice = devicesCtl.GetReservoir().GetSmartProduct(cloneDevice.DBKey);
                     // The clone is cleared because the saved object now lives in the reservoir.
@@ -181,11 +183,15 @@ namespace ObsaTra.Formulare
 
             // UI values are pulled into the clones first, so the comparison sees unsaved edits.
             UpdateData();
-            // When a stored DSPI record exists, the result rests on the DSPI comparison alone. A
-            // clone DSPI without a stored one always counts as a change.
+            // When a stored DSPI record exists, a difference from it counts as a change; the
+            // device itself is compared afterwards. A clone DSPI without a stored one always
+            // counts as a change.
             DspiDevice tmp = dspiDeviceCtl.GetDspiDevice(cloneDevice);
             if (tmp != null)
-                return !tmp.Equals(cloneDspiDevice);
+            {
+                if (!tmp.Equals(cloneDspiDevice))
+                    return true;
+            }
             else if (cloneDspiDevice != null)
                 return true;
 
