@@ -143,8 +143,9 @@ namespace ObsaTra.Formulare
                 mySchemes.Add(scheme.Clone());
             }
 
-            // If no clone matches, myScheme stays null and the combo box starts with no selection.
-            myScheme = SchemeManager.FindActiveScheme(mySchemes);
+            // If no clone matches, the first scheme is taken, as the main window does
+            // (ObsaTraConfig.GetActiveScheme).
+            myScheme = SchemeManager.FindActiveScheme(mySchemes) ?? mySchemes[0];
             return null;
         }
 
@@ -329,6 +330,7 @@ namespace ObsaTra.Formulare
             if (btn.Name.Equals(btnMainFont.Name))
             {
                 fontDialog.Font = myScheme.BasicFont;
+                fontDialog.Color = myScheme.BasicForeColor;
                 if (fontDialog.ShowDialog() != DialogResult.Cancel)
                 {
                     myScheme.BasicFont = fontDialog.Font;
@@ -339,6 +341,7 @@ namespace ObsaTra.Formulare
             if (btn.Name.Equals(btnMainTreeFont.Name))
             {
                 fontDialog.Font = myScheme.MainTreeFont;
+                fontDialog.Color = myScheme.MainTreeFontColor;
                 if (fontDialog.ShowDialog() != DialogResult.Cancel)
                 {
                     myScheme.MainTreeFont = fontDialog.Font;
@@ -349,6 +352,7 @@ namespace ObsaTra.Formulare
             if (btn.Name.Equals(btnRibbonFont.Name))
             {
                 fontDialog.Font = myScheme.RibbonFont;
+                fontDialog.Color = myScheme.RibbonFontColor;
                 if (fontDialog.ShowDialog() != DialogResult.Cancel)
                 {
                     myScheme.RibbonFont = fontDialog.Font;
@@ -359,6 +363,7 @@ namespace ObsaTra.Formulare
             if (btn.Name.Equals(btnMainFrameButtonFont.Name))
             {
                 fontDialog.Font = myScheme.MainFrameFooterFont;
+                fontDialog.Color = myScheme.MainFrameFooterFontColor;
                 if (fontDialog.ShowDialog() != DialogResult.Cancel)
                 {
                     myScheme.MainFrameFooterFont = fontDialog.Font;
@@ -369,6 +374,7 @@ namespace ObsaTra.Formulare
             if (btn.Name.Equals(btnMainFrameMidFont.Name))
             {
                 fontDialog.Font = myScheme.MainFrameMidFont;
+                fontDialog.Color = myScheme.MainFrameMidFontColor;
                 if (fontDialog.ShowDialog() != DialogResult.Cancel)
                 {
                     myScheme.MainFrameMidFont = fontDialog.Font;
@@ -379,6 +385,7 @@ namespace ObsaTra.Formulare
             if (btn.Name.Equals(btnMainFrameTopFont.Name))
             {
                 fontDialog.Font = myScheme.MainFrameTopFont;
+                fontDialog.Color = myScheme.MainFrameTopFontColor;
                 if (fontDialog.ShowDialog() != DialogResult.Cancel)
                 {
                     myScheme.MainFrameTopFont = fontDialog.Font;
