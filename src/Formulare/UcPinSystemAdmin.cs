@@ -110,9 +110,9 @@ namespace ObsaTra.Formulare
         {
             if (cloneAccessCode != null)
             {
-                // This check is true for an empty string, so an empty PIN gets past it.
+                // An empty PIN is rejected here as well as one with non-digit characters.
                 // char.IsNumber also accepts non-ASCII digits, not only 0-9.
-                if (!cloneAccessCode.Code.All(char.IsNumber))
+                if (string.IsNullOrEmpty(cloneAccessCode.Code) || !cloneAccessCode.Code.All(char.IsNumber))
                 {
                     lblMessageNumberOnly.Visible = true;
                     MessageBox.Show(Ausgabetexte.Error_Data + " " + Ausgabetexte.OnlyNumber, Ausgabetexte.BaseSettings, MessageBoxButtons.OK, MessageBoxIcon.Error);
