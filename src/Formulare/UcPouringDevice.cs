@@ -227,10 +227,13 @@ namespace ObsaTra.Formulare {
 
             // SAP-Datenobjekte sichern
             result = pouringDeviceCtl.SaveComplete(cloneDevice, clonePouringDevice, new List<PouringDefault>() { clonePouringDefault20, clonePouringDefault40, clonePouringDefault100 }, NewEntryMode);
+            if (!result) {
+                return result;
+            }
 
             // For a new device the saved record is read back from the reservoir by its DBKey, and
             // a menu button is made for it. The clone is dropped because the button now points to
-            // the stored object. This branch returns true no matter what SaveComplete gave back.
+            // the stored object. This branch is reached only after a successful save.
             if (NewEntryMode) {
                 PouringDevice pouringDev = pouringDeviceCtl.GetReservoir().GetSmartProduct(clonePouringDevice.DBKey, true);
                 clonePouringDevice = null;
