@@ -291,6 +291,10 @@ namespace ObsaTra.Formulare
             {
                 countOpenCalls++;
             }
+            if (countOpenCalls == 0)
+            {
+                countOpenCalls = -1;
+            }
             var folder = DialogHelper.PickFolder(ObsaTraConfig.Instance.GetConfigValueStr(ObsaTraConfigEnum.DEFAULT_DATABASE_DIRECTORY, null, true), null);
             // When the folder dialog is cancelled nothing is backed up or reset, but the count set
             // above stays above zero, so the timer never triggers a reboot for this batch.
@@ -361,6 +365,10 @@ namespace ObsaTra.Formulare
             {
                 countOpenCalls++;
             }
+            if (countOpenCalls == 0)
+            {
+                countOpenCalls = -1;
+            }
             if (chkTransaction.Checked)
             {
                 VacuumSscFileAsync("TransactionJournal.sqlite");
@@ -381,9 +389,9 @@ namespace ObsaTra.Formulare
             {
                 VacuumSscFileAsync("Credits_DB.sqlite");
             }
-            // This reload starts while the vacuum calls are still awaiting tokens and uploads, and
-            // it downloads into the same temp folder they read from.
-            DownloadFiles();
+            // Shows the sizes of the compacted local copies; the uploads read these same files from
+            // the temp folder, so nothing is downloaded into it here.
+            LoadFileData();
         }
 
         private bool SaveSscFile(string folder, string fileName)
