@@ -146,7 +146,7 @@ namespace ObsaTra.Formulare
             }
 
             FormConnector.ValidateTreeNode();
-            return SscMessageContainer.HasError();
+            return !SscMessageContainer.HasError();
         }
 
         /// <summary>
