@@ -92,7 +92,7 @@ namespace ObsaTra.Model.Client
         {
             AddTextMessage(MessageType.INFO, TextMessageType.REQUEST, "GetSecureToken for " + ip);
             SscmToken secureToken = await GetToken(ip, true);
-            if (secureToken.Expiration != -1 && secureToken.Expiration < minExpirationSec)
+            if (secureToken != null && secureToken.Expiration != -1 && secureToken.Expiration < minExpirationSec)
             {
                 AddTextMessage(MessageType.WARNING, TextMessageType.REQUEST, "Retry: GetSecureToken for " + ip);
                 await Task.Delay(new TimeSpan(0, 0, minExpirationSec + 1));
@@ -429,7 +429,8 @@ namespace ObsaTra.Model.Client
                         {
                             createfile = new FileStream(filePathAndName, FileMode.Create, FileAccess.Write, FileShare.None);
                             ObsaTraClientProzessor.AddTextMessage(MessageType.INFO, TextMessageType.REQUEST, "Daten werden gelesen...");
-                            await (await response.Content.ReadAsStreamAsync()).CopyToAsync(createfile).ContinueWith(copyTask => { createfile.Close(); });
+                            await (await response.Content.ReadAsStreamAsync()).CopyToAsync(createfile);
+                            createfile.Close();
                             LogWriter.Instance.Log(MessageType.INFO, "GetDownload von " + url + " durchgeführt und nach " + filePathAndName + " geschrieben.");
                             ObsaTraClientProzessor.AddTextMessage(MessageType.INFO, TextMessageType.SUCCESS, "Daten geschrieben nach " + filePathAndName);
                             isDownloaded = true;
@@ -518,6 +519,11 @@ namespace ObsaTra.Model.Client
         public static async void ForceReboot(string ip)
         {
             var token = await ObsaTraClientProzessor.GetSecureToken(ip, 10);
+            if (token == null)
+            {
+                ObsaTraClientProzessor.AddTextMessage(MessageType.ERROR, TextMessageType.ERROR, "ForceReboot: Kein Token von " + ip);
+                return;
+            }
             string url;
             if (DataManager.DataLoaderFactory.Instance.GetMajorVersion() >= 51)
                 url = ObsaTraClientProzessor.GetUrl(ip, token.GetTokenEncrypt() + "/forcereboot");
