@@ -48,9 +48,9 @@ namespace ObsaTra.Model.Client
                 {
                     // A new token is taken for each file.
                     var getToken = await ObsaTraClientProzessor.GetToken(downloadFromIp, false);
-                    // success holds only the last file's result; an earlier failed download is
-                    // overwritten by a later success.
-                    success = await ObsaTraClientProzessor.Download(downloadFromIp, getToken, DataLoaderFactory.Instance.GetTempFolder(),
+                    // success stays false once any download has failed; a later success does not
+                    // overwrite an earlier failure.
+                    success &= await ObsaTraClientProzessor.Download(downloadFromIp, getToken, DataLoaderFactory.Instance.GetTempFolder(),
                       "", fileName);
                 }
             }
