@@ -98,7 +98,7 @@ namespace ObsaTra.Model.Components
 
         public bool Equals(CircuitBoard_FEB other)
         {
-            // Blocks is compared element by element here, but GetHashCode hashes the reference.
+            // Blocks is compared element by element here, and GetHashCode hashes its elements.
             return other != null && base.Equals(other) && this.MaxQuantity == other.MaxQuantity
                 && this.Blocks.SequenceEqual(other.Blocks);
         }
@@ -110,7 +110,10 @@ namespace ObsaTra.Model.Components
                 int hashCode = 1581660117;
                 hashCode = hashCode * -1521134295 + base.GetHashCode();
                 hashCode = hashCode * -1521134295 + this.MaxQuantity.GetHashCode();
-                hashCode = hashCode * -1521134295 + this.Blocks.GetHashCode();
+                foreach (var block in this.Blocks)
+                {
+                    hashCode = hashCode * -1521134295 + EqualityComparer<object>.Default.GetHashCode(block);
+                }
                 return hashCode;
             }
         }
