@@ -23,8 +23,8 @@ namespace ObsaTra.Model
 
             // 1. Errors collected by the LogWriter
             List<SscErrorAndSolution> sscErrorAndSolutions = LogWriter.Instance.GetMessageSnap();
-            // A null or empty snapshot adds no section at all, so module errors are only listed
-            // when the log holds at least one error.
+            // A null or empty snapshot adds no logged-error section; module errors are then
+            // listed on their own.
             if (sscErrorAndSolutions != null && sscErrorAndSolutions.Count > 0)
             {
                 hasErrors = true;
@@ -38,6 +38,10 @@ namespace ObsaTra.Model
                 // messages and before its closing blank line.
                 AddSmartProductErrors(info, dataLoader);
                 info.Add("");
+            }
+            else
+            {
+                AddSmartProductErrors(info, dataLoader);
             }
 
             // 2. DBCheck messages
