@@ -447,7 +447,7 @@ namespace ObsaTra.Model.Data
         public override int GetHashCode()
         {
             // Mixes the fields in the order Equals compares them. The node only adds its key.
-            return ((((((((((unchecked(1878209142 * -1521134295) + this.CircuitBoardEnum.GetHashCode()) * -1521134295 + EqualityComparer<string>.Default.GetHashCode(ProductCodePrefix)) * -1521134295 + AddressSpace.GetHashCode()) * -1521134295 + HasLock.GetHashCode()) * -1521134295 + FlowCounterQuantity.GetHashCode()) * -1521134295 + ValvesQuantity.GetHashCode()) * -1521134295 + EmptyIndicatorsQuantity.GetHashCode()) * -1521134295 + FailureInputsQuantity.GetHashCode()) * -1521134295 + TempSensorsQuantity.GetHashCode()) * -1521134295 + KeyQuantity.GetHashCode()) * -1521134295 + DBUtilities.GetHashCodeDBKey(this.CanNode);
+            return ((((((((((unchecked(1878209142 * -1521134295) + this.CircuitBoardEnum.GetHashCode()) * -1521134295 + EqualityComparer<string>.Default.GetHashCode(ProductCodePrefix)) * -1521134295 + unchecked(AddressSpace.Aggregate(17, (h, a) => h * 31 + a))) * -1521134295 + HasLock.GetHashCode()) * -1521134295 + FlowCounterQuantity.GetHashCode()) * -1521134295 + ValvesQuantity.GetHashCode()) * -1521134295 + EmptyIndicatorsQuantity.GetHashCode()) * -1521134295 + FailureInputsQuantity.GetHashCode()) * -1521134295 + TempSensorsQuantity.GetHashCode()) * -1521134295 + KeyQuantity.GetHashCode()) * -1521134295 + DBUtilities.GetHashCodeDBKey(this.CanNode);
         }
 
         public override bool Equals(object obj)
