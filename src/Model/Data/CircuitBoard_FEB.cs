@@ -70,11 +70,11 @@ namespace ObsaTra.Model.Data
         public bool Equals(CircuitBoard_FEB other)
         {
             // Blocks is compared element by element, so equal slot counts in separate arrays
-            // match. A null Blocks on either side makes SequenceEqual throw.
+            // match. Two null Blocks are equal; a null Blocks on one side only is not.
             return other != null &&
                    base.Equals((CircuitBoard)other) &&
                    MaxQuantity == other.MaxQuantity &&
-                   Blocks.SequenceEqual(other.Blocks);
+                   (Blocks == null ? other.Blocks == null : other.Blocks != null && Blocks.SequenceEqual(other.Blocks));
         }
 
         public override int GetHashCode()
@@ -82,7 +82,7 @@ namespace ObsaTra.Model.Data
             int hashCode = 1581660117;
             hashCode = hashCode * -1521134295 + base.GetHashCode();
             hashCode = hashCode * -1521134295 + MaxQuantity.GetHashCode();
-            hashCode = hashCode * -1521134295 + Blocks.GetHashCode();
+            hashCode = hashCode * -1521134295 + (Blocks == null ? 0 : Blocks.Aggregate(17, (h, b) => unchecked(h * 31 + b)));
             return hashCode;
         }
 
