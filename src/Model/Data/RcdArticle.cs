@@ -105,7 +105,7 @@ namespace ObsaTra.Model.Data
         {
             int hashCode = 469649780;
             hashCode = hashCode * -1521134295 + EqualityComparer<DrinkArticle>.Default.GetHashCode(DrinkArticle);
-            hashCode = hashCode * -1521134295 + EqualityComparer<List<RctProduct>>.Default.GetHashCode(RcdProducts);
+            hashCode = hashCode * -1521134295 + (RcdProducts == null ? 0 : RcdProducts.Count);
             return hashCode;
         }
 
