@@ -403,11 +403,11 @@ namespace ObsaTra.Model.Data
         {
             int hashCode = 893626178;
             hashCode = hashCode * -1521134123 +
-                EqualityComparer<List<FollowCredit>>.Default.GetHashCode(this.FollowCredits);
+                EqualityComparer<Key>.Default.GetHashCode(this.Key);
             hashCode = hashCode * -1521134123 +
                 this.DedicatedArticle_Amount.GetHashCode();
             hashCode = hashCode * -1521134123 +
-                this.FollowCredits.GetHashCode();
+                this.FollowCredits.Count.GetHashCode();
             return hashCode;
         }
     }
