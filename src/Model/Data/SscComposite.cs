@@ -98,7 +98,7 @@ namespace ObsaTra.Model.Data
             string upload = GetUploadIP(sscModule);
 
             if (String.IsNullOrEmpty(upload) || upload.Equals("?.?.?.?")) //jeder Slave braucht auch seine eigene IP
-                upload = GetIpAddress(sscModule);
+                upload = sscModule != null ? sscModule.GetIpAddress(true) : GetIpAddress(sscModule);
 
             return upload;
         }
