@@ -108,11 +108,11 @@ namespace ObsaTra.Model.DataCtl
         {
             foreach (var item in tapLayouts)
             {
-                // Valve and flow counter mapping is also gated on the layout having an empty
-                // indicator, and uses the layout's own node bus id and number as the key.
-                if (item.EmptyIndicator != null)
+                // Valve and flow counter mapping is gated on the layout having that part, and uses
+                // the part's own node bus id and number as the key.
+                if (item.Valve != null && item.Valve.CanNode != null)
                 {
-                    item.SetValve(source.GetSmartProducts().Find(x => (x.CanNode != null && x.CanNode.BusId == item.CanNode.BusId && x.Number == item.Number)));
+                    item.SetValve(source.GetSmartProducts().Find(x => (x.CanNode != null && x.CanNode.BusId == item.Valve.CanNode.BusId && x.Number == item.Valve.Number)));
                 }
             }
         }
@@ -121,9 +121,9 @@ namespace ObsaTra.Model.DataCtl
         {
             foreach (var item in tapLayouts)
             {
-                if (item.EmptyIndicator != null)
+                if (item.FlowCounter != null && item.FlowCounter.CanNode != null)
                 {
-                    item.SetFlowCounter(source.GetSmartProducts().Find(x => (x.CanNode != null && x.CanNode.BusId == item.CanNode.BusId && x.Number == item.Number)));
+                    item.SetFlowCounter(source.GetSmartProducts().Find(x => (x.CanNode != null && x.CanNode.BusId == item.FlowCounter.CanNode.BusId && x.Number == item.FlowCounter.Number)));
                 }
             }
         }
