@@ -208,16 +208,16 @@ namespace ObsaTra.Model.DataCtl
             }
             // The key is saved before its articles; the dedicated article's drink article is saved
             // before the dedicated article that references it.
-            GetDataLoader().GetKeyCtl().Alter(codeCapKey.Key, codeCapKey.Key.DBKey);
-            GetDataLoader().GetDrinkArticleCtl().Alter(codeCapKey.CodeCapDedicatedArticle.DrinkArticle);
-            GetDataLoader().GetDedicatedArticleCtl().Alter(codeCapKey.CodeCapDedicatedArticle);
+            bool result = GetDataLoader().GetKeyCtl().Alter(codeCapKey.Key, codeCapKey.Key.DBKey);
+            result &= GetDataLoader().GetDrinkArticleCtl().Alter(codeCapKey.CodeCapDedicatedArticle.DrinkArticle);
+            result &= GetDataLoader().GetDedicatedArticleCtl().Alter(codeCapKey.CodeCapDedicatedArticle);
 
-            GetDataLoader().GetDrinkArticleCtl().Alter(codeCapKey.CodeCapName);
-            // The results of the part saves are not checked; this always returns true once the
-            // type check passes.
+            result &= GetDataLoader().GetDrinkArticleCtl().Alter(codeCapKey.CodeCapName);
+            // All part saves run even when an earlier one fails; the result is true only if all of
+            // them succeed.
             GetDataLoader().GetDrinkArticleCtl().UpdateArticleStateAndUse(codeCapKey.CodeCapName);
 
-            return true;
+            return result;
         }
 
         internal override void Validate(SmartProduct smartProduct, ref SscMessage errors, bool printKey = false)
