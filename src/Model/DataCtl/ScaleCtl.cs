@@ -189,9 +189,9 @@ namespace ObsaTra.Model.DataCtl
 	    internal List<Key> GetKeys(CanNode canNode)
 	    {
 			List<Key> ret = new List<Key>();
-		    // canNode is dereferenced here, so a null node throws before the null branch below can
-		    // be reached.
-		    foreach(Scale scale in this.GetReservoir().GetSmartProducts(canNode.ModuleNr))
+		    // Without a node, the scales of the active module are searched for main-lock keys.
+		    short moduleNr = canNode != null ? canNode.ModuleNr : DataLoaderFactory.Instance.GetActiveModuleNr();
+		    foreach(Scale scale in this.GetReservoir().GetSmartProducts(moduleNr))
 		    {
 			    if (scale.ScaleDoor != null && scale.ScaleDoor.LockDisplayLock != null && MuxScale.UsesKey(scale.Mode))
 				{
