@@ -73,10 +73,15 @@ namespace ObsaTra.Model.DataFactory
 
             var p_dedicatedArticle = (Data.DedicatedArticle)smartProduct;
 
+            if (p_dedicatedArticle.DrinkArticle == null)
+            {
+                return sqlResult;
+            }
+
             using (var sqliteCommand = new SQLiteCommand(GetConnection(DbId.CONFIG_MODULE, smartProduct.ModuleNr)))
             {
-                // The insert text is only set when a drink article is present; the parameter lines
-                // below read DrinkArticle.Id in either case.
+                // The insert text is only set when a drink article is present; without one nothing
+                // is inserted and -1 is returned.
                 if (p_dedicatedArticle.DrinkArticle != null)
                 {
                     sqliteCommand.CommandText = "INSERT INTO DedicatedArticles (keyId, articleId, amount, pieces)" +
