@@ -81,6 +81,8 @@ namespace ObsaTra.Model {
                     LogWriter.Instance.Log(MessageType.ERROR_SERIOUS,"KeyElement mit Int32.MinValue UND String = NULL");
                     return 1;
                 }
+                if (keyElement.KeyInt32 != Int32.MinValue)
+                    return -1;
                 return KeyString.CompareTo(keyElement.KeyString);
             }
         }
