@@ -324,12 +324,20 @@ namespace ObsaTra.Model
 
             if ((mixSequence.Type == MixSequence.TYP_MIX_MAIN) && (newType == MixSequence.TYP_MIX_TOPPING))
             {
+                MixRecipeStep actMixSequenceStep = GetStep(mixSequence);
+
+                if ((actMixSequenceStep != null)
+                    && ((actMixSequenceStep.GetAdMixture() != null)
+                        || ((actMixSequenceStep.GetMainProductAdons() != null) && actMixSequenceStep.GetMainProductAdons().Any(x => x != null))))
+                {
+                    sscMessage.Add(MessageType.ERROR, "Hauptprodukt mit Beimischung oder Topping kann nicht zum Topping geändert werden.");
+                    return mixSequence;
+                }
+
                 // The clone is only used to find a previous step that accepts a topping. The
                 // original object is the one moved, and its own step is dropped.
                 MixSequence newToppingSequenze = Util.Clone(mixSequence);
                 newToppingSequenze.Type = MixSequence.TYP_MIX_TOPPING;
-
-                MixRecipeStep actMixSequenceStep = GetStep(mixSequence);
 
                 MixRecipeStep prevMixRecipeStep = GetPrevStepForSequence(actMixSequenceStep, newToppingSequenze);
 
