@@ -334,6 +334,9 @@ namespace ObsaTra.Model
             instance.HttpApiTimeout = other.HttpApiTimeout;
             instance.ActiveSscFile = other.ActiveSscFile;
             instance.ActiveModuleNr = other.ActiveModuleNr;
+            instance.SscAPIKey = other.SscAPIKey;
+            instance.LastUploadIP = other.LastUploadIP;
+            instance.UcKeySelectArtikelOnlyUnused = other.UcKeySelectArtikelOnlyUnused;
             instance.SsaUpdateServer = other.SsaUpdateServer;
             instance.SearchNetworks = other.SearchNetworks;
             instance.PwaBaseUrl = other.PwaBaseUrl;
