@@ -109,6 +109,11 @@ namespace ObsaTra.Model // PWA = Parameterwebadapter
                 request.Content = byteContent;
                 var response = await httpClient.SendAsync(request);
                 var rContent = await response.Content.ReadAsStringAsync();
+                if (!response.IsSuccessStatusCode)
+                {
+                    LogWriter.Instance.Log(MessageType.WARNING, " Fehler bei Verbindung " + response.ToString());
+                    return "Error: " + response.StatusCode.ToString();
+                }
             }
             catch (Exception e)
             {
@@ -116,8 +121,8 @@ namespace ObsaTra.Model // PWA = Parameterwebadapter
                 LogWriter.Instance.Log(MessageType.WARNING, " Fehler bei Verbindung " + e.Message.ToString());
                 return "Error: " + e.Message.ToString();
             }
-            // "OK" means the PUT completed without throwing. The response status code is not
-            // checked here.
+            // "OK" means the PUT completed without throwing. A non-success response status
+            // returns "Error: ..." above.
             return "OK";
         }
 
