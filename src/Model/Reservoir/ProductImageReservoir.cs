@@ -55,6 +55,8 @@ namespace ObsaTra.Model.Reservoir
             if (smartProduct != null)
             {
                 ProductImage productImageAlt = GetSmartProduct(dbKey, true);
+                if (productImageAlt == null)
+                    return;
                 ProductImage productImageNew = smartProduct as ProductImage;
                 productImageAlt.UpdateData(productImageNew);
                 productImageAlt.DeleteMeFlag = productImageNew.DeleteMeFlag;
