@@ -100,8 +100,7 @@ namespace ObsaTra.Model
             // was changed.
             UpdateSmartProductFromListe(smartProduct, dbKey);
             LogWriter.Instance.Log(MessageType.BASIC, "Update in DB und Liste ist erfolgt ", smartProduct);
-            // Only Update honours IgnoreConfigChange; Insert and Delete always mark the
-            // configuration as changed.
+            // Update, Insert and Delete all honour IgnoreConfigChange.
             if (IgnoreConfigChange == false)
             {
                 DataLoaderFactory.Instance.SscComposite.SetConfigChanged(true, System.DateTime.Now);
@@ -186,7 +185,8 @@ namespace ObsaTra.Model
                     case 1:
                         this.DeleteSmartProductFromListe(smartProduct);
                         LogWriter.Instance.Log(MessageType.BASIC, "Delete in DB und Liste ist erfolgt ", smartProduct);
-                        DataLoaderFactory.Instance.SscComposite.SetConfigChanged(true, System.DateTime.Now);
+                        if (IgnoreConfigChange == false)
+                            DataLoaderFactory.Instance.SscComposite.SetConfigChanged(true, System.DateTime.Now);
                         return true;
                     case 0:
                         LogWriter.Instance.Log(MessageType.ERROR, "Für " + smartProduct.ToJson() + " wurde kein Löschen durchgeführt!");
@@ -233,7 +233,8 @@ namespace ObsaTra.Model
             if (this.smartFactory.AddData(smartProduct) >= 1)
             {
                 AddSmartProductToListe(smartProduct);
-                DataLoaderFactory.Instance.SscComposite.SetConfigChanged(true, System.DateTime.Now);
+                if (IgnoreConfigChange == false)
+                    DataLoaderFactory.Instance.SscComposite.SetConfigChanged(true, System.DateTime.Now);
                 InitData.InitDataManager.Instance.AlterDataManager(smartProduct);
                 return true;
             }
