@@ -145,6 +145,10 @@ namespace ObsaTra{
 			}
 		}
 		private void UserControl_Disposed(Object sender, EventArgs e) {
+			if (_filter != null) {
+				Application.RemoveMessageFilter(_filter);
+				_filter = null;
+			}
 			if (!this.DesignMode) {
 				FormUtils.UnregisterUserControl(this);
 			}
