@@ -48,7 +48,11 @@ namespace ObsaTra.Formulare
             DataLoaderFactory.Instance.GetDataLoader().CloseConnection(DataLoaderFactory.Instance.GetConnection(DbId.TRANSACTION_JOURNAL));
             string actIp = DataLoaderFactory.Instance.IpAddress;
             SscmToken token = await ObsaTraClientProzessor.GetToken(actIp, false);
-            await ObsaTraClientProzessor.Download(actIp, token, DataLoaderFactory.Instance.GetTempFolder(), "", "TransactionJournal.sqlite");
+            // Without a token (device not reachable) the journal already there is shown.
+            if (token != null)
+            {
+                await ObsaTraClientProzessor.Download(actIp, token, DataLoaderFactory.Instance.GetTempFolder(), "", "TransactionJournal.sqlite");
+            }
             LoadData();
         }
 
@@ -67,6 +71,8 @@ namespace ObsaTra.Formulare
             dtpckStartDate.MaxDate = GetTransactionTableCtl().MaxDateTime;
             dtpckEndDate.MinDate = GetTransactionTableCtl().MinDateTime;
             dtpckEndDate.MaxDate = GetTransactionTableCtl().MaxDateTime;
+            dtpckStartDate.Value = startTime;
+            dtpckEndDate.Value = endTime;
             // The start time is set to midnight and the end time to 23:59:59, so that on its own
             // the combined range covers whole days.
             dtpckStartTime.Value = new DateTime(startTime.Year, startTime.Month, startTime.Day, 00, 00, 00);
