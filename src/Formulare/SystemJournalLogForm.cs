@@ -77,7 +77,11 @@ namespace ObsaTra.Formulare
         {
             string actIp = DataLoaderFactory.Instance.IpAddress;
             SscmToken sscmToken = await ObsaTraClientProzessor.GetToken(actIp, false);
-            await ObsaTraClientProzessor.Download(actIp, sscmToken, DataLoaderFactory.Instance.GetTempFolder(), "", "SystemJournal.sqlite");
+            // Without a token (device not reachable) the journal already there is shown again.
+            if (sscmToken != null)
+            {
+                await ObsaTraClientProzessor.Download(actIp, sscmToken, DataLoaderFactory.Instance.GetTempFolder(), "", "SystemJournal.sqlite");
+            }
 
             if (LoadData())
             {
