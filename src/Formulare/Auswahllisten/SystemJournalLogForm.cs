@@ -172,8 +172,15 @@ namespace ObsaTra.Formulare.Auswahllisten
         // The journal stays closed while SystemJournal.sqlite is fetched into the temp folder.
         // LoadData then reopens it and rebuilds the pickers and grid.
         DataLoaderFactory.Instance.GetDataLoader().CloseSystemJournal();
-        SscmToken token = await ObsaTraClientProzessor.GetToken(actIp, false);
-        await ObsaTraClientProzessor.Download(actIp, token, DataLoaderFactory.Instance.GetTempFolder(), "SystemJournal.sqlite");
+        try
+        {
+          SscmToken token = await ObsaTraClientProzessor.GetToken(actIp, false);
+          await ObsaTraClientProzessor.Download(actIp, token, DataLoaderFactory.Instance.GetTempFolder(), "SystemJournal.sqlite");
+        }
+        catch (Exception ex)
+        {
+          MessageBox.Show(ex.Message, Ausgabetexte.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
         LoadData();
       }
     }
