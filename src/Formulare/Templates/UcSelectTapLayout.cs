@@ -242,7 +242,10 @@ namespace ObsaTra.Formulare.Templates
             if (this.DbgrdSelectionAvailable.CurrentRow != null)
             {
                 selectedSmartProduct = GetCurrentSmartProduct(this.DbgrdSelectionAvailable.CurrentRow);
-
+                if (selectedSmartProduct != null)
+                {
+                    this.SmartProductSelected(selectedSmartProduct);
+                }
             }
             else
             {
