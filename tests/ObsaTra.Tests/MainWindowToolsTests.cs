@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Drawing;
@@ -229,6 +230,44 @@ namespace ObsaTra.Tests
         }
 
         [Fact]
+        public void TwoRowsOfThePageFieldsWindowRenamedToTheSameFieldAreSavedOnce()
+        {
+            Configurations.CreateAndOpen();
+            ObsaTraConfig.Instance.LoadConfig();
+            ObsaTraConfig.Instance.SetLoginLevel(SscUserLevel.DEVELOPMENT);
+            ObsaTraConfig.Instance.SaveFieldLevelVisible(new Dictionary<string, int>(), FormConnectorEnum.CURRENCY);
+            Form popup = null;
+            try
+            {
+                using (FrmMain frmMain = new FrmMain())
+                {
+                    frmMain.Show();
+                    Ui.Field<TreeView>(frmMain, "trvConfig").SelectedNode = Node(frmMain, FormConnectorEnum.CURRENCY);
+                    SmartUserControl page = Ui.Field<SmartUserControl>(frmMain, "actUserControl");
+                    Ui.Field<ToolStripMenuItem>(frmMain, "mniTechnician").DropDownItems.Cast<ToolStripItem>()
+                        .Single(i => i.Text == Ausgabetexte.AdditionalParams).PerformClick();
+                    popup = Application.OpenForms.Cast<Form>().Single(f => f.Visible && f.Controls.OfType<Formulare.Auswahllisten_und_Forms.UcAdminFields>().Any());
+                    foreach (string field in new[] { "edtSymbol", "edtText" })
+                    {
+                        typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                            .Invoke(page.Controls.Find(field, true).Single(), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+                    }
+                    DataGridView grid = popup.Controls.OfType<Formulare.Auswahllisten_und_Forms.UcAdminFields>().Single().Controls.Find("dtgrdFieldLevel", true).OfType<DataGridView>().Single();
+                    grid.Rows[1].Cells[0].Value = "edtSymbol";
+
+                    popup.Controls.OfType<UcSaveCancelDelete>().Single().btnSave.PerformClick();
+                    Assert.Equal(new Dictionary<string, int> { { "edtSymbol", (int)SscUserLevel.DEVELOPMENT } }, ObsaTraConfig.Instance.GetFormLevelVisibleFields(FormConnectorEnum.CURRENCY));
+                }
+            }
+            finally
+            {
+                popup?.Close();
+                ObsaTraConfig.Instance.SaveFieldLevelVisible(new Dictionary<string, int>(), FormConnectorEnum.CURRENCY);
+                ObsaTraConfig.Instance.ResetLoginLevel();
+            }
+        }
+
+        [Fact]
         public void ExtrasInfoShowsTheVersionsAndACheckReportWithAFaultAndExportsIt()
         {
             Configurations.CreateAndOpen();
@@ -297,6 +336,55 @@ namespace ObsaTra.Tests
             Assert.Equal("Ben", loader.GetUserCtl().GetUser(22).CustomName);
             Assert.Equal(new[] { "4321" }, loader.GetAccessCodeCtl().GetAccessCodes(21).Select(x => x.Code));
             Assert.Equal(new[] { "8765" }, loader.GetAccessCodeCtl().GetAccessCodes(22).Select(x => x.Code));
+        }
+
+        [Fact]
+        public void ExtrasUserImportImportsEveryCodeOfAUser()
+        {
+            Configurations.CreateAndOpen();
+            string file = Path.Combine(Configurations.NewFolder(), "users.csv");
+            File.WriteAllLines(file, new[] { DataLoaderFactory.Instance.GetDataLoader().GetUserCtl().GetExportHeader(';'), "21;Anna;2;1;1;1000;4321;5678" });
+            ImportUsers(file, new List<string>());
+
+            DataLoaderFactory.Instance.Reload();
+            Assert.Equal(new[] { "4321", "5678" }, DataLoaderFactory.Instance.GetDataLoader().GetAccessCodeCtl().GetAccessCodes(21).Select(x => x.Code).OrderBy(x => x));
+        }
+
+        [Fact]
+        public void ExtrasUserImportReportsARowWithAWordForANumberAndStoresNothing()
+        {
+            Configurations.CreateAndOpen();
+            string file = Path.Combine(Configurations.NewFolder(), "users.csv");
+            File.WriteAllLines(file, new[] { DataLoaderFactory.Instance.GetDataLoader().GetUserCtl().GetExportHeader(';'), "21;Anna;2;1;1;1000;4321", "22;Ben;2;eins;1;1000;8765" });
+            List<string> boxes = new List<string>();
+            ImportUsers(file, boxes);
+
+            Assert.Equal(new[] { Ausgabetexte.Import }, boxes);
+            DataLoaderFactory.Instance.Reload();
+            Assert.Null(DataLoaderFactory.Instance.GetDataLoader().GetUserCtl().GetUser(21));
+        }
+
+        /// <summary>Imports the file through Extras -> user import, adding codes; fails on what the import button throws.</summary>
+        private static void ImportUsers(string file, List<string> boxes)
+        {
+            ObsaTraConfig.Instance.SetLoginLevel(SscUserLevel.DEVELOPMENT);
+            Exception failure = null;
+            using (FrmMain frmMain = new FrmMain())
+            using (Ui.AnswerMessageBoxes(DialogResult.OK, boxes))
+            {
+                frmMain.Show();
+                Ui.WhenShown<ImportUserAndKey>(form =>
+                {
+                    Ui.FileDialogWhenShown(file);
+                    Ui.Click(form, "BtnFileOpen");
+                    Ui.Field<CheckBox>(form, "chkbxAddCodes").Checked = true;
+                    try { Ui.Click(form, "BtnImport"); }
+                    catch (Exception ex) { failure = ex; }
+                    form.Close();
+                });
+                Ui.Click(frmMain, "mniImportUsers");
+            }
+            Assert.Null(failure);
         }
     }
 }
