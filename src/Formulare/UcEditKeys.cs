@@ -951,9 +951,9 @@ namespace ObsaTra.Formulare
                 }
 
                 // For devices in either NO_KEY mode, the credit automode is taken from the
-                // drop-down whether or not its edit box is checked. When no item is selected,
+                // drop-down when its edit box is checked. When no item is selected,
                 // GetDrpValue keeps the existing value.
-                if (key.Type == KeyTypeEnum.DEVICE)
+                if (key.Type == KeyTypeEnum.DEVICE && chkKreditPermanent.Checked)
                 {
                     Device device = GetDataLoader().GetDeviceCtl().GetDevice(key);
                     if (device != null)
