@@ -72,6 +72,38 @@ namespace ObsaTra.Tests
         }
 
         [Fact]
+        public void AssistantOfOneModuleSurvivesSaveAndPreviousOnTheModuleTab()
+        {
+            string folder = Configurations.NewFolder();
+            Exception failure = null;
+            Ui.WhenShown<FrmAssitence>(a =>
+            {
+                Answer(a, folder);
+                Answer(a, "Bar");
+                Answer(a, "SSA16");
+                Answer(a, "1", "3");
+                TabControl tabs = Ui.Field<TabControl>(a, "tcAssistence");
+                tabs.SelectedTab = Ui.Field<TabPage>(a, "tabPageStep03");
+                try
+                {
+                    Ui.Click(a, "btnSave");
+                    Ui.Click(a, "btnPrev");
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+                tabs.SelectedTab = Ui.Field<TabPage>(a, "tabPageStep04");
+                Answer(a, "en");
+            });
+
+            Ui.SaveFirstSetUpWhenShown();
+            Assert.True(DialogHelper.NewConfigurationAssistant(null));
+            Assert.Null(failure);
+            Assert.Equal(new short[] { 3 }, DataLoaderFactory.Instance.GetModuls().Select(m => m.Number));
+        }
+
+        [Fact]
         public void LogFormShowsTheProgramLogAndItsLevelFilterHidesLowerLevels()
         {
             Configurations.CreateAndOpen();

@@ -243,6 +243,38 @@ namespace ObsaTra.Tests
         }
 
         [Fact]
+        public void CanNodeObjectEditsOfAModuleAreSavedAfterAnotherModuleIsSelected()
+        {
+            Configurations.CreateAndOpen();
+            short first = Module;
+            short second = AddSecondModule();
+            foreach (short moduleNr in new[] { first, second })
+            {
+                CanNode canNode = AddBoard(CircuitBoardEnum.WALLA, 30, moduleNr);
+                Assert.True(Loader.GetCanNodeObjectCtl().Insert(new CanNodeObject(moduleNr, canNode.Id, 0x2A01, 3) { Value = 300, Length = 2 }));
+            }
+
+            List<string> boxes = new List<string>();
+            using (AnswerMessageBoxes(boxes, DialogResult.Yes))
+            using (FrmCanNodeObjects form = new FrmCanNodeObjects())
+            {
+                Ui.WhenShown<FrmCanNodeObjects>(f =>
+                {
+                    ComboBox modules = Ui.Field<ComboBox>(f, "drpModule");
+                    modules.SelectedIndex = modules.Items.IndexOf(Ausgabetexte.Modul + " " + first.ToString("D2"));
+                    Ui.Field<DataGridView>(f, "dtgCanNodeObjects").Rows[0].Cells[5].Value = 400;
+                    modules.SelectedIndex = modules.Items.IndexOf(Ausgabetexte.Modul + " " + second.ToString("D2"));
+                    Ui.Click(f, "btnClose");
+                });
+                form.ShowDialog();
+            }
+
+            DataLoaderFactory.Instance.Reload();
+            Assert.Equal(400, Assert.Single(Loader.GetCanNodeObjectCtl().GetReservoir().GetSmartProducts(first)).Value);
+            Assert.Equal(300, Assert.Single(Loader.GetCanNodeObjectCtl().GetReservoir().GetSmartProducts(second)).Value);
+        }
+
+        [Fact]
         public void DispenserTemplatesAreMadeAndDeletedFromTheTechnicianMenu()
         {
             Configurations.CreateAndOpen();

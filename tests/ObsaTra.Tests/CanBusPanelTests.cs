@@ -105,6 +105,40 @@ namespace ObsaTra.Tests
         }
 
         [Fact]
+        public void ADeviceObjectUncheckedAndCheckedAgainInTheParameterDialogKeepsItsValue()
+        {
+            Configurations.CreateAndOpen();
+            CircuitBoard board = AddBoard(CircuitBoardEnum.MAX_CLEANER, 33);
+            Func<Action<TableLayoutPanel>, DialogResult> dialog = edit =>
+            {
+                using (FrmCanNodeObjectsParams form = new FrmCanNodeObjectsParams(board))
+                {
+                    Ui.WhenShown<FrmCanNodeObjectsParams>(f =>
+                    {
+                        edit(Ui.Field<TableLayoutPanel>(f, "tableLayoutPanel1"));
+                        Ui.Click(f, "btnSave");
+                    });
+                    return form.ShowDialog();
+                }
+            };
+            Assert.Equal(DialogResult.OK, dialog(table =>
+            {
+                ((CheckBox)table.Controls["chkParam1"]).Checked = true;
+                table.Controls["nmParam1"].Text = "45";
+            }));
+            Assert.Equal(DialogResult.OK, dialog(table =>
+            {
+                ((CheckBox)table.Controls["chkParam1"]).Checked = false;
+                ((CheckBox)table.Controls["chkParam1"]).Checked = true;
+            }));
+
+            DataLoaderFactory.Instance.Reload();
+            CanNode canNode = Loader.GetCanNodeCtl().GetCanNodeByBus(33);
+            CanNodeObject stored = Assert.Single(Loader.GetCanNodeObjectCtl().GetReservoir().GetSmartProducts(canNode.ModuleNr).FindAll(x => x.CanNodeId == canNode.Id));
+            Assert.Equal(45, stored.Value);
+        }
+
+        [Fact]
         public void AWallaBoardMadeOnItsPageShowsItsBarrelLinePanelSavesItsKegSwitchAndTakesItAndItsCleanerConfigAlongWhenDeleted()
         {
             MainWindow.Run(frmMain =>

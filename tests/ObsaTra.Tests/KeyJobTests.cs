@@ -130,6 +130,43 @@ namespace ObsaTra.Tests
         }
 
         [Fact]
+        public void BulkEditorKeepsTheCreditAutomodeOfKeylessDeviceKeysWhenThatSettingIsUntickedAgain()
+        {
+            Configurations.CreateAndOpen();
+            CanNode display = AddDisplay(42);
+            Device device = new Device(Module) { Description = "Automat", Mode = DeviceEntryOperatingModeEnum.NO_KEY_NO_WAITER };
+            Model.InitData.InitDataManager.Instance.InitSmartProduct(device);
+            Assert.True(Loader.GetDeviceCtl().SaveWithSerialInterfaceAndDspi(device, new DspiDevice(Module) { Address = 3 }, true));
+            List<Key> keys = new[] { 1, 2 }.Select(seq =>
+            {
+                Key key = Loader.GetKeyCtl().CreateNewKey(seq, display, KeyTypeEnum.DEVICE);
+                key.ParentId = device.Id;
+                key.CreditAutomode = CreditAutomodeEnum.ACTIVE;
+                Assert.True(Loader.GetKeyCtl().Insert(key));
+                return key;
+            }).ToList();
+
+            using (FrmEditKeys form = new FrmEditKeys(keys, new KeyFilter()))
+            {
+                Ui.WhenShown<FrmEditKeys>(f =>
+                {
+                    Ui.Field<CheckBox>(f, "chkKreditPermanent").Checked = true;
+                    DeviceTests.Select(Ui.Field<ComboBox>(f, "drpKreditPermanent"), (int)CreditAutomodeEnum.NOT_ACTIVE);
+                    Ui.Field<CheckBox>(f, "chkKreditPermanent").Checked = false;
+                    Ui.Field<CheckBox>(f, "chkStaffAllowed").Checked = true;
+                    Ui.Field<ComboBox>(f, "drpStaffAllowed").SelectedIndex = 1;
+                    Ui.WhenShown<ConfirmationForm>(c => c.DialogResult = DialogResult.OK);
+                    SaveButton(f).PerformClick();
+                });
+                Assert.Equal(DialogResult.OK, form.ShowDialog());
+            }
+
+            DataLoaderFactory.Instance.Reload();
+            Assert.Equal(new[] { false, false }, keys.Select(k => Stored(k).StaffAllowed));
+            Assert.Equal(new[] { CreditAutomodeEnum.ACTIVE, CreditAutomodeEnum.ACTIVE }, keys.Select(k => Stored(k).CreditAutomode).ToArray());
+        }
+
+        [Fact]
         public void LayoutFilterPanelsHandOnlyMatchingKeysToTheBulkEditor()
         {
             Configurations.CreateAndOpen();

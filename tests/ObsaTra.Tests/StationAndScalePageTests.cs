@@ -148,6 +148,36 @@ namespace ObsaTra.Tests
         }
 
         [Fact]
+        public void ANewKeyInputScannerCreatesTheMissingKeyOfItsKeyNodeNumber()
+        {
+            Configurations.CreateAndOpen();
+            CanNode display = new CanNode(1) { BusId = 40, Type = (int)CanNodeTypeEnum.DISPLAY_MODULE, Description = "Display 40" };
+            Assert.True(Loader.GetCanNodeCtl().Insert(display));
+            DrinkArticle article = new DrinkArticle { Plu = 9, Name = "Pils" };
+            Assert.True(Loader.GetDrinkArticleCtl().Insert(article));
+            using (Ui.AnswerMessageBoxes(DialogResult.OK))
+            using (UcScanner page = NewPage<UcScanner>(FormConnectorEnum.SCANNER))
+            {
+                Ui.Field<TextBox>(page, "edtDescription").Text = "Tastenscanner";
+                DeviceTests.Select(Ui.Field<ComboBox>(page, "drpSerialInterface"), (int)SerialInterfacePortEnum.TAP_DISPLAY_5);
+                DeviceTests.Select(Ui.Field<ComboBox>(page, "drpScannerTyp"), (int)ScannerTypeEnum.BUTTON_INPUT);
+                Ui.Field<TextBox>(page, "edtPrefixKeyNr").Text = "40.5";
+                Ui.WhenShown<FrmSelectArticle>(f =>
+                {
+                    DataGridView grid = Ui.Field<DataGridView>(Ui.Field<UcSelectArtikel>(f, "ucSelectArtikel"), "dbgrdArticleAvailable");
+                    grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => ((DrinkArticle)r.DataBoundItem).Name == "Pils").Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                    Ui.Click(f, "btnOk");
+                });
+                page.SaveData(null, EventArgs.Empty);
+            }
+
+            DataLoaderFactory.Instance.Reload();
+            Key key = Loader.GetKeyCtl().GetKey(1, 40, 5);
+            Assert.NotNull(key);
+            Assert.Equal(9, key.DrinkArticle?.Plu);
+        }
+
+        [Fact]
         public void PouringDevicePageSavesTheDeviceWithItsTimingsAndCupDefaults()
         {
             Configurations.CreateAndOpen();
@@ -173,6 +203,22 @@ namespace ObsaTra.Tests
             Assert.True(stored.Aeration);
             Assert.Equal(2500, Loader.GetPouringDefaultsCtl().GetReservoir().GetSmartProduct(new DBKey(1, 40), true).Milliseconds);
         }
+        [Fact]
+        public void TiltingStationPageSavesANewStationWithItsPreselectedValve()
+        {
+            Configurations.CreateAndOpen();
+            AddValve(ValveTypeEnum.ACTUATOR, 31, 1);
+            using (UcTiltingStation page = NewPage<UcTiltingStation>(FormConnectorEnum.TILTING_STATION))
+            {
+                Ui.Field<TextBox>(page, "edtDescription").Text = "Kippstation";
+                page.SaveData(null, EventArgs.Empty);
+            }
+
+            DataLoaderFactory.Instance.Reload();
+            TiltingStation stored = Assert.Single(Loader.GetTiltingStationCtl().GetReservoir().GetSmartProducts(1));
+            Assert.Equal(1, stored.Valve?.Number);
+        }
+
         [Fact]
         public void TiltingStationPageSavesTheStationWithItsValveAndDescentValve()
         {
