@@ -42,7 +42,10 @@ namespace ObsaTra.Formulare.Stammdaten.ProductKey
             // Handlers are removed before the controls are refilled so that setting values below
             // does not fire the helper's change handlers; they are attached again only at the end,
             // after the tracker has its baseline.
-            this.DetachEventHandlers(productKeyHelperUc);
+            if (this.productKeyHelperUc != null)
+            {
+                this.DetachEventHandlers(this.productKeyHelperUc);
+            }
             this.InitData(productKeyHelperUc);
             this.InitUc(productKeyHelperUc);
             productKeyHelperUc.FillDrpPriceGroup(this.drpPriceGroup);
@@ -130,7 +133,7 @@ namespace ObsaTra.Formulare.Stammdaten.ProductKey
 
         private void DtgrdAdditionalValidArticles_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (this.dtgrdAdditionalValidArticles.CurrentRow != null && this.dtgrdAdditionalValidArticles.CurrentCell != null)
+            if (e.RowIndex >= 0 && this.dtgrdAdditionalValidArticles.CurrentRow != null && this.dtgrdAdditionalValidArticles.CurrentCell != null)
             {
                 // Column indexes come from the column order in InitAdditionalArticlesGrid: 2 is
                 // the article name and 5 the delete button; adding or moving columns there means
