@@ -49,10 +49,13 @@ namespace ObsaTra.Formulare.Stammdaten.ProductKey
 
     public void SetData(ProductKeyHelperUc productKeyHelperUc)
     {
-      // SetData can run again on an existing panel, so the handlers of the helper passed in are
-      // detached first. Without this, every further call would add the same handler once more and
-      // each change would reach the helper several times.
-      DetachEventHandlers(productKeyHelperUc);
+      // SetData can run again on an existing panel, so the handlers of the helper stored earlier
+      // are detached first. Without this, every further call would add the same handler once more
+      // and each change would reach the helper several times.
+      if (this.productKeyHelperUc != null)
+      {
+        DetachEventHandlers(this.productKeyHelperUc);
+      }
 
       InitData(productKeyHelperUc);
       InitUc(productKeyHelperUc);
