@@ -39,7 +39,9 @@ namespace ObsaTra.Formulare.Stammdaten.ProductKey {
             // Handlers are detached before the controls are refilled, so that a repeated SetData
             // does not subscribe twice. Removing a handler that was never added does nothing, so
             // the first call from the constructor is unaffected.
-            DetachEventHandlers(productKeyHelperUc);
+            if (this.productKeyHelperUc != null) {
+                DetachEventHandlers(this.productKeyHelperUc);
+            }
 
             // InitData must run first because InitSequenceRange reads the keyCtl field it sets.
             InitData(productKeyHelperUc);
