@@ -204,7 +204,11 @@ namespace ObsaTra.Formulare.SystemComponents
             {
                 if (NewEntryMode)
                 {
-                    scaleCtl.Insert(cloneScale);
+                    if (!scaleCtl.Insert(cloneScale))
+                    {
+                        return false;
+                    }
+                    dataChanged = true;
                 }
                 else
                 {
@@ -1408,7 +1412,7 @@ namespace ObsaTra.Formulare.SystemComponents
         {
             if (dgvAdditionalArticle.CurrentRow != null)
             {
-                if (dgvAdditionalArticle.CurrentCell != null && dgvAdditionalArticle.CurrentCell.ColumnIndex == indexAdditionalArticleDelete)
+                if (dgvAdditionalArticle.CurrentCell != null && e.RowIndex >= 0 && dgvAdditionalArticle.CurrentCell.ColumnIndex == indexAdditionalArticleDelete)
                 {
                     DeleteAdditionalArticle(dgvAdditionalArticle.CurrentRow);
                     return;
@@ -1439,6 +1443,7 @@ namespace ObsaTra.Formulare.SystemComponents
         private void DgvAdditionalArticle_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
         {
             e.Cancel = false;
+            additionalArticleChanged = true;
         }
 
         /// <summary>
