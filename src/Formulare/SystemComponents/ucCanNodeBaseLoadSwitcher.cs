@@ -88,8 +88,9 @@ namespace ObsaTra.Formulare.SystemComponents
         {
             // The panel is hidden for other boards. The early return leaves every editor and the
             // cached sensor state untouched.
-            this.Visible = circuitBoard.IsBaseLoadSwitcher();
-            if (!this.Visible)
+            bool visible = circuitBoard.IsBaseLoadSwitcher();
+            this.Visible = visible;
+            if (!visible)
             {
                 return;
             }
