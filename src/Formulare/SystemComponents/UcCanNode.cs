@@ -271,8 +271,9 @@ namespace ObsaTra.Formulare.SystemComponents
                 ucCanNodeSwitcher.FillParameterSw1Sw2(cloneCircuitBoard);
             }
             ucCanNodeMaxCleaner.DisplayData(cloneCircuitBoard);
-            ucCanNodeFwLine.Visible = cloneCircuitBoard.IsBarrelSwitcher();
-            if (ucCanNodeFwLine.Visible)
+            bool withFwLine = cloneCircuitBoard.IsBarrelSwitcher();
+            ucCanNodeFwLine.Visible = withFwLine;
+            if (withFwLine)
             {
                 ucCanNodeFwLine.DisplayData(cloneCircuitBoard, circuitBoardCtl.GetFactory() as CircuitBoardFactory);
                 ucCanNodeFwLine.SetEditable(cloneCircuitBoard, NewEntryMode);
