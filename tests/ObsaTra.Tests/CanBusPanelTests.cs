@@ -78,6 +78,23 @@ namespace ObsaTra.Tests
         }
 
         [Fact]
+        public void ACleanerBoardFilledToTheRangeMaximumShowsItsVolume()
+        {
+            Configurations.CreateAndOpen();
+            CircuitBoard board = AddBoard(CircuitBoardEnum.MAX_CLEANER, 33);
+            FlowCounter flowCounter = new FlowCounter(board.CanNode.ModuleNr) { Number = 1, ImpulsesPerLiter = 7000 };
+            flowCounter.SetCanNode(board.CanNode);
+            Assert.True(Loader.GetFlowCounterCtl().Insert(flowCounter));
+            Loader.GetMaxCleanerCtl().GetOrCreate(board.CanNode);
+            Loader.GetMaxCleanerCtl().SetFillContainerImpulses(board.CanNode, 100000);
+
+            UcCanNode page = OpenPage(board);
+            NumericUpDown liters = Ui.Field<NumericUpDown>(Ui.Field<UcCanNodeMaxCleaner>(page, "ucCanNodeMaxCleaner"), "edtFillContainerLiters");
+            Assert.True(liters.Enabled);
+            Assert.Equal(liters.Maximum, liters.Value);
+        }
+
+        [Fact]
         public void DeviceObjectsSetInTheParameterDialogReadBack()
         {
             Configurations.CreateAndOpen();
