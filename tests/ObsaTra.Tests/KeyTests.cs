@@ -300,6 +300,34 @@ namespace ObsaTra.Tests
         }
 
         [Fact]
+        public void APoolHotkeyAfterTheKeyTypeWasChangedBackAttachesThePoolOnce()
+        {
+            Configurations.CreateAndOpen();
+            DrinkArticle weizen = AddArticle(7, "Weizen");
+            TapPool tapPool = new TapPool(Module) { MinAmountMl = 200 };
+            tapPool.SetDrinkArticle(weizen);
+            tapPool.SetLockDisplayLock(new LockDisplayLock(Module, LockTypeEnum.LOCK_TYPE_ONBOARD, 0));
+            Assert.True(Loader.GetTapPoolCtl().Insert(tapPool));
+            AddDisplay(36);
+
+            List<string> boxes = NewKeyInEditor(36, editor =>
+            {
+                KeyEditor.SelectKeyType(editor, KeyTypeEnum.PIECES);
+                KeyEditor.SelectKeyType(editor, KeyTypeEnum.TAP);
+                KeyEditor.SelectKeyType(editor, KeyTypeEnum.PIECES);
+                PickArticleWhenShown("Weizen");
+                Ui.Click(Ui.Field<Control>(editor, "typePage"), "btnDrinkArticle");
+                Call(editor.FindForm(), "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.D1));
+                Assert.True(editor.SaveData());
+            });
+            Assert.Empty(boxes);
+
+            DataLoaderFactory.Instance.Reload();
+            Key stored = Loader.GetKeyCtl().GetReservoir().GetSmartProducts(Module).Single();
+            Assert.Equal(new[] { new[] { "Weizen" }, new string[0] }, PoolsAndFollowLoansOnReopen(stored));
+        }
+
+        [Fact]
         public void AnAdditionalValidArticleRowWithoutArticleIsReportedAndNotStored()
         {
             Configurations.CreateAndOpen();
