@@ -52,7 +52,10 @@ namespace ObsaTra.Formulare.Auswahllisten_und_Forms
                 // get image
                 image = ImageUtils.GetImage(imageCtl, product.Id);
                 string strId = product.Id.ToString();
-                imglstsmartImages.Images.Add(strId, image);
+                if (image != null)
+                {
+                    imglstsmartImages.Images.Add(strId, image);
+                }
             }
 
             foreach (var Product in imageCtl.GetReservoir().GetSmartProducts(ImageType.PRODUCT_IMAGE))
