@@ -265,13 +265,14 @@ namespace ObsaTra.Formulare.Templates
             if (dialogResult != DialogResult.Yes) return;
 
             // Counted before the folder dialog, from the same checkboxes that decide which resets
-            // start below. With nothing checked the count is 0 at once.
+            // start below. With nothing checked it goes back to -1 (idle).
             countOpenCalls = 0;
             if (chkBillings.Checked) countOpenCalls++;
             if (chkCredits.Checked) countOpenCalls++;
             if (chkSystemjournal.Checked) countOpenCalls++;
             if (chkTapJournal.Checked) countOpenCalls++;
             if (chkTransaction.Checked) countOpenCalls++;
+            if (countOpenCalls == 0) countOpenCalls = -1;
 
             using (FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog())
             {
@@ -298,17 +299,18 @@ namespace ObsaTra.Formulare.Templates
             if (chkSystemjournal.Checked) countOpenCalls++;
             if (chkTapJournal.Checked) countOpenCalls++;
             if (chkTransaction.Checked) countOpenCalls++;
+            if (countOpenCalls == 0) countOpenCalls = -1;
 
-            // Each call runs VACUUM synchronously up to its first await. All local compaction is
-            // therefore done before DownloadFiles below starts, while the uploads continue in the
-            // background.
+            // Each call runs VACUUM synchronously up to its first await, so the local copies are
+            // compacted before LoadFileData below shows their sizes; the uploads continue in the
+            // background and read these same files, so nothing is downloaded into the folder here.
             if (chkTransaction.Checked) VacuumSscFileAsync("TransactionJournal.sqlite");
             if (chkTapJournal.Checked) VacuumSscFileAsync("TapJournal.sqlite");
             if (chkSystemjournal.Checked) VacuumSscFileAsync("SystemJournal.sqlite");
             if (chkBillings.Checked) VacuumSscFileAsync("Billings.sqlite");
             if (chkCredits.Checked) VacuumSscFileAsync("Credits_DB.sqlite");
 
-            DownloadFiles();
+            LoadFileData();
         }
 
         private bool SaveSscFile(string folder, string fileName)
