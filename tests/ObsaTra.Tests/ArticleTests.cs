@@ -62,6 +62,29 @@ namespace ObsaTra.Tests
         }
 
         [Fact]
+        public void ArticleTableAsksToSaveAnEditAfterSortingBeforeTheNextPage()
+        {
+            MainWindow.Run(frmMain =>
+            {
+                DrinkArticle article = new DrinkArticle { Plu = 21, Name = "Weizen" };
+                Assert.True(Loader.GetDrinkArticleCtl().Insert(article));
+                SmartUserControl page = MainWindow.Open(frmMain, FormConnectorEnum.ARTICLE_TABLE);
+                DataGridView grid = Ui.Field<DataGridView>(page, "dtgrdGlobal");
+                grid.Rows.Cast<DataGridViewRow>().Single(r => ((DrinkArticle)r.DataBoundItem).Plu == 21).Cells[1].Value = "Weizen hell";
+                Call(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(4, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+
+                List<string> shown = new List<string>();
+                using (Ui.AnswerMessageBoxes(DialogResult.Yes, shown))
+                {
+                    MainWindow.Open(frmMain, FormConnectorEnum.ARTICLE_ALL);
+                }
+                Assert.Single(shown);
+                DataLoaderFactory.Instance.Reload();
+                Assert.Equal("Weizen hell", Loader.GetDrinkArticleCtl().GetArticleByPlu(21).Name);
+            });
+        }
+
+        [Fact]
         public void ArticlePageRefusesAPluThatIsTaken()
         {
             Configurations.CreateAndOpen();

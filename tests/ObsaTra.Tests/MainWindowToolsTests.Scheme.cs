@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Windows.Forms;
 using ObsaTra.Formulare;
+using ObsaTra.Model;
 using ObsaTra.Model.Tools;
 using Xunit;
 
@@ -27,6 +28,29 @@ namespace ObsaTra.Tests
 
                 Assert.Equal(other.MainTreeColor, Ui.Field<TreeView>(frmMain, "trvConfig").BackColor);
                 Assert.Equal(other.BasicBackColor, frmMain.BackColor);
+            }
+        }
+
+        [Fact]
+        public void ColourSchemeWindowOpensAndSavesWhenNoSchemeHasTheActiveName()
+        {
+            string activeName = ObsaTraConfig.Instance.GetConfigValueStr(ObsaTraConfigEnum.ACTIVE_SCHEME_NAME);
+            try
+            {
+                MainWindow.Run(frmMain =>
+                {
+                    ObsaTraConfig.Instance.SetConfigValue(ObsaTraConfigEnum.ACTIVE_SCHEME_NAME, "Altes Schema");
+                    Ui.WhenShown<Form>(popup => popup.Controls.OfType<UcObsaTraConfigScheme>().Single().btnSave.PerformClick(),
+                        f => f.Controls.OfType<UcObsaTraConfigScheme>().Any());
+                    Ui.Field<ToolStripMenuItem>(frmMain, "mniTechnician").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == Ausgabetexte.ColorScheme).PerformClick();
+
+                    Assert.Equal(SchemeManager.GetActiveScheme().Name, ObsaTraConfig.Instance.GetConfigValueStr(ObsaTraConfigEnum.ACTIVE_SCHEME_NAME));
+                });
+            }
+            finally
+            {
+                ObsaTraConfig.Instance.SetConfigValue(ObsaTraConfigEnum.ACTIVE_SCHEME_NAME, activeName);
+                ObsaTraConfig.Instance.SaveConfig();
             }
         }
     }

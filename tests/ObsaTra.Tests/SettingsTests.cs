@@ -182,6 +182,28 @@ namespace ObsaTra.Tests
         }
 
         [Fact]
+        public void BillingPageKeepsTheShiftTimesAfterAClearedOne()
+        {
+            MainWindow.Run(frmMain =>
+            {
+                SmartUserControl page = MainWindow.Open(frmMain, FormConnectorEnum.BILLING_SETTINGS);
+                DataGridView shifts = Ui.Field<DataGridView>(page, "dgvShiftDayTimes");
+                shifts.Rows.Add("06:00");
+                shifts.Rows.Add("12:00");
+                shifts.Rows.Add("18:00");
+                shifts.CurrentCell = shifts.Rows[1].Cells[0];
+                shifts.BeginEdit(true);
+                shifts.EditingControl.Text = "";
+                shifts.EndEdit();
+                Save(page);
+
+                DataLoaderFactory.Instance.Reload();
+                BillingSetting stored = Loader.GetBillingSettingCtl().GetReservoir().GetSmartProduct(new DBKey("default"));
+                Assert.Equal(new[] { 6 * 3600, 18 * 3600 }, stored.GetShiftDayTimeSeconds());
+            });
+        }
+
+        [Fact]
         public void BasicSettingsDialogRenamesTheModuleAndSetsTheAdminPin()
         {
             Configurations.CreateAndOpen();
