@@ -70,6 +70,8 @@ namespace ObsaTra.Model.Reservoir
             if (smartProduct != null)
             {
                 CanFailureInput input = GetSmartProduct(dbKey, true);
+                if (input == null)
+                    return;
                 CanFailureInput newInput = smartProduct as CanFailureInput;
                 input.Update(newInput, true);
                 input.DeleteMeFlag = newInput.DeleteMeFlag;
