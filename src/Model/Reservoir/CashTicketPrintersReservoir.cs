@@ -27,6 +27,8 @@ namespace ObsaTra.Model.Reservoir
             if (smartProduct != null)
             {
                 ObsaTra.Model.Data.CashTicketPrinter reservoirSmartProduct = GetSmartProduct(dbKey);
+                if (reservoirSmartProduct == null)
+                    return;
                 ObsaTra.Model.Data.CashTicketPrinter updateSmartProduct = smartProduct as ObsaTra.Model.Data.CashTicketPrinter;
                 reservoirSmartProduct.Update(updateSmartProduct);
 
