@@ -31,6 +31,8 @@ namespace ObsaTra.Model.Reservoir
             if (smartProduct != null)
             {
                 CodeCapKey codeCapKeyAlt = GetSmartProduct(dbKey, true);
+                if (codeCapKeyAlt == null)
+                    return;
                 CodeCapKey codeCapKeyNew = smartProduct as CodeCapKey;
                 codeCapKeyAlt.SetCodeCapKey(codeCapKeyNew.Key);
                 codeCapKeyAlt.SetCodeCapArticle(codeCapKeyNew.CodeCapDedicatedArticle);
