@@ -348,5 +348,46 @@ namespace ObsaTra.Tests
             DataLoaderFactory.Instance.Reload();
             Assert.Empty(Loader.GetKeyCtl().GetReservoir().GetSmartProducts(Module));
         }
+
+        /// <summary>Opens the article dialog of a new pieces key; returns its "only unused" box and sets it.</summary>
+        private static bool OnlyUnusedInArticleDialog(bool set)
+        {
+            bool shown = false;
+            NewKeyInEditor(36, editor =>
+            {
+                KeyEditor.SelectKeyType(editor, KeyTypeEnum.PIECES);
+                Ui.WhenShown<FrmSelectArticle>(f =>
+                {
+                    CheckBox unused = Ui.Field<CheckBox>(Ui.Field<UcSelectArtikel>(f, "ucSelectArtikel"), "chkbxUnused");
+                    shown = unused.Checked;
+                    unused.Checked = set;
+                    f.Close();
+                });
+                Ui.Click(Ui.Field<Control>(editor, "typePage"), "btnDrinkArticle");
+            });
+            return shown;
+        }
+
+        [Fact]
+        public void TheOnlyUnusedArticleFilterUntickedAndSavedStaysUntickedAfterTheSettingsAreLoaded()
+        {
+            Configurations.CreateAndOpen();
+            AddArticle(8, "Weizen");
+            AddDisplay(36);
+            ObsaTraConfig.Instance.LoadConfig();
+
+            OnlyUnusedInArticleDialog(false);
+            using (Ui.AnswerMessageBoxes(DialogResult.No))
+            using (FrmMain frmMain = new FrmMain())
+            {
+                frmMain.Show();
+                frmMain.Close();
+            }
+
+            // A new session starts with the box ticked (the default) and then reads the saved settings.
+            OnlyUnusedInArticleDialog(true);
+            ObsaTraConfig.Instance.LoadConfig();
+            Assert.False(OnlyUnusedInArticleDialog(true));
+        }
     }
 }
