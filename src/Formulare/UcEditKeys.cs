@@ -989,8 +989,8 @@ namespace ObsaTra.Formulare
                     if (this.chkDebitPermanent.Checked)
                     {
                         int selectedIndex = FormUtils.GetDrpValue(drpDebitPermanent);
-                        // Only index 0 clears both flags. Index 1 sets only Active and index 2
-                        // sets only Allowed, so the other flag keeps its stored value.
+                        // Index 0 clears both flags. Index 1 sets Active and clears Allowed;
+                        // index 2 sets only Allowed, so Active keeps its stored value.
                         if (selectedIndex == 0)
                         {
                             key.PermanentDebitActive = false;
@@ -1000,6 +1000,7 @@ namespace ObsaTra.Formulare
                         if (selectedIndex == 1)
                         {
                             key.PermanentDebitActive = true;
+                            key.PermanentDebitAllowed = false;
                         }
 
                         if (selectedIndex == 2)
