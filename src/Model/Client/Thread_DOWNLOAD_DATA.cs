@@ -26,6 +26,8 @@ namespace ObsaTra.Model.Client
         public async void InstanceMethodAsync()
         {
             var success = true;
+            try
+            {
             // This command is awaited before the connections close and the folder is wiped.
             await ObsaTraClientProzessor.SendCommandCrtAutoupdate(downloadFromIp);
             DataLoaderFactory.Instance.CloseKonfigConnections();
@@ -53,6 +55,11 @@ namespace ObsaTra.Model.Client
                     success &= await ObsaTraClientProzessor.Download(downloadFromIp, getToken, DataLoaderFactory.Instance.GetTempFolder(),
                       "", fileName);
                 }
+            }
+            }
+            catch (Exception)
+            {
+                success = false;
             }
             callback?.Invoke(success);
         }
