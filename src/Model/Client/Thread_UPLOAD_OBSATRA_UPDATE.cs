@@ -51,7 +51,8 @@ namespace ObsaTra.Model.Client
 
         /// <summary>
         /// Each upload fetches its own token, so no token is reused across requests. The unit is
-        /// force-rebooted even when updateHX2 is true, and the callback always reports true.
+        /// force-rebooted (also when updateHX2 is true) only when every upload succeeded, and the
+        /// callback reports that result.
         /// </summary>
         public async void DoRunObsatraUpdateAsync()
         {
@@ -61,12 +62,12 @@ namespace ObsaTra.Model.Client
             DataLoaderFactory.Instance.GetDataLoader().CloseConnections();       
             // Bild-Upload
             var secureToken = await ObsaTraClientProzessor.GetSecureToken(autoUpdateIP, 10);
-            ObsaTraClientProzessor.UploadViaWebClient(autoUpdateIP, secureToken, Path.GetDirectoryName(updateFile), Path.GetFileName(updateFile));
+            bool allUploaded = ObsaTraClientProzessor.UploadViaWebClient(autoUpdateIP, secureToken, Path.GetDirectoryName(updateFile), Path.GetFileName(updateFile));
             if (updateHX2==false)
             {
                 // MD5-Upload
                 var secureToken1 = await ObsaTraClientProzessor.GetSecureToken(autoUpdateIP, 10);
-                ObsaTraClientProzessor.UploadViaWebClient(autoUpdateIP, secureToken1, Path.GetDirectoryName(updateFileMd5), Path.GetFileName(updateFileMd5));
+                allUploaded &= ObsaTraClientProzessor.UploadViaWebClient(autoUpdateIP, secureToken1, Path.GetDirectoryName(updateFileMd5), Path.GetFileName(updateFileMd5));
                 // Uploaden der configModule.sqlite für das aktuell gewählte Modul
                 // im Normalfall falls Schankraum angeschlossen
                 List<string> filenames = new List<string>();
@@ -85,14 +86,17 @@ namespace ObsaTra.Model.Client
                 foreach (string file in filenames)
                 {
                     var secureToken2 = await ObsaTraClientProzessor.GetSecureToken(autoUpdateIP, 10);
-                    ObsaTraClientProzessor.UploadViaWebClient(autoUpdateIP, secureToken2, DataLoaderFactory.Instance.GetTempFolder(), file);
+                    allUploaded &= ObsaTraClientProzessor.UploadViaWebClient(autoUpdateIP, secureToken2, DataLoaderFactory.Instance.GetTempFolder(), file);
                 }
             }
             // The reboot comes before the local connections are reopened, after all uploads have
-            // been sent.
-            ObsaTraClientProzessor.ForceReboot(autoUpdateIP);
+            // been sent successfully.
+            if (allUploaded)
+            {
+                ObsaTraClientProzessor.ForceReboot(autoUpdateIP);
+            }
             DataLoaderFactory.Instance.OpenKonfigConnections();
-            callback?.Invoke(true);
+            callback?.Invoke(allUploaded);
         }
 
         public async void DoRunObsatraDirectUpdateAsync()
