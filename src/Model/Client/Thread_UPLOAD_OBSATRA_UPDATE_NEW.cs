@@ -59,13 +59,13 @@ namespace ObsaTra.Model.Client
 
             SscmToken activeToken = await ObsaTraClientProzessor.GetSecureToken(autoUpdateIP, 10);		// Token lesen
 
-           ObsaTraClientProzessor.UploadUpdateViaWebClient(autoUpdateIP, activeToken, Path.GetDirectoryName(updateFile), Path.GetFileName(updateFile), updateTime);
+           bool uploaded = ObsaTraClientProzessor.UploadUpdateViaWebClient(autoUpdateIP, activeToken, Path.GetDirectoryName(updateFile), Path.GetFileName(updateFile), updateTime);
 
 			DataLoaderFactory.Instance.OpenKonfigConnections();																	// Verbindungen wieder öffnen
 
 
-            // This path always reports true, whatever the upload returned.
-            callback?.Invoke(true);																								// User am Bildschirm informieren
+            // This path reports what the upload returned.
+            callback?.Invoke(uploaded);																								// User am Bildschirm informieren
 		}
         /// <summary>
         /// Unlike the scheduled path, this leaves database connections open and passes the upload
