@@ -142,6 +142,31 @@ namespace ObsaTra.Tests
         }
 
         [Fact]
+        public void ADownloadWithNoConfigurationOpenReportsItsFailure()
+        {
+            using (DeviceStandIn device = new DeviceStandIn())
+            {
+                PutConfigurationOnDevice(device, 41, "Kellerbier");
+                foreach (Model.Components.SscModule found in Task.Run(() => SearchTargets.SearchAsync(device.Ip + "-" + device.Ip.Split('.')[3])).Result)
+                {
+                    DataLoaderFactory.Instance.NetworkSSAs.AddOrReplace(found);
+                }
+                using (FrmMain frmMain = new FrmMain())
+                {
+                    frmMain.Show();
+                    string result = null;
+                    Ui.WhenShown<FrmSelectObsatra>(f => Ui.Field<MenuStrip>(f, "mnstrpDownload").Items.OfType<ToolStripMenuItem>()
+                        .First(i => (i.Tag as Model.Components.SscModule)?.GetIpAddress() == device.Ip).PerformClick());
+                    ExchangeUi.WhenPleaseWaitDone(text => result = text);
+                    ExchangeJobTests.ClickObsatraEntry(frmMain, Ausgabetexte.Download);
+                    Assert.True(ExchangeUi.WaitFor(() => result != null, 30000), "download");
+                    Assert.Equal(Ausgabetexte.ConfigDataDownloadedFromObsatraError.Replace("{0}", device.Ip), result);
+                    Assert.Null(DataLoaderFactory.Instance.GetTempFolder());
+                }
+            }
+        }
+
+        [Fact]
         public void OnlyFilesWhoseHashDiffersFromTheDevicesAreUploaded()
         {
             using (DeviceStandIn device = new DeviceStandIn())
