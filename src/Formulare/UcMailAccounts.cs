@@ -135,18 +135,18 @@ namespace ObsaTra.Formulare
                 ret = emailAccountCtl.Alter(cloneEmailAccount, cloneEmailAccount.DBKey);
                 if (this.FormConnector.SscButton != null)
                 {
-                    SmartProduct nntestButton = emailAccountCtl.GetReservoir().GetSmartProduct(cloneEmailAccount.DBKey, true);
+                    SmartProduct saved = emailAccountCtl.GetReservoir().GetSmartProduct(cloneEmailAccount.DBKey, true);
                     if (NewEntryMode)
                     {
                         //Objekt wird bei AddNewSscButton gecloned!
                         cloneEmailAccount = null;
-                        SmartButton.SscButton newSscButton = this.FormConnector.AddNewSscButton(this.FormConnector.GetParent(), nntestButton);
+                        SmartButton.SscButton newSscButton = this.FormConnector.AddNewSscButton(this.FormConnector.GetParent(), saved);
                         this.FormConnector.SortAndDisplayButtonMenue();
                         this.FormConnector.SetFocusedButton(newSscButton);
                     }
                     else
                     {
-                        this.FormConnector.Update(nntestButton);
+                        this.FormConnector.Update(saved);
                     }
                 }
                 // ResetData leaves new-entry mode last, after the button handling above has used
