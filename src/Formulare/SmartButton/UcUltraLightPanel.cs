@@ -179,9 +179,9 @@ namespace ObsaTra.Formulare.SmartButton
             }
             // These are borders after the last page. No page follows them, so they are always
             // hidden.
-            foreach (Control olme in borderList)
+            foreach (Control border in borderList)
             {
-                olme.Visible = false;
+                border.Visible = false;
             }
         }
 
@@ -447,9 +447,9 @@ namespace ObsaTra.Formulare.SmartButton
             if (KeyFilter.IsActive())
             {
                 isVisible = false;
-                foreach(UcUltraLightPage uage in ucUltraLightPages)
+                foreach(UcUltraLightPage page in ucUltraLightPages)
                 {
-                    if(uage.IsVisible())
+                    if(page.IsVisible())
                     {
                         isVisible = true;
                         break;
