@@ -186,11 +186,11 @@ namespace ObsaTra.Formulare
         private AccessCode LoadAccessCode()
         {
             AccessCode retAccessCode = null;
-            List<AccessCode> tmpAccessCodes = accessCodeCtl.GetAccessCodes(9000);
+            List<AccessCode> tmpAccessCodes = accessCodeCtl.GetAccessCodes(AccessCodeCtl.AdminUserId);
             if (tmpAccessCodes.Count == 0)
             {
                 retAccessCode = new AccessCode(int.MinValue);
-                retAccessCode.SetUser(usersCtl.GetReservoir().GetSmartProduct(new DBKey((short)0, 9000), true));
+                retAccessCode.SetUser(usersCtl.GetReservoir().GetSmartProduct(new DBKey((short)0, AccessCodeCtl.AdminUserId), true));
                 retAccessCode.Code = "0000";
                 accessCodeCtl.Insert(retAccessCode);
                 retAccessCode = AccessCode.Clone(retAccessCode);

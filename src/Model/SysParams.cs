@@ -1,3 +1,4 @@
+using ObsaTra.Model.Data;
 using System.Collections.Generic;
 
 namespace ObsaTra.Model
@@ -31,11 +32,11 @@ namespace ObsaTra.Model
             Add(r, "SelfServiceLogoutTimeoutSeconds", 0, 300, Ausgabetexte.SelfServiceLogoutTimeoutSeconds, s);
 
             // Credits and billing (global)
-            Add(r, "MinusCreditDeleteMinutes", 1, 1440, "Delete minus credits after", min);
-            Add(r, "PoolDebitConversionMinutes", 1, 1440, "Convert pool debits after", min);
-            Add(r, "CreditDeleteMinutes", 0, 10080, "Delete credits after", min);
-            Add(r, "HeelDeleteMinutes", 1, 1440, "Delete heels after", min);
-            Add(r, "LowerDeleteMinutes", 1, 1440, "Delete lower amounts after", min);
+            Add(r, GlobalSettings.MINUS_CREDIT_DELETE_MINUTES_STR, 1, 1440, "Delete minus credits after", min);
+            Add(r, GlobalSettings.POOL_DEBIT_CONVERSION_MINUTES_STR, 1, 1440, "Convert pool debits after", min);
+            Add(r, GlobalSettings.CREDIT_DELETE_MINUTES_STR, 0, 10080, "Delete credits after", min);
+            Add(r, GlobalSettings.HEEL_DELETE_MINUTES_STR, 1, 1440, "Delete heels after", min);
+            Add(r, GlobalSettings.LOWER_DELETE_MINUTES_STR, 1, 1440, "Delete lower amounts after", min);
             Add(r, "ShiftTransitionMinutes", 1, 120, Ausgabetexte.ShiftTransitionMinutes, min);
             Add(r, "AutomaticBillingGroup", 1, 9999, Ausgabetexte.AutomaticBillingGroup, "");
 
