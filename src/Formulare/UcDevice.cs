@@ -509,7 +509,7 @@ namespace ObsaTra.Formulare
             }
             // An index that has a preset overwrites both hex boxes and locks them. The custom
             // entry has no preset, so it falls through and unlocks them for free input. The boxes
-            // must be filled before lines 454-455 copy them into the device.
+            // must be filled before SetHexValuePositiv/Negativ below copy them into the device.
             if (MuxDevice.TryGetAntwortBytesPreset(drpAntwortBytes.SelectedIndex, out string hexValuePositiv, out string hexValueNegativ))
             {
                 edtPositiv.Text = hexValuePositiv;

@@ -124,7 +124,7 @@ namespace ObsaTra.Formulare
                 // Selektor 'unusedCreditsUser'
                 Selector selectorUnusedCreditsUser = new Selector();
                 // int.MinValue is the id of the NotAssigned entry. Real users are listed with
-                // their own Id. Line 132 falls back to this entry.
+                // their own Id. The fallback below selects this entry.
                 selectorUnusedCreditsUser.Add(new SelectorItem(Ausgabetexte.NotAssigned, int.MinValue, null));
                 UserGroup ug = userGroupCtl.GetUserGroup12567813();
                 foreach (User user in userCtl.GetAssignableUsers(ug))
