@@ -18,7 +18,7 @@ using Xunit;
 namespace ObsaTra.Tests
 {
     /// <summary>
-    /// Issue 20, point 6: the CAN node object dialogs and the template dialogs open from the
+    /// The CAN node object dialogs and the template dialogs open from the
     /// technician menu of FrmMain, and the pages that make a new board, empty indicator or tap
     /// start venting offer what another module of the bus domain provides (FrmAskNewDomainElement).
     /// </summary>
@@ -481,7 +481,7 @@ namespace ObsaTra.Tests
         }
 
         /// <summary>
-        /// Issue 25, point 2: in a bus domain a new and a played flow counter of the second module
+        /// In a bus domain a new and a played flow counter of the second module
         /// land on its own board, not on its copy (DoNotTouch) of the first module's board.
         /// </summary>
         [Fact]
@@ -523,7 +523,7 @@ namespace ObsaTra.Tests
         }
 
         /// <summary>
-        /// Issue 29, point 3: a new valve of the second module of a domain, which has no valve board of
+        /// A new valve of the second module of a domain, which has no valve board of
         /// its own, isn't preselected on its copy (DoNotTouch) of the first module's board.
         /// </summary>
         [Fact]

@@ -180,7 +180,7 @@ namespace ObsaTra.Tests
             });
         }
 
-        /// <summary>Issue 29, point 2: each lock stands once in the device page's lock list, and a new device's lock, taken from the last one made, is the one selected.</summary>
+        /// <summary>Each lock stands once in the device page's lock list, and a new device's lock, taken from the last one made, is the one selected.</summary>
         [Fact]
         public void EachLockStandsOnceInTheLockListWithTheDevicesLockSelected()
         {

@@ -17,7 +17,7 @@ using Xunit;
 namespace ObsaTra.Tests
 {
     /// <summary>
-    /// Jobs of issue 10 that live on the main window, each driven through FrmMain's own menus.
+    /// Jobs that live on the main window, each driven through FrmMain's own menus.
     /// </summary>
     public partial class MainWindowToolsTests
     {

@@ -12,7 +12,7 @@ using Xunit;
 namespace ObsaTra.Tests
 {
     /// <summary>
-    /// Issue 12: FrmMain opens every navigation entry's page through UserControlFactory, keeps a
+    /// FrmMain opens every navigation entry's page through UserControlFactory, keeps a
     /// button menu in step with the records and guards unsaved changes when the user switches away.
     /// </summary>
     public class NavigationTests
@@ -177,7 +177,7 @@ namespace ObsaTra.Tests
             Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
         }
 
-        /// <summary>Issue 29, point 1: closing with the tree's group entry selected opens no page on the closed configuration.</summary>
+        /// <summary>Closing with the tree's group entry selected opens no page on the closed configuration.</summary>
         [Fact]
         public void ClosingWithTheGroupEntrySelectedLeavesAnEmptyTreeAndThePlainTitle()
         {

@@ -13,7 +13,7 @@ using Xunit;
 namespace ObsaTra.Tests
 {
     /// <summary>
-    /// Issue 16: pages that failed from the start on a new configuration (RCS products, code-cap
+    /// Pages that failed from the start on a new configuration (RCS products, code-cap
     /// devices, composite settings) and the first set-up of a new module.
     /// </summary>
     public class PageFaultTests
