@@ -367,12 +367,12 @@ namespace ObsaTra.DataManager
       OpenModuleConnections();
       foreach (KeyValuePair<int, SQLiteConnection> keyValuePair in ModuleConnections)
       {
-        CanNode domtouchedCanNode = canDomainCanNodesCtl.GetCanNodeByBus(keyValuePair.Key, canNode.BusId);
-        if (domtouchedCanNode != null)
+        CanNode moduleCanNode = canDomainCanNodesCtl.GetCanNodeByBus(keyValuePair.Key, canNode.BusId);
+        if (moduleCanNode != null)
         {
           CanNodeFactory canNodeFactory = domainModulFactory.CrtCanNodeFactory(keyValuePair.Value, keyValuePair.Key);
-          canNodeFactory.DeleteCanNodeByBusId(domtouchedCanNode);
-          canDomainCanNodesCtl.GetReservoir().Remove(domtouchedCanNode);
+          canNodeFactory.DeleteCanNodeByBusId(moduleCanNode);
+          canDomainCanNodesCtl.GetReservoir().Remove(moduleCanNode);
         }
       }
       CloseModuleConnections();
@@ -496,38 +496,38 @@ namespace ObsaTra.DataManager
     /// </summary>
     internal void SetModuleDomainStateNrScaleDoorSensor()
     {
-      foreach (ScaleDoorSensor fharvestScaleDoorSensor in DataLoaderFactory.Instance.GetDataLoader().GetScaleDoorSensorCtl().GetReservoir().GetSmartProducts())
+      foreach (ScaleDoorSensor localScaleDoorSensor in DataLoaderFactory.Instance.GetDataLoader().GetScaleDoorSensorCtl().GetReservoir().GetSmartProducts())
       {
-        foreach (ScaleDoorSensor scaleDoorSensor in canDomainScaleDoorSensorCtl.GetReservoir().GetSmartProducts().Where(x => x.CanNode != null && x.BusId == fharvestScaleDoorSensor.BusId && x.Number == fharvestScaleDoorSensor.Number)) {
-          fharvestScaleDoorSensor.GetModuleDomainState().AddModule(scaleDoorSensor.ModuleNr);
+        foreach (ScaleDoorSensor scaleDoorSensor in canDomainScaleDoorSensorCtl.GetReservoir().GetSmartProducts().Where(x => x.CanNode != null && x.BusId == localScaleDoorSensor.BusId && x.Number == localScaleDoorSensor.Number)) {
+          localScaleDoorSensor.GetModuleDomainState().AddModule(scaleDoorSensor.ModuleNr);
         }
       }
     }
 
     private void SetModuleDomainStateNrScales()
     {
-      foreach (Scale fharvestScale in DataLoaderFactory.Instance.GetDataLoader().GetScaleCtl().GetReservoir().GetSmartProducts())
+      foreach (Scale localScale in DataLoaderFactory.Instance.GetDataLoader().GetScaleCtl().GetReservoir().GetSmartProducts())
       {
         foreach (Scale scale in canDomainScaleCtl.GetReservoir().GetSmartProducts()) {
-          fharvestScale.GetModuleDomainState().AddModule(scale.ModuleNr);
+          localScale.GetModuleDomainState().AddModule(scale.ModuleNr);
         }
       }
     }
 
     private void SetModuleDomainStateNrValve()
     {
-      foreach (Valve fharvestValve in DataLoaderFactory.Instance.GetDataLoader().GetValveCtl().GetReservoir().GetSmartProducts())
+      foreach (Valve localValve in DataLoaderFactory.Instance.GetDataLoader().GetValveCtl().GetReservoir().GetSmartProducts())
       {
-        foreach (Valve valve in canDomainValvesCtl.GetReservoir().GetValvesByBus(fharvestValve.CanNode.BusId, fharvestValve.Number)) {
-          fharvestValve.GetModuleDomainState().AddModule(valve.ModuleNr);
+        foreach (Valve valve in canDomainValvesCtl.GetReservoir().GetValvesByBus(localValve.CanNode.BusId, localValve.Number)) {
+          localValve.GetModuleDomainState().AddModule(valve.ModuleNr);
         }
       }
     }
 
     private void SetModuleDomainStateNrTempSensor()
     {
-      foreach (CanTempSensor fharvestCanTempSensor in DataLoaderFactory.Instance.GetDataLoader().GetCanTempSensorCtl().GetReservoir().GetSmartProducts()) {
-        SetModuleDomainStateNrTempSensor(fharvestCanTempSensor);
+      foreach (CanTempSensor localCanTempSensor in DataLoaderFactory.Instance.GetDataLoader().GetCanTempSensorCtl().GetReservoir().GetSmartProducts()) {
+        SetModuleDomainStateNrTempSensor(localCanTempSensor);
       }
     }
 
@@ -557,8 +557,8 @@ namespace ObsaTra.DataManager
 
     private void SetModuleDomainStateNrFailureInput()
     {
-      foreach (CanFailureInput fharvestCanFailureInput in DataLoaderFactory.Instance.GetDataLoader().GetCanFailureInputCtl().GetReservoir().GetSmartProducts()) {
-        SetModuleDomainStateNrFailureInput(fharvestCanFailureInput);
+      foreach (CanFailureInput localCanFailureInput in DataLoaderFactory.Instance.GetDataLoader().GetCanFailureInputCtl().GetReservoir().GetSmartProducts()) {
+        SetModuleDomainStateNrFailureInput(localCanFailureInput);
       }
     }
 
@@ -693,10 +693,10 @@ namespace ObsaTra.DataManager
 
     private void SetModuleDomainStateNrEmptyIndicator()
     {
-      foreach (EmptyIndicator fharvestEmptyIndicator in DataLoaderFactory.Instance.GetDataLoader().GetEmptyIndicatorCtl().GetReservoir().GetSmartProducts())
+      foreach (EmptyIndicator localEmptyIndicator in DataLoaderFactory.Instance.GetDataLoader().GetEmptyIndicatorCtl().GetReservoir().GetSmartProducts())
       {
-        foreach (EmptyIndicator emptyIndicator in canDomainEmptyIndicatorsCtl.GetReservoir().GetEmptyIndicatorsBydBusAndNumber(fharvestEmptyIndicator.CanNode.BusId, fharvestEmptyIndicator.Number)) {
-          fharvestEmptyIndicator.GetModuleDomainState().AddModule(emptyIndicator.ModuleNr);
+        foreach (EmptyIndicator emptyIndicator in canDomainEmptyIndicatorsCtl.GetReservoir().GetEmptyIndicatorsBydBusAndNumber(localEmptyIndicator.CanNode.BusId, localEmptyIndicator.Number)) {
+          localEmptyIndicator.GetModuleDomainState().AddModule(emptyIndicator.ModuleNr);
         }
       }
     }
@@ -721,15 +721,15 @@ namespace ObsaTra.DataManager
     /// </summary>
     private void SetDomainStateFlowCounter()
     {
-      foreach (FlowCounter fharvestFlowCounter in DataLoaderFactory.Instance.GetDataLoader().GetFlowCounterCtl().GetReservoir().GetSmartProducts())
+      foreach (FlowCounter localFlowCounter in DataLoaderFactory.Instance.GetDataLoader().GetFlowCounterCtl().GetReservoir().GetSmartProducts())
       {
-        if (GetFlowCounterMode(fharvestFlowCounter, DataLoaderFactory.Instance.GetDataLoader().GetTapLayoutCtl().GetReservoir()) == FlowCounterModeEnum.VALVE)
+        if (GetFlowCounterMode(localFlowCounter, DataLoaderFactory.Instance.GetDataLoader().GetTapLayoutCtl().GetReservoir()) == FlowCounterModeEnum.VALVE)
         {
-          fharvestFlowCounter.GetModuleDomainState().SetUsabilityMulti();
+          localFlowCounter.GetModuleDomainState().SetUsabilityMulti();
         }
         else
         {
-          fharvestFlowCounter.GetModuleDomainState().SetUsabilitySingle();
+          localFlowCounter.GetModuleDomainState().SetUsabilitySingle();
         }
       }
     }
@@ -784,10 +784,10 @@ namespace ObsaTra.DataManager
     /// </summary>
     private void SetModuleDomainStateNrFlowCounter()
     {
-      foreach (FlowCounter fharvestFlowCounter in DataLoaderFactory.Instance.GetDataLoader().GetFlowCounterCtl().GetReservoir().GetSmartProducts())
+      foreach (FlowCounter localFlowCounter in DataLoaderFactory.Instance.GetDataLoader().GetFlowCounterCtl().GetReservoir().GetSmartProducts())
       {
-        foreach (FlowCounter flowCounter in canDomainFlowCountersCtl.GetReservoir().GetFlowCountersByBusAndNumber(fharvestFlowCounter.CanNode.BusId, fharvestFlowCounter.Number)) {
-          fharvestFlowCounter.GetModuleDomainState().AddModule(flowCounter.ModuleNr);
+        foreach (FlowCounter flowCounter in canDomainFlowCountersCtl.GetReservoir().GetFlowCountersByBusAndNumber(localFlowCounter.CanNode.BusId, localFlowCounter.Number)) {
+          localFlowCounter.GetModuleDomainState().AddModule(flowCounter.ModuleNr);
         }
       }
     }
@@ -831,25 +831,25 @@ namespace ObsaTra.DataManager
       {
         if (!canNode.IsDisplay())
         {
-          CanNode fharvestCanNode = GetDataLoader().GetCanNodeCtl().GetCanNodeByBus(canNode.BusId);
-          if (fharvestCanNode == null)
+          CanNode localCanNode = GetDataLoader().GetCanNodeCtl().GetCanNodeByBus(canNode.BusId);
+          if (localCanNode == null)
           {
-            fharvestCanNode = new CanNode();
-            fharvestCanNode.Update(canNode);
+            localCanNode = new CanNode();
+            localCanNode.Update(canNode);
             // The copy must belong to the active module and must not keep the other module's key.
             // Setting DoNotTouch marks it as read-only here, because the other module still owns
             // the bus.
-            fharvestCanNode.ModuleNr = DataLoaderFactory.Instance.GetActiveModuleNr();
-            fharvestCanNode.Id = int.MinValue;
-            fharvestCanNode.DoNotTouch = true;
-            GetDataLoader().GetCanNodeCtl().Insert(fharvestCanNode);
-            fharvestCanNode.GetModuleDomainState().AddModule(DataLoaderFactory.Instance.GetActiveModuleNr());
+            localCanNode.ModuleNr = DataLoaderFactory.Instance.GetActiveModuleNr();
+            localCanNode.Id = int.MinValue;
+            localCanNode.DoNotTouch = true;
+            GetDataLoader().GetCanNodeCtl().Insert(localCanNode);
+            localCanNode.GetModuleDomainState().AddModule(DataLoaderFactory.Instance.GetActiveModuleNr());
             // Circuit boards are rebuilt because a new node was added to the local node list.
             GetDataLoader().GetCircuitBoardCtl().CrtCircuitBoards(GetDataLoader().GetCanNodeCtl(), GetDataLoader().GetFlowCounterCtl());
           }
           else
           {
-            fharvestCanNode.GetModuleDomainState().AddModule(canNode.ModuleNr);
+            localCanNode.GetModuleDomainState().AddModule(canNode.ModuleNr);
           }
         }
       }
@@ -1097,22 +1097,22 @@ namespace ObsaTra.DataManager
         }
         else
         {
-          FlowCounter fharvestModulFlowCounter = GetDataLoader().GetFlowCounterCtl().GetFlowCounterByBus(flowCounterReservoir, flowCounter.CanNode.BusId, flowCounter.Number);
-          if (fharvestModulFlowCounter == null)
+          FlowCounter localFlowCounter = GetDataLoader().GetFlowCounterCtl().GetFlowCounterByBus(flowCounterReservoir, flowCounter.CanNode.BusId, flowCounter.Number);
+          if (localFlowCounter == null)
           {
-            FlowCounter fharvestModullFlowCounter = new FlowCounter(DataLoaderFactory.Instance.GetActiveModuleNr());
-            fharvestModullFlowCounter.Update(flowCounter);
+            FlowCounter placeholderFlowCounter = new FlowCounter(DataLoaderFactory.Instance.GetActiveModuleNr());
+            placeholderFlowCounter.Update(flowCounter);
             // The placeholder is added to the list only and is not inserted into the database,
             // unlike the multi-module path, which calls Insert.
-            fharvestModullFlowCounter.Id = int.MaxValue;
-            fharvestModullFlowCounter.SetCanNode(GetDataLoader().GetCanNodeCtl().GetCanNodeByBus(flowCounter.CanNode.BusId));
-            fharvestModullFlowCounter.GetModuleDomainState().AddModule(flowCounter.ModuleNr);
+            placeholderFlowCounter.Id = int.MaxValue;
+            placeholderFlowCounter.SetCanNode(GetDataLoader().GetCanNodeCtl().GetCanNodeByBus(flowCounter.CanNode.BusId));
+            placeholderFlowCounter.GetModuleDomainState().AddModule(flowCounter.ModuleNr);
 
-            GetDataLoader().GetFlowCounterCtl().AddSmartProductToListe(fharvestModullFlowCounter);
+            GetDataLoader().GetFlowCounterCtl().AddSmartProductToListe(placeholderFlowCounter);
           }
-          else if (GetDataLoader().GetTapLayoutCtl().GetFlowCounterMode(fharvestModulFlowCounter) == FlowCounterModeEnum.TAPPOOL)
+          else if (GetDataLoader().GetTapLayoutCtl().GetFlowCounterMode(localFlowCounter) == FlowCounterModeEnum.TAPPOOL)
           {
-            MessageBox.Show("Das kann eigendlich nicht sein: DFZ " + fharvestModulFlowCounter.DisplayMember + " existiert in der Domäne mehrfach!");
+            MessageBox.Show("Das kann eigendlich nicht sein: DFZ " + localFlowCounter.DisplayMember + " existiert in der Domäne mehrfach!");
           }
         }
       }
@@ -1156,13 +1156,13 @@ namespace ObsaTra.DataManager
         }
         else if (GetDataLoader().GetEmptyIndicatorCtl().GetEmptyIndicatorByBus(emptyIndicatorReservoir, emptyIndicator.CanNode.BusId, emptyIndicator.Number) == null)
         {
-          EmptyIndicator fharvestModullEmptyIndicator = new EmptyIndicator();
-          fharvestModullEmptyIndicator.Update(emptyIndicator);
-          fharvestModullEmptyIndicator.Id = int.MaxValue;
-          fharvestModullEmptyIndicator.ModuleNr = DataLoaderFactory.Instance.GetActiveModuleNr();
-          fharvestModullEmptyIndicator.SetCanNode(GetDataLoader().GetCanNodeCtl().GetCanNodeByBus(emptyIndicator.CanNode.BusId));
-          fharvestModullEmptyIndicator.GetModuleDomainState().AddModule(emptyIndicator.ModuleNr);
-          GetDataLoader().GetEmptyIndicatorCtl().AddSmartProductToListe(fharvestModullEmptyIndicator);
+          EmptyIndicator placeholderEmptyIndicator = new EmptyIndicator();
+          placeholderEmptyIndicator.Update(emptyIndicator);
+          placeholderEmptyIndicator.Id = int.MaxValue;
+          placeholderEmptyIndicator.ModuleNr = DataLoaderFactory.Instance.GetActiveModuleNr();
+          placeholderEmptyIndicator.SetCanNode(GetDataLoader().GetCanNodeCtl().GetCanNodeByBus(emptyIndicator.CanNode.BusId));
+          placeholderEmptyIndicator.GetModuleDomainState().AddModule(emptyIndicator.ModuleNr);
+          GetDataLoader().GetEmptyIndicatorCtl().AddSmartProductToListe(placeholderEmptyIndicator);
         }
         else
         {
