@@ -128,8 +128,8 @@ namespace ObsaTra.Model
 
                         if (mixPartnerTapLayout != null)
                         {
-                            MixSequence pptMixSequence = CrtNewMixSequence(mixSequence.Key, mixPartnerTapLayout, StepAmountAdmixture, false);
-                            MixRecipeStep newMixRecipeStep = new MixRecipeStep(pptMixSequence, GetMaxRecipeStep() + 1);
+                            MixSequence partnerMixSequence = CrtNewMixSequence(mixSequence.Key, mixPartnerTapLayout, StepAmountAdmixture, false);
+                            MixRecipeStep newMixRecipeStep = new MixRecipeStep(partnerMixSequence, GetMaxRecipeStep() + 1);
 
                             newMixRecipeStep.Add(mixSequence, true);
                             myMixRecipeSteps.Add(newMixRecipeStep);
