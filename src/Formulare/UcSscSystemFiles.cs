@@ -141,7 +141,7 @@ namespace ObsaTra.Formulare
             var fi = new FileInfo(Path.Combine(DataLoaderFactory.Instance.GetTempFolder(), "Billings.sqlite"));
             if (fi.Exists)
             {
-                var przValue = SetPnlPrzValve(pnlBillingsSize, pnlBillingsSizePos, fi.Length, 10000 * Kb);
+                var przValue = SetPnlPrzValue(pnlBillingsSize, pnlBillingsSizePos, fi.Length, 10000 * Kb);
                 lblBillingsSize.Text = przValue + "% von " + 10000 + " KB";
                 btnVacuum.Enabled = true;
                 btnReset.Enabled = true;
@@ -151,14 +151,14 @@ namespace ObsaTra.Formulare
             {
                 // A missing file draws an empty bar and its checkbox is left as it was, not
                 // disabled.
-                SetPnlPrzValve(pnlBillingsSize, pnlBillingsSizePos, 0, 10000 * Kb);
+                SetPnlPrzValue(pnlBillingsSize, pnlBillingsSizePos, 0, 10000 * Kb);
                 lblBillingsSize.Text = "Missing";
             }
 
             fi = new FileInfo(Path.Combine(DataLoaderFactory.Instance.GetTempFolder(), "Credits_DB.sqlite"));
             if (fi.Exists)
             {
-                var przValue = SetPnlPrzValve(pnlCreditsSize, pnlCreditsSizePos, fi.Length, 448 * Kb);
+                var przValue = SetPnlPrzValue(pnlCreditsSize, pnlCreditsSizePos, fi.Length, 448 * Kb);
                 // The credits file is measured against 448 KB, the billings file against 10000 KB
                 // and the three journals against 40000 KB; the label shows the same number so bar
                 // and text agree.
@@ -169,14 +169,14 @@ namespace ObsaTra.Formulare
             }
             else
             {
-                SetPnlPrzValve(pnlCreditsSize, pnlCreditsSizePos, 0, 448 * Kb);
+                SetPnlPrzValue(pnlCreditsSize, pnlCreditsSizePos, 0, 448 * Kb);
                 lblCreditsSize.Text = "Missing";
             }
 
             fi = new FileInfo(Path.Combine(DataLoaderFactory.Instance.GetTempFolder(), "SystemJournal.sqlite"));
             if (fi.Exists)
             {
-                var przValue = SetPnlPrzValve(pnlSystemjournalSize, pnlSystemjournalSizePos, fi.Length, 40000 * Kb);
+                var przValue = SetPnlPrzValue(pnlSystemjournalSize, pnlSystemjournalSizePos, fi.Length, 40000 * Kb);
                 lblSystemjournalSize.Text = przValue + "% von " + 40000 + " KB";
                 btnVacuum.Enabled = true;
                 btnReset.Enabled = true;
@@ -184,14 +184,14 @@ namespace ObsaTra.Formulare
             }
             else
             {
-                SetPnlPrzValve(pnlSystemjournalSize, pnlSystemjournalSizePos, 0, 40000 * Kb);
+                SetPnlPrzValue(pnlSystemjournalSize, pnlSystemjournalSizePos, 0, 40000 * Kb);
                 lblSystemjournalSize.Text = "Missing";
             }
 
             fi = new FileInfo(Path.Combine(DataLoaderFactory.Instance.GetTempFolder(), "TransactionJournal.sqlite"));
             if (fi.Exists)
             {
-                var przValue = SetPnlPrzValve(pnlTransactionSize, pnlTransactionSizePos, fi.Length, 40000 * Kb);
+                var przValue = SetPnlPrzValue(pnlTransactionSize, pnlTransactionSizePos, fi.Length, 40000 * Kb);
                 lblTransactionSize.Text = przValue + "% von " + 40000 + " KB";
                 btnVacuum.Enabled = true;
                 btnReset.Enabled = true;
@@ -199,14 +199,14 @@ namespace ObsaTra.Formulare
             }
             else
             {
-                SetPnlPrzValve(pnlTransactionSize, pnlTransactionSizePos, 0, 40000 * Kb);
+                SetPnlPrzValue(pnlTransactionSize, pnlTransactionSizePos, 0, 40000 * Kb);
                 lblTransactionSize.Text = "Missing";
             }
 
             fi = new FileInfo(Path.Combine(DataLoaderFactory.Instance.GetTempFolder(), "TapJournal.sqlite"));
             if (fi.Exists)
             {
-                var przValue = SetPnlPrzValve(pnlTapJournalSize, pnlTapJournalSizePos, fi.Length, 40000 * Kb);
+                var przValue = SetPnlPrzValue(pnlTapJournalSize, pnlTapJournalSizePos, fi.Length, 40000 * Kb);
                 lblTapJournalSize.Text = przValue + "% von " + 40000 + " KB";
                 btnVacuum.Enabled = true;
                 btnReset.Enabled = true;
@@ -214,12 +214,12 @@ namespace ObsaTra.Formulare
             }
             else
             {
-                SetPnlPrzValve(pnlTapJournalSize, pnlTapJournalSizePos, 0, 40000 * Kb);
+                SetPnlPrzValue(pnlTapJournalSize, pnlTapJournalSizePos, 0, 40000 * Kb);
                 lblTapJournalSize.Text = "Missing";
             }
         }
 
-        private int SetPnlPrzValve(Panel pnl100, Panel pnlPrz, long actValue, long maxValue)
+        private int SetPnlPrzValue(Panel pnl100, Panel pnlPrz, long actValue, long maxValue)
         {
             // Percentage is integer division on the byte count. Example: a 5,120,000 byte billings
             // file against 10000 * 1024 = 10,240,000 gives 512,000,000 / 10,240,000 = 50, so the

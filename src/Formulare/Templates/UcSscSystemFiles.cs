@@ -153,7 +153,7 @@ namespace ObsaTra.Formulare.Templates
             FileInfo fi = new FileInfo(DataLoaderFactory.Instance.GetTempFolder() + "\\" + "Billings.sqlite");
             if (fi.Exists)
             {
-                int przValue = SetPnlPrzValve(pnlBillingsSize, pnlBillingsSizePos, fi.Length, MaxBillingsSizeKb * Kb);
+                int przValue = SetPnlPrzValue(pnlBillingsSize, pnlBillingsSizePos, fi.Length, MaxBillingsSizeKb * Kb);
                 lblBillingsSize.Text = przValue.ToString() + "% von " + MaxBillingsSizeKb + " KB";
                 btnVacuum.Enabled = true;
                 btnReset.Enabled = true;
@@ -161,14 +161,14 @@ namespace ObsaTra.Formulare.Templates
             }
             else
             {
-                SetPnlPrzValve(pnlBillingsSize, pnlBillingsSizePos, 0, MaxBillingsSizeKb * Kb);
+                SetPnlPrzValue(pnlBillingsSize, pnlBillingsSizePos, 0, MaxBillingsSizeKb * Kb);
                 lblBillingsSize.Text = "Missing";
             }
 
             fi = new FileInfo(DataLoaderFactory.Instance.GetTempFolder() + "\\" + "Credits_DB.sqlite");
             if (fi.Exists)
             {
-                int przValue = SetPnlPrzValve(pnlCreditsSize, pnlCreditsSizePos, fi.Length, MaxCreditsSizeKb * Kb);
+                int przValue = SetPnlPrzValue(pnlCreditsSize, pnlCreditsSizePos, fi.Length, MaxCreditsSizeKb * Kb);
                 lblCreditsSize.Text = przValue.ToString() + "% von " + MaxCreditsSizeKb + " KB";
                 btnVacuum.Enabled = true;
                 btnReset.Enabled = true;
@@ -176,14 +176,14 @@ namespace ObsaTra.Formulare.Templates
             }
             else
             {
-                SetPnlPrzValve(pnlCreditsSize, pnlCreditsSizePos, 0, MaxCreditsSizeKb * Kb);
+                SetPnlPrzValue(pnlCreditsSize, pnlCreditsSizePos, 0, MaxCreditsSizeKb * Kb);
                 lblCreditsSize.Text = "Missing";
             }
 
             fi = new FileInfo(DataLoaderFactory.Instance.GetTempFolder() + "\\" + "SystemJournal.sqlite");
             if (fi.Exists)
             {
-                int przValue = SetPnlPrzValve(pnlSystemjournalSize, pnlSystemjournalSizePos, fi.Length, MaxSystemJournalSizeKb * Kb);
+                int przValue = SetPnlPrzValue(pnlSystemjournalSize, pnlSystemjournalSizePos, fi.Length, MaxSystemJournalSizeKb * Kb);
                 lblSystemjournalSize.Text = przValue.ToString() + "% von " + MaxSystemJournalSizeKb + " KB";
                 btnVacuum.Enabled = true;
                 btnReset.Enabled = true;
@@ -191,14 +191,14 @@ namespace ObsaTra.Formulare.Templates
             }
             else
             {
-                SetPnlPrzValve(pnlSystemjournalSize, pnlSystemjournalSizePos, 0, MaxSystemJournalSizeKb * Kb);
+                SetPnlPrzValue(pnlSystemjournalSize, pnlSystemjournalSizePos, 0, MaxSystemJournalSizeKb * Kb);
                 lblSystemjournalSize.Text = "Missing";
             }
 
             fi = new FileInfo(DataLoaderFactory.Instance.GetTempFolder() + "\\" + "TransactionJournal.sqlite");
             if (fi.Exists)
             {
-                int przValue = SetPnlPrzValve(pnlTransactionSize, pnlTransactionSizePos, fi.Length, MaxTransactionsSizeKb * Kb);
+                int przValue = SetPnlPrzValue(pnlTransactionSize, pnlTransactionSizePos, fi.Length, MaxTransactionsSizeKb * Kb);
                 lblTransactionSize.Text = przValue.ToString() + "% von " + MaxTransactionsSizeKb + " KB";
                 btnVacuum.Enabled = true;
                 btnReset.Enabled = true;
@@ -206,14 +206,14 @@ namespace ObsaTra.Formulare.Templates
             }
             else
             {
-                SetPnlPrzValve(pnlTransactionSize, pnlTransactionSizePos, 0, MaxTransactionsSizeKb * Kb);
+                SetPnlPrzValue(pnlTransactionSize, pnlTransactionSizePos, 0, MaxTransactionsSizeKb * Kb);
                 lblTransactionSize.Text = "Missing";
             }
 
             fi = new FileInfo(DataLoaderFactory.Instance.GetTempFolder() + "\\" + "TapJournal.sqlite");
             if (fi.Exists)
             {
-                int przValue = SetPnlPrzValve(pnlTapJournalSize, pnlTapJournalSizePos, fi.Length, MaxTapJournalSizeKb * Kb);
+                int przValue = SetPnlPrzValue(pnlTapJournalSize, pnlTapJournalSizePos, fi.Length, MaxTapJournalSizeKb * Kb);
                 lblTapJournalSize.Text = przValue.ToString() + "% von " + MaxTapJournalSizeKb + " KB";
                 btnVacuum.Enabled = true;
                 btnReset.Enabled = true;
@@ -221,7 +221,7 @@ namespace ObsaTra.Formulare.Templates
             }
             else
             {
-                SetPnlPrzValve(pnlTapJournalSize, pnlTapJournalSizePos, 0, MaxTapJournalSizeKb * Kb);
+                SetPnlPrzValue(pnlTapJournalSize, pnlTapJournalSizePos, 0, MaxTapJournalSizeKb * Kb);
                 lblTapJournalSize.Text = "Missing";
             }
         }
@@ -231,7 +231,7 @@ namespace ObsaTra.Formulare.Templates
         /// Example: 5,120,000 bytes against Billings' 10,000 KB (10,240,000 bytes) gives 50 %, a
         /// yellow bar 227 * 50 / 100 = 113 px wide. Above 100 % the bar is wider than its frame.
         /// </summary>
-        private int SetPnlPrzValve(Panel pnl100, Panel pnlPrz, long actValue, long maxValue)
+        private int SetPnlPrzValue(Panel pnl100, Panel pnlPrz, long actValue, long maxValue)
         {
             int przValue = (int)((actValue * 100) / maxValue);
 
