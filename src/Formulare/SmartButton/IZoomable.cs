@@ -1,5 +1,3 @@
-using ObsaTra.Formulare.SmartButton;
-
 namespace ObsaTra.Formulare.SmartButton
 {
     /// <summary>
