@@ -9,6 +9,7 @@ namespace ObsaTra.Model.Domain
     /// <summary>
     /// This class stores setting about the domain ding usage.
     /// </summary>
+    [Serializable]
     public class ModuleDomainState
     {
         /// <summary>
