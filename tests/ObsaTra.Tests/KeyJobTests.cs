@@ -339,6 +339,52 @@ namespace ObsaTra.Tests
         }
 
         [Fact]
+        public void APlainMainProductTurnsIntoAToppingOnThePreviousStep()
+        {
+            Configurations.CreateAndOpen();
+            CanNode board = AddBoard(37);
+            TapLayout[] taps = new[] { 1, 2 }.Select(n => AddTap(board, n, TapLayoutTypeEnum.MIX_MAIN_INGEDIENT)).ToArray();
+            AddDisplay(46);
+            UcProductKeyList page = KeyEditor.LayoutPage();
+            UcUltraLightPanel panel = Ui.Field<List<UcUltraLightPanel>>(page, "ucUltraLightPanels").Single(x => x.GetCanNode().BusId == 46);
+            KeyEditor.WhenShown((popup, editor) =>
+            {
+                KeyEditor.SelectKeyType(editor, KeyTypeEnum.TAP);
+                List<TileHauptprodukt> tiles = Descendants(editor).OfType<TileHauptprodukt>().ToList();
+                foreach (TapLayout tap in taps)
+                    Call(tiles.Single(t => t.TapLayout.DBKey.Equals(tap.DBKey)), "OnDoubleClick", EventArgs.Empty);
+                Assert.True(editor.SaveData());
+            });
+            using (Ui.AnswerMessageBoxes(DialogResult.OK))
+            {
+                Call(page, "UcUltraLightPanel_NewKeyRequested", panel, EventArgs.Empty);
+            }
+            Key stored = Loader.GetKeyCtl().GetReservoir().GetSmartProducts(Module).Single();
+
+            int steps = -1;
+            KeyEditor.WhenShown((popup, editor) =>
+            {
+                Call(Descendants(editor).OfType<SscButtonRecipe>().Single(b => b.MixSequence1.GetValve().Number == 2), "OnClick", EventArgs.Empty);
+                ComboBox type = Ui.Field<ComboBox>(Ui.Field<UcMixSequenceDetails>(editor, "ucMixSequenceDetails"), "drpMixSequenceType");
+                type.SelectedItem = type.Items.Cast<SelectorItem>().Single(x => x.Id == (int)MixSequenceTypeEnum.WITH_MAIN_PRODUCT);
+                steps = Descendants(editor).OfType<SscButtonRecipe>().Count();
+                Assert.True(editor.SaveData());
+            });
+            List<string> boxes = new List<string>();
+            using (Ui.AnswerMessageBoxes(DialogResult.OK, boxes))
+            {
+                KeyEditor.LayoutPage().OpenKeyEditor(Loader.GetKeyCtl().GetKey(stored.DBKey));
+            }
+            Assert.Null(KeyEditor.Failure);
+            Assert.Empty(boxes);
+            Assert.Equal(1, steps);
+
+            DataLoaderFactory.Instance.Reload();
+            List<MixSequence> sequences = Loader.GetMixSequenceCtl().GetMixSequences(Loader.GetKeyCtl().GetKey(stored.DBKey)).OrderBy(x => x.SequenceNumber).ToList();
+            Assert.Equal(new[] { "1 MAIN_PRODUCT", "2 WITH_MAIN_PRODUCT" }, sequences.Select(x => x.GetValve().Number + " " + x.Type));
+        }
+
+        [Fact]
         public void AValveRenamedInTheMixSequencePopupShowsInTheRecipe()
         {
             Configurations.CreateAndOpen();
