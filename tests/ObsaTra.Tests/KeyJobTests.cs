@@ -291,15 +291,14 @@ namespace ObsaTra.Tests
             Assert.True(assembly.Validate(false).HasError());
         }
 
-        [Fact]
-        public void AMainProductCarryingAToppingIsNotTurnedIntoAToppingSoTheToppingIsKept()
+        /// <summary>Makes a tap key in the key editor whose steps are main products on the given taps of a new board.</summary>
+        private static Key NewKeyOfMainProducts(int boardBusId, int displayBusId, params int[] tapNumbers)
         {
-            Configurations.CreateAndOpen();
-            CanNode board = AddBoard(36);
-            TapLayout[] taps = new[] { 1, 2, 3 }.Select(n => AddTap(board, n, TapLayoutTypeEnum.MIX_MAIN_INGEDIENT)).ToArray();
-            AddDisplay(45);
+            CanNode board = AddBoard(boardBusId);
+            TapLayout[] taps = tapNumbers.Select(n => AddTap(board, n, TapLayoutTypeEnum.MIX_MAIN_INGEDIENT)).ToArray();
+            AddDisplay(displayBusId);
             UcProductKeyList page = KeyEditor.LayoutPage();
-            UcUltraLightPanel panel = Ui.Field<List<UcUltraLightPanel>>(page, "ucUltraLightPanels").Single(x => x.GetCanNode().BusId == 45);
+            UcUltraLightPanel panel = Ui.Field<List<UcUltraLightPanel>>(page, "ucUltraLightPanels").Single(x => x.GetCanNode().BusId == displayBusId);
             KeyEditor.WhenShown((popup, editor) =>
             {
                 KeyEditor.SelectKeyType(editor, KeyTypeEnum.TAP);
@@ -312,18 +311,19 @@ namespace ObsaTra.Tests
             {
                 Call(page, "UcUltraLightPanel_NewKeyRequested", panel, EventArgs.Empty);
             }
-            Key stored = Loader.GetKeyCtl().GetReservoir().GetSmartProducts(Module).Single();
-            // The recipe is stored with the third product as a topping on the second one.
-            MixSequence third = Loader.GetMixSequenceCtl().GetMixSequences(stored).Single(x => x.GetValve().Number == 3);
-            third.Type = MixSequenceTypeEnum.WITH_MAIN_PRODUCT;
-            Assert.True(Loader.GetMixSequenceCtl().Update(third, third.DBKey));
+            return Loader.GetKeyCtl().GetReservoir().GetSmartProducts(Module).Single();
+        }
 
+        /// <summary>Reopens the key in the editor, makes the step of valve 2 a topping, hands the editor to check and saves.</summary>
+        private static List<string> MakeStepOfValve2ATopping(Key stored, Action<UcProductKey> check)
+        {
             List<string> boxes = new List<string>();
             KeyEditor.WhenShown((popup, editor) =>
             {
                 Call(Descendants(editor).OfType<SscButtonRecipe>().Single(b => b.MixSequence1.GetValve().Number == 2), "OnClick", EventArgs.Empty);
                 ComboBox type = Ui.Field<ComboBox>(Ui.Field<UcMixSequenceDetails>(editor, "ucMixSequenceDetails"), "drpMixSequenceType");
                 type.SelectedItem = type.Items.Cast<SelectorItem>().Single(x => x.Id == (int)MixSequenceTypeEnum.WITH_MAIN_PRODUCT);
+                check(editor);
                 Assert.True(editor.SaveData());
             });
             using (Ui.AnswerMessageBoxes(DialogResult.OK, boxes))
@@ -331,57 +331,40 @@ namespace ObsaTra.Tests
                 KeyEditor.LayoutPage().OpenKeyEditor(Loader.GetKeyCtl().GetKey(stored.DBKey));
             }
             Assert.Null(KeyEditor.Failure);
-            Assert.Single(boxes);
+            return boxes;
+        }
 
+        /// <summary>The key's sequences as stored, after a reload: "valve type" in sequence order.</summary>
+        private static IEnumerable<string> StoredSequences(Key stored)
+        {
             DataLoaderFactory.Instance.Reload();
-            List<MixSequence> sequences = Loader.GetMixSequenceCtl().GetMixSequences(Loader.GetKeyCtl().GetKey(stored.DBKey)).OrderBy(x => x.SequenceNumber).ToList();
-            Assert.Equal(new[] { "1 MAIN_PRODUCT", "2 MAIN_PRODUCT", "3 WITH_MAIN_PRODUCT" }, sequences.Select(x => x.GetValve().Number + " " + x.Type));
+            return Loader.GetMixSequenceCtl().GetMixSequences(Loader.GetKeyCtl().GetKey(stored.DBKey)).OrderBy(x => x.SequenceNumber).Select(x => x.GetValve().Number + " " + x.Type).ToList();
+        }
+
+        [Fact]
+        public void AMainProductCarryingAToppingIsNotTurnedIntoAToppingSoTheToppingIsKept()
+        {
+            Configurations.CreateAndOpen();
+            Key stored = NewKeyOfMainProducts(36, 45, 1, 2, 3);
+            // The recipe is stored with the third product as a topping on the second one.
+            MixSequence third = Loader.GetMixSequenceCtl().GetMixSequences(stored).Single(x => x.GetValve().Number == 3);
+            third.Type = MixSequenceTypeEnum.WITH_MAIN_PRODUCT;
+            Assert.True(Loader.GetMixSequenceCtl().Update(third, third.DBKey));
+
+            Assert.Single(MakeStepOfValve2ATopping(stored, editor => { }));
+            Assert.Equal(new[] { "1 MAIN_PRODUCT", "2 MAIN_PRODUCT", "3 WITH_MAIN_PRODUCT" }, StoredSequences(stored));
         }
 
         [Fact]
         public void APlainMainProductTurnsIntoAToppingOnThePreviousStep()
         {
             Configurations.CreateAndOpen();
-            CanNode board = AddBoard(37);
-            TapLayout[] taps = new[] { 1, 2 }.Select(n => AddTap(board, n, TapLayoutTypeEnum.MIX_MAIN_INGEDIENT)).ToArray();
-            AddDisplay(46);
-            UcProductKeyList page = KeyEditor.LayoutPage();
-            UcUltraLightPanel panel = Ui.Field<List<UcUltraLightPanel>>(page, "ucUltraLightPanels").Single(x => x.GetCanNode().BusId == 46);
-            KeyEditor.WhenShown((popup, editor) =>
-            {
-                KeyEditor.SelectKeyType(editor, KeyTypeEnum.TAP);
-                List<TileHauptprodukt> tiles = Descendants(editor).OfType<TileHauptprodukt>().ToList();
-                foreach (TapLayout tap in taps)
-                    Call(tiles.Single(t => t.TapLayout.DBKey.Equals(tap.DBKey)), "OnDoubleClick", EventArgs.Empty);
-                Assert.True(editor.SaveData());
-            });
-            using (Ui.AnswerMessageBoxes(DialogResult.OK))
-            {
-                Call(page, "UcUltraLightPanel_NewKeyRequested", panel, EventArgs.Empty);
-            }
-            Key stored = Loader.GetKeyCtl().GetReservoir().GetSmartProducts(Module).Single();
+            Key stored = NewKeyOfMainProducts(37, 46, 1, 2);
 
             int steps = -1;
-            KeyEditor.WhenShown((popup, editor) =>
-            {
-                Call(Descendants(editor).OfType<SscButtonRecipe>().Single(b => b.MixSequence1.GetValve().Number == 2), "OnClick", EventArgs.Empty);
-                ComboBox type = Ui.Field<ComboBox>(Ui.Field<UcMixSequenceDetails>(editor, "ucMixSequenceDetails"), "drpMixSequenceType");
-                type.SelectedItem = type.Items.Cast<SelectorItem>().Single(x => x.Id == (int)MixSequenceTypeEnum.WITH_MAIN_PRODUCT);
-                steps = Descendants(editor).OfType<SscButtonRecipe>().Count();
-                Assert.True(editor.SaveData());
-            });
-            List<string> boxes = new List<string>();
-            using (Ui.AnswerMessageBoxes(DialogResult.OK, boxes))
-            {
-                KeyEditor.LayoutPage().OpenKeyEditor(Loader.GetKeyCtl().GetKey(stored.DBKey));
-            }
-            Assert.Null(KeyEditor.Failure);
-            Assert.Empty(boxes);
+            Assert.Empty(MakeStepOfValve2ATopping(stored, editor => steps = Descendants(editor).OfType<SscButtonRecipe>().Count()));
             Assert.Equal(1, steps);
-
-            DataLoaderFactory.Instance.Reload();
-            List<MixSequence> sequences = Loader.GetMixSequenceCtl().GetMixSequences(Loader.GetKeyCtl().GetKey(stored.DBKey)).OrderBy(x => x.SequenceNumber).ToList();
-            Assert.Equal(new[] { "1 MAIN_PRODUCT", "2 WITH_MAIN_PRODUCT" }, sequences.Select(x => x.GetValve().Number + " " + x.Type));
+            Assert.Equal(new[] { "1 MAIN_PRODUCT", "2 WITH_MAIN_PRODUCT" }, StoredSequences(stored));
         }
 
         [Fact]

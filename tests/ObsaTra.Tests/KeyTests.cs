@@ -45,6 +45,15 @@ namespace ObsaTra.Tests
             return article;
         }
 
+        /// <summary>Stores a tap pool of the article on the onboard lock.</summary>
+        private static void AddTapPool(DrinkArticle article)
+        {
+            TapPool tapPool = new TapPool(Module) { MinAmountMl = 200 };
+            tapPool.SetDrinkArticle(article);
+            tapPool.SetLockDisplayLock(new LockDisplayLock(Module, LockTypeEnum.LOCK_TYPE_ONBOARD, 0));
+            Assert.True(Loader.GetTapPoolCtl().Insert(tapPool));
+        }
+
         /// <summary>Picks the named article in the article selection dialog once it is shown.</summary>
         private static void PickArticleWhenShown(string name)
         {
@@ -260,10 +269,7 @@ namespace ObsaTra.Tests
             DrinkArticle weizen = AddArticle(7, "Weizen");
             AddArticle(8, "Cola");
             AddArticle(9, "Radler");
-            TapPool tapPool = new TapPool(Module) { MinAmountMl = 200 };
-            tapPool.SetDrinkArticle(weizen);
-            tapPool.SetLockDisplayLock(new LockDisplayLock(Module, LockTypeEnum.LOCK_TYPE_ONBOARD, 0));
-            Assert.True(Loader.GetTapPoolCtl().Insert(tapPool));
+            AddTapPool(weizen);
             AddDisplay(34);
 
             List<string> boxes = NewKeyInEditor(34, editor =>
@@ -304,10 +310,7 @@ namespace ObsaTra.Tests
         {
             Configurations.CreateAndOpen();
             DrinkArticle weizen = AddArticle(7, "Weizen");
-            TapPool tapPool = new TapPool(Module) { MinAmountMl = 200 };
-            tapPool.SetDrinkArticle(weizen);
-            tapPool.SetLockDisplayLock(new LockDisplayLock(Module, LockTypeEnum.LOCK_TYPE_ONBOARD, 0));
-            Assert.True(Loader.GetTapPoolCtl().Insert(tapPool));
+            AddTapPool(weizen);
             AddDisplay(36);
 
             List<string> boxes = NewKeyInEditor(36, editor =>

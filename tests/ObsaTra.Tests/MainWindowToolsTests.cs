@@ -174,6 +174,28 @@ namespace ObsaTra.Tests
             }
         }
 
+        /// <summary>Opens the currency page and, from the technician menu, the page fields window beside it.</summary>
+        private static Form PageFieldsWindowOnTheCurrencyPage(FrmMain frmMain, out SmartUserControl page)
+        {
+            Ui.Field<TreeView>(frmMain, "trvConfig").SelectedNode = Node(frmMain, FormConnectorEnum.CURRENCY);
+            page = Ui.Field<SmartUserControl>(frmMain, "actUserControl");
+            Ui.Field<ToolStripMenuItem>(frmMain, "mniTechnician").DropDownItems.Cast<ToolStripItem>()
+                .Single(i => i.Text == Ausgabetexte.AdditionalParams).PerformClick();
+            return Application.OpenForms.Cast<Form>().Single(f => f.Visible && f.Controls.OfType<Formulare.Auswahllisten_und_Forms.UcAdminFields>().Any());
+        }
+
+        /// <summary>Clicks a field of the page as the mouse does; the page fields window lists it.</summary>
+        private static void ClickField(Control field)
+        {
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(field, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+        }
+
+        private static DataGridView FieldGrid(Form popup)
+        {
+            return popup.Controls.OfType<Formulare.Auswahllisten_und_Forms.UcAdminFields>().Single().Controls.Find("dtgrdFieldLevel", true).OfType<DataGridView>().Single();
+        }
+
         [Fact]
         public void AFieldClickedOnThePageIsListedSavedAndExportedFromThePageFieldsWindow()
         {
@@ -186,20 +208,15 @@ namespace ObsaTra.Tests
                 using (FrmMain frmMain = new FrmMain())
                 {
                     frmMain.Show();
-                    Ui.Field<TreeView>(frmMain, "trvConfig").SelectedNode = Node(frmMain, FormConnectorEnum.CURRENCY);
-                    SmartUserControl page = Ui.Field<SmartUserControl>(frmMain, "actUserControl");
-                    Ui.Field<ToolStripMenuItem>(frmMain, "mniTechnician").DropDownItems.Cast<ToolStripItem>()
-                        .Single(i => i.Text == Ausgabetexte.AdditionalParams).PerformClick();
-                    Form popup = Application.OpenForms.Cast<Form>().Single(f => f.Visible && f.Controls.OfType<Formulare.Auswahllisten_und_Forms.UcAdminFields>().Any());
+                    Form popup = PageFieldsWindowOnTheCurrencyPage(frmMain, out SmartUserControl page);
                     UcSaveCancelDelete bar = popup.Controls.OfType<UcSaveCancelDelete>().Single();
                     foreach (Button button in new[] { bar.btnSave, bar.btnCancel, bar.btnSpecial })
                     {
                         Assert.Same(bar, popup.GetChildAtPoint(popup.PointToClient(button.PointToScreen(new Point(button.Width / 2, button.Height / 2)))));
                     }
 
-                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(Ui.Field<TextBox>(page, "edtSymbol"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
-                    DataGridView grid = popup.Controls.OfType<Formulare.Auswahllisten_und_Forms.UcAdminFields>().Single().Controls.Find("dtgrdFieldLevel", true).OfType<DataGridView>().Single();
+                    ClickField(Ui.Field<TextBox>(page, "edtSymbol"));
+                    DataGridView grid = FieldGrid(popup);
                     Assert.Equal(1, grid.RowCount);
                     Assert.Equal("edtSymbol", grid.Rows[0].Cells[0].Value);
 
@@ -242,17 +259,12 @@ namespace ObsaTra.Tests
                 using (FrmMain frmMain = new FrmMain())
                 {
                     frmMain.Show();
-                    Ui.Field<TreeView>(frmMain, "trvConfig").SelectedNode = Node(frmMain, FormConnectorEnum.CURRENCY);
-                    SmartUserControl page = Ui.Field<SmartUserControl>(frmMain, "actUserControl");
-                    Ui.Field<ToolStripMenuItem>(frmMain, "mniTechnician").DropDownItems.Cast<ToolStripItem>()
-                        .Single(i => i.Text == Ausgabetexte.AdditionalParams).PerformClick();
-                    popup = Application.OpenForms.Cast<Form>().Single(f => f.Visible && f.Controls.OfType<Formulare.Auswahllisten_und_Forms.UcAdminFields>().Any());
+                    popup = PageFieldsWindowOnTheCurrencyPage(frmMain, out SmartUserControl page);
                     foreach (string field in new[] { "edtSymbol", "edtText" })
                     {
-                        typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
-                            .Invoke(page.Controls.Find(field, true).Single(), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+                        ClickField(page.Controls.Find(field, true).Single());
                     }
-                    DataGridView grid = popup.Controls.OfType<Formulare.Auswahllisten_und_Forms.UcAdminFields>().Single().Controls.Find("dtgrdFieldLevel", true).OfType<DataGridView>().Single();
+                    DataGridView grid = FieldGrid(popup);
                     grid.Rows[1].Cells[0].Value = "edtSymbol";
 
                     popup.Controls.OfType<UcSaveCancelDelete>().Single().btnSave.PerformClick();
