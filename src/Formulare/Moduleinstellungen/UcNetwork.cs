@@ -55,7 +55,7 @@ namespace ObsaTra.Formulare.Moduleinstellungen
             var selectorLanguage = new Model.SelectorLanguage();
             DrpLanguage.Items.AddRange(selectorLanguage.GetSelectors());
             DrpLanguage.DisplayMember = selectorLanguage.DisplayMember;
-            EdtModuleName.Text = "cloneModule.Name";
+            EdtModuleName.Text = GetDataLoader().GetModuleCtl().GetReservoir().GetModule(GetActModuleNr())?.Name;
             return null;
         }
 
