@@ -318,7 +318,7 @@ namespace ObsaTra.Formulare
         /// </summary>
         protected override void UpdateData()
         {
-            if (this.cloneModule.WorkingMode == WorkingModeEnum.UNRESTRICTED)
+            if ((WorkingModeEnum)FormUtils.GetDrpValue(drpWorkingMode, (int)this.cloneModule.WorkingMode) == WorkingModeEnum.UNRESTRICTED)
             {
                 this.cloneModule.PreDraw = true;
             }
