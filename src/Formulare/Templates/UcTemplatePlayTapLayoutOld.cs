@@ -225,11 +225,11 @@ namespace ObsaTra.Formulare.Templates
 
                 newTapLayout.TapPool.SetBillableKey(null);
 
-                // Insert new TapPool to get ID
-                tapPoolCtl.Insert(newTapLayout.TapPool, newTapLayout.TapPool.DrinkArticle);
-
                 // Store old TapPool for template play
                 TapPool ioTapPoolTo = TapPool.Clone(newTapLayout.TapPool);
+
+                // Insert new TapPool to get ID
+                tapPoolCtl.Insert(newTapLayout.TapPool, newTapLayout.TapPool.DrinkArticle);
 
                 TapPool ioTapPoolFrom = TapPool.Clone(newTapLayout.TapPool);
 
