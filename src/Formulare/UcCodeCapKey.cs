@@ -101,8 +101,8 @@ namespace ObsaTra.Formulare
                 // data and returns null, which DisplayData and SetEditable treat as empty.
                 if (FormConnector.DBKeyIsEmpty())
                 {
-                    SetVisible(false);
                     cloneCodeKeyCap = null;
+                    SetVisible(false);
                     return null;
                 }
 
