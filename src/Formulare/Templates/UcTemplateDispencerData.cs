@@ -160,10 +160,12 @@ namespace ObsaTra.Formulare.Templates
                 // against what was just saved.
                 SmartProductCompare = this.templateDispencerDataCtl.GetReservoir().GetSmartProduct(this.cloneTemplateDispencerData.DBKey, true);
 
-                // The form closes after any valid save, even if the insert or update returned
-                // false.
-                MyForm.DialogResult = DialogResult.OK;
-                MyForm.Close();
+                // The form closes only after the insert or update succeeded.
+                if (isSaved)
+                {
+                    MyForm.DialogResult = DialogResult.OK;
+                    MyForm.Close();
+                }
             }
 
             return isSaved;
