@@ -38,5 +38,20 @@ namespace ObsaTra.Tests
             Assert.Equal(DrinkArticleStateEnum.CODECAP, stored.DrinkArticleDedicated.State);
             Assert.Equal(new short[] { DataLoaderFactory.Instance.GetActiveModuleNr() }, Loader.GetCodeCapKeyCtl().GetModules(stored));
         }
+
+        /// <summary>Cancelling the article choice of a new key on the empty page shows the empty page again, without Delete.</summary>
+        [Fact]
+        public void CancellingTheArticleChoiceOfTheFirstKeyLeavesTheEmptyPageWithoutDelete()
+        {
+            MainWindow.Run(frmMain =>
+            {
+                SmartUserControl page = MainWindow.Open(frmMain, FormConnectorEnum.CODE_CAP_KEY);
+                UcSaveCancelDelete footer = Ui.Field<UcSaveCancelDelete>(page, "ucSaveCancelDelete");
+                Ui.WhenShown<FrmSelectArticle>(f => Ui.Click(f, "btnCancel"));
+                Ui.Click(footer, "btnNewEntry");
+                Assert.False(page.NewEntryMode);
+                Assert.False(footer.btnDelete.Visible);
+            });
+        }
     }
 }
