@@ -499,6 +499,12 @@ namespace ObsaTra.Formulare
             }
 
             bool retVal = false;
+            // With no key loaded (empty page) there is nothing to save.
+            if (cloneCodeKeyCap == null)
+            {
+                return retVal;
+            }
+
             UpdateData();
             //
             // Daten validieren

@@ -39,7 +39,7 @@ namespace ObsaTra.Tests
             Assert.Equal(new short[] { DataLoaderFactory.Instance.GetActiveModuleNr() }, Loader.GetCodeCapKeyCtl().GetModules(stored));
         }
 
-        /// <summary>Cancelling the article choice of a new key on the empty page shows the empty page again, without Delete.</summary>
+        /// <summary>Cancelling the article choice of a new key on the empty page shows the empty page again, without Delete; Save there stores nothing.</summary>
         [Fact]
         public void CancellingTheArticleChoiceOfTheFirstKeyLeavesTheEmptyPageWithoutDelete()
         {
@@ -51,6 +51,8 @@ namespace ObsaTra.Tests
                 Ui.Click(footer, "btnNewEntry");
                 Assert.False(page.NewEntryMode);
                 Assert.False(footer.btnDelete.Visible);
+                Ui.Click(footer, "btnSave");
+                Assert.Empty(Loader.GetCodeCapKeyCtl().GetReservoir().GetSmartProducts());
             });
         }
     }
