@@ -67,6 +67,7 @@ namespace ObsaTra.Model
             using (SQLiteCommand sqlite_cmd = new SQLiteCommand(connection.SQLiteConnection))
             {
                 sqlite_cmd.CommandText = sqlSelectText;
+                fieldOrder?.Clear();
                 SQLiteDataReader sqlite_datareader = sqlite_cmd.ExecuteReader();
                 while (sqlite_datareader.Read())
                 {
@@ -93,6 +94,7 @@ namespace ObsaTra.Model
             {
                 sqlite_cmd.CommandText = "SELECT " + fieldName + " FROM " + tableName + " WHERE rowid=:rowId";
                 sqlite_cmd.Parameters.Add("rowId", DbType.Int32).Value = rowId;
+                fieldOrder?.Clear();
                 SQLiteDataReader sqlite_datareader = sqlite_cmd.ExecuteReader();
                 while (sqlite_datareader.Read())
                 {
@@ -111,6 +113,7 @@ namespace ObsaTra.Model
             using (SQLiteCommand sqlite_cmd = new SQLiteCommand(connection.SQLiteConnection))
             {
                 sqlite_cmd.CommandText = sqlSelectText;
+                fieldOrder?.Clear();
                 SQLiteDataReader sqlite_datareader = sqlite_cmd.ExecuteReader();
 
                 while (sqlite_datareader.Read())
@@ -389,6 +392,7 @@ namespace ObsaTra.Model
                 // as a parameter.
                 sqlite_cmd.CommandText = "SELECT " + fieldName + " FROM " + tableName + " WHERE rowid=:rowId";
                 sqlite_cmd.Parameters.Add("rowId", DbType.Int32).Value = rowid;
+                fieldOrder?.Clear();
                 SQLiteDataReader sqlite_datareader = sqlite_cmd.ExecuteReader();
                 // rowid is unique, so at most one row is read; with no match the result stays
                 // Int32.MinValue.
