@@ -9,6 +9,7 @@ using ObsaTra.DataManager;
 using ObsaTra.Formulare.Templates;
 using ObsaTra.Formulare;
 using ObsaTra.Formulare.Auswahllisten_und_Forms;
+using ObsaTra.Formulare.Moduleinstellungen;
 using ObsaTra.Model;
 using ObsaTra.Model.Data;
 using ObsaTra.Model.DataCtl;
@@ -221,6 +222,52 @@ namespace ObsaTra.Tests
             DataLoaderFactory.Instance.Reload();
             Assert.Equal("Theke", Loader.GetModuleCtl().GetModule(ActiveModule).Name);
             Assert.Equal(new[] { "4711" }, Loader.GetAccessCodeCtl().GetAccessCodes(AccessCodeCtl.AdminUserId).Select(x => x.Code));
+        }
+
+        [Fact]
+        public void NetworkPageShowsTheNameOfTheActiveModule()
+        {
+            MainWindow.Run(frmMain =>
+            {
+                SmartUserControl page = MainWindow.Open(frmMain, FormConnectorEnum.BASIC_SETTINGS);
+                Ui.WhenShown<Form>(form =>
+                {
+                    UcBasicSettingsInit dialog = form.Controls.OfType<UcBasicSettingsInit>().Single();
+                    Ui.Field<TextBox>(dialog, "edtModuleName").Text = "Theke";
+                    Ui.Field<TextBox>(dialog, "edtPinSystemAdmin").Text = "4711";
+                    Save(dialog);
+                }, f => f.Controls.OfType<UcBasicSettingsInit>().Any());
+                Ui.Click(page, "btnBasicSettings");
+
+                string shown = null;
+                Ui.WhenShown<Form>(form =>
+                {
+                    shown = Ui.Field<TextBox>(form.Controls.OfType<UcNetwork>().Single(), "EdtModuleName").Text;
+                    form.Close();
+                }, f => f.Controls.OfType<UcNetwork>().Any());
+                Ui.Click(page, "btnNetwork");
+                Assert.Equal("Theke", shown);
+            });
+        }
+
+        [Fact]
+        public void FirstSetUpInEasyControllingLeavesPreDrawOff()
+        {
+            string folder = Configurations.NewFolder();
+            Ui.WhenShown<NewConfigurationForm>(f => Configurations.FillNewConfigurationForm(f, folder, "predraw"));
+            Ui.WhenShown<Form>(form =>
+            {
+                UcBasicSettingsInit setUp = form.Controls.OfType<UcBasicSettingsInit>().Single();
+                Select(Ui.Field<ComboBox>(setUp, "drpWorkingMode"), x => ((SelectorItem)x).Id == (int)WorkingModeEnum.WorkingModeEnum_EASY_CONTROLLING);
+                Ui.Field<TextBox>(setUp, "edtPinSystemAdmin").Text = "4711";
+                Save(setUp);
+            }, f => f.DialogResult == DialogResult.None && f.Controls.OfType<UcBasicSettingsInit>().Any());
+            Assert.True(DialogHelper.NewConfiguration(null));
+
+            DataLoaderFactory.Instance.Reload();
+            Module stored = Loader.GetModuleCtl().GetModule(ActiveModule);
+            Assert.Equal(WorkingModeEnum.WorkingModeEnum_EASY_CONTROLLING, stored.WorkingMode);
+            Assert.False(stored.PreDraw);
         }
 
         [Fact]
