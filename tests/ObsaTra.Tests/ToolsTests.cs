@@ -264,5 +264,44 @@ namespace ObsaTra.Tests
             ObsaTra.Model.Template.TemplateDispencer stored = ObsaTraConfig.Instance.TemplateDispencerCtl.GetReservoir().GetSmartProducts().Single(x => x.Description == name);
             Assert.Single(ObsaTraConfig.Instance.TemplateDispencerDataCtl.GetReservoir().GetSmartProducts(), x => x.TemplateDispencerId == stored.Id && x.FlowCounterId == x.Id);
         }
+
+        [Fact]
+        public void ARowForATemplateDeletedInItsEditDialogIsNotClosedAsSaved()
+        {
+            Configurations.CreateAndOpen();
+            DialogResult afterSave = DialogResult.Abort;
+            using (Form form = new Form())
+            {
+                UcTemplateDispencer page = new UcTemplateDispencer(form);
+                form.Show();
+                Ui.WhenShown<ObsaTra.Formulare.Auswahllisten_und_Forms.SscPopupForm>(popup =>
+                {
+                    UcTemplateDispencerHeader header = Find<UcTemplateDispencerHeader>(popup);
+                    Ui.Field<TextBox>(header, "edtType").Text = "Tresen";
+                    Ui.Field<TextBox>(header, "edtlDescription").Text = "Theke " + Guid.NewGuid().ToString("N").Substring(0, 6);
+                    header.SaveData();
+                });
+                Ui.Click(page, "btnNewTemplate");
+
+                // Ctrl+D in the template's edit dialog deletes it; Escape leaves the dialog, so the page still offers the template.
+                Ui.WhenShown<ObsaTra.Formulare.Auswahllisten_und_Forms.SscPopupForm>(popup =>
+                {
+                    using (Ui.AnswerMessageBoxes(DialogResult.Yes)) Find<UcTemplateDispencerHeader>(popup).DeleteData(null, null);
+                    popup.Close();
+                });
+                Ui.Click(page, "btnEditTemplate");
+
+                Ui.WhenShown<ObsaTra.Formulare.Auswahllisten_und_Forms.SscPopupForm>(popup =>
+                {
+                    UcTemplateDispencerData data = Find<UcTemplateDispencerData>(popup);
+                    Ui.Field<TextBox>(data, "edtlDescription").Text = "Linie 1";
+                    data.SaveData();
+                    afterSave = popup.DialogResult;
+                    popup.Close();
+                });
+                Ui.Click(page, "btnAddTemplateEntry");
+            }
+            Assert.Equal(DialogResult.None, afterSave);
+        }
     }
 }
