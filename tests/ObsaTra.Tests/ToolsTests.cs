@@ -2,6 +2,7 @@ using System;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ObsaTra.DataManager;
 using ObsaTra.Formulare;
@@ -270,6 +271,7 @@ namespace ObsaTra.Tests
         {
             Configurations.CreateAndOpen();
             DialogResult afterSave = DialogResult.Abort;
+            DialogResult afterStaleSave = DialogResult.Abort;
             using (Form form = new Form())
             {
                 UcTemplateDispencer page = new UcTemplateDispencer(form);
@@ -282,6 +284,13 @@ namespace ObsaTra.Tests
                     header.SaveData();
                 });
                 Ui.Click(page, "btnNewTemplate");
+                Ui.WhenShown<ObsaTra.Formulare.Auswahllisten_und_Forms.SscPopupForm>(popup =>
+                {
+                    UcTemplateDispencerData data = Find<UcTemplateDispencerData>(popup);
+                    Ui.Field<TextBox>(data, "edtlDescription").Text = "Linie 1";
+                    data.SaveData();
+                });
+                Ui.Click(page, "btnAddTemplateEntry");
 
                 // Ctrl+D in the template's edit dialog deletes it; Escape leaves the dialog, so the page still offers the template.
                 Ui.WhenShown<ObsaTra.Formulare.Auswahllisten_und_Forms.SscPopupForm>(popup =>
@@ -291,16 +300,27 @@ namespace ObsaTra.Tests
                 });
                 Ui.Click(page, "btnEditTemplate");
 
+                // The page still lists the deleted template's row; editing and saving it stores nothing.
+                Ui.WhenShown<ObsaTra.Formulare.Auswahllisten_und_Forms.SscPopupForm>(popup =>
+                {
+                    Find<UcTemplateDispencerData>(popup).SaveData();
+                    afterStaleSave = popup.DialogResult;
+                    popup.Close();
+                });
+                DataGridView rows = Ui.Field<DataGridView>(page, "dgvTemplateDispencerData");
+                typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(rows, new object[] { new DataGridViewCellEventArgs(rows.Columns["Edit"].Index, 0) });
+
                 Ui.WhenShown<ObsaTra.Formulare.Auswahllisten_und_Forms.SscPopupForm>(popup =>
                 {
                     UcTemplateDispencerData data = Find<UcTemplateDispencerData>(popup);
-                    Ui.Field<TextBox>(data, "edtlDescription").Text = "Linie 1";
+                    Ui.Field<TextBox>(data, "edtlDescription").Text = "Linie 2";
                     data.SaveData();
                     afterSave = popup.DialogResult;
                     popup.Close();
                 });
                 Ui.Click(page, "btnAddTemplateEntry");
             }
+            Assert.Equal(DialogResult.None, afterStaleSave);
             Assert.Equal(DialogResult.None, afterSave);
         }
     }

@@ -143,7 +143,8 @@ namespace ObsaTra.Formulare.Templates
             bool isSaved = false;
             this.UpdateData();
 
-            if (this.DataValid())
+            // A row whose template was deleted meanwhile loads no clone; there is nothing to store.
+            if (this.cloneTemplateDispencerData != null && this.DataValid())
             {
                 if (NewEntryMode)
                 {
