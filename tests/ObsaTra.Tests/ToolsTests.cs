@@ -230,6 +230,30 @@ namespace ObsaTra.Tests
             return null;
         }
 
+        private static void NewTemplate(UcTemplateDispencer page, string name)
+        {
+            Ui.WhenShown<ObsaTra.Formulare.Auswahllisten_und_Forms.SscPopupForm>(popup =>
+            {
+                UcTemplateDispencerHeader header = Find<UcTemplateDispencerHeader>(popup);
+                Ui.Field<TextBox>(header, "edtType").Text = "Tresen";
+                Ui.Field<TextBox>(header, "edtlDescription").Text = name;
+                header.SaveData();
+            });
+            Ui.Click(page, "btnNewTemplate");
+        }
+
+        private static void AddTemplateRow(UcTemplateDispencer page, bool useFlowCounter)
+        {
+            Ui.WhenShown<ObsaTra.Formulare.Auswahllisten_und_Forms.SscPopupForm>(popup =>
+            {
+                UcTemplateDispencerData data = Find<UcTemplateDispencerData>(popup);
+                Ui.Field<TextBox>(data, "edtlDescription").Text = "Linie 1";
+                Ui.Field<CheckBox>(data, "chkUseFlowCounter").Checked = useFlowCounter;
+                data.SaveData();
+            });
+            Ui.Click(page, "btnAddTemplateEntry");
+        }
+
         [Fact]
         public void ADispenserTemplateGetsARowWithAFlowCounter()
         {
@@ -239,24 +263,10 @@ namespace ObsaTra.Tests
             {
                 UcTemplateDispencer page = new UcTemplateDispencer(form);
                 form.Show();
-                Ui.WhenShown<ObsaTra.Formulare.Auswahllisten_und_Forms.SscPopupForm>(popup =>
-                {
-                    UcTemplateDispencerHeader header = Find<UcTemplateDispencerHeader>(popup);
-                    Ui.Field<TextBox>(header, "edtType").Text = "Tresen";
-                    Ui.Field<TextBox>(header, "edtlDescription").Text = name;
-                    header.SaveData();
-                });
-                Ui.Click(page, "btnNewTemplate");
+                NewTemplate(page, name);
                 Assert.Equal(name, Ui.Field<ComboBox>(page, "cmbxTemplateDispencerDescription").Text);
 
-                Ui.WhenShown<ObsaTra.Formulare.Auswahllisten_und_Forms.SscPopupForm>(popup =>
-                {
-                    UcTemplateDispencerData data = Find<UcTemplateDispencerData>(popup);
-                    Ui.Field<TextBox>(data, "edtlDescription").Text = "Linie 1";
-                    Ui.Field<CheckBox>(data, "chkUseFlowCounter").Checked = true;
-                    data.SaveData();
-                });
-                Ui.Click(page, "btnAddTemplateEntry");
+                AddTemplateRow(page, true);
                 DataGridView rows = Ui.Field<DataGridView>(page, "dgvTemplateDispencerData");
                 Assert.Equal(1, rows.Rows.Count);
                 Assert.Equal(true, rows.Rows[0].Cells["colHasFC"].Value);
@@ -276,21 +286,8 @@ namespace ObsaTra.Tests
             {
                 UcTemplateDispencer page = new UcTemplateDispencer(form);
                 form.Show();
-                Ui.WhenShown<ObsaTra.Formulare.Auswahllisten_und_Forms.SscPopupForm>(popup =>
-                {
-                    UcTemplateDispencerHeader header = Find<UcTemplateDispencerHeader>(popup);
-                    Ui.Field<TextBox>(header, "edtType").Text = "Tresen";
-                    Ui.Field<TextBox>(header, "edtlDescription").Text = "Theke " + Guid.NewGuid().ToString("N").Substring(0, 6);
-                    header.SaveData();
-                });
-                Ui.Click(page, "btnNewTemplate");
-                Ui.WhenShown<ObsaTra.Formulare.Auswahllisten_und_Forms.SscPopupForm>(popup =>
-                {
-                    UcTemplateDispencerData data = Find<UcTemplateDispencerData>(popup);
-                    Ui.Field<TextBox>(data, "edtlDescription").Text = "Linie 1";
-                    data.SaveData();
-                });
-                Ui.Click(page, "btnAddTemplateEntry");
+                NewTemplate(page, "Theke " + Guid.NewGuid().ToString("N").Substring(0, 6));
+                AddTemplateRow(page, false);
 
                 // Ctrl+D in the template's edit dialog deletes it; Escape leaves the dialog, so the page still offers the template.
                 Ui.WhenShown<ObsaTra.Formulare.Auswahllisten_und_Forms.SscPopupForm>(popup =>
